@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace Medical.Common.Handler
+{
+    public class EMRClientBrowserHandler
+    {
+    }
+}

@@ -1,0 +1,45 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Web.Services;
+using System.Web.Services.Protocols;
+using System.Xml.Serialization;
+using System;
+
+namespace Medical.Common.TeldetiaService
+{
+    [GeneratedCode("System.Xml", "2.0.50727.9149"), XmlInclude(typeof(ExamConsultRequestInfo)), XmlInclude(typeof(ExamDiagnosisRequestInfo)), DesignerCategory("code"), 
+	Serializable, DebuggerStepThrough, XmlType(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel.Exam")]
+	public class ExamInfoWithFile : ExamInfo
+	{
+		private ExamFileStorageInfo[] examFileStorageInfoListField;
+
+		private ExamFile[] fileListField;
+
+		[XmlArray(IsNullable=true)]
+		public ExamFileStorageInfo[] ExamFileStorageInfoList
+		{
+			get
+			{
+				return this.examFileStorageInfoListField;
+			}
+			set
+			{
+				this.examFileStorageInfoListField = value;
+			}
+		}
+
+		[XmlArray(IsNullable=true)]
+		public ExamFile[] FileList
+		{
+			get
+			{
+				return this.fileListField;
+			}
+			set
+			{
+				this.fileListField = value;
+			}
+		}
+	}
+}
