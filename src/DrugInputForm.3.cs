@@ -109,7 +109,7 @@ namespace Medical.Common {
         private ButtonX btnClose;
         private ButtonX btnYpsysm;
         private ButtonX btnContinue;
-        private DevComponents.DotNetBar.Controls.TextBoxX TxtName;
+        public DevComponents.DotNetBar.Controls.TextBoxX TxtName;
         private ButtonX buttonX2;
         /// <summary>
         /// gridYblb's columns reuse bound names from grdList, such as YPMC00, NSBL00 and FYDJ00.
@@ -138,7 +138,7 @@ namespace Medical.Common {
         private LabelX labelX3;
         private DevComponents.DotNetBar.Controls.TextBoxX txtPrice;
         private LabelX labelX2;
-        private DevComponents.DotNetBar.Controls.TextBoxX TxtValue;
+        public DevComponents.DotNetBar.Controls.TextBoxX TxtValue;
         private DevComponents.DotNetBar.Controls.ComboBoxEx CmbMode;
         private DevComponents.DotNetBar.Controls.ComboBoxEx CmbMatch;
         private LabelX labelX1;

@@ -12,8 +12,6 @@ namespace Medical.Common
 {
     public partial class FrmBLWSYZQX : Form
     {
-        private System.ComponentModel.IContainer components = null;
-
         public FrmBLWSYZQX()
         {
             InitializeComponent();

@@ -13,14 +13,6 @@ namespace Medical.Common.Handler
 {
     public partial class CommonHandler
     {
-        /// <summary>
-        /// 转义SQL字符串中的单引号
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         #region 查找随机模版树，根据模版组合类型获取模版树子节点
         /// <summary>
         /// 根据模版组合查询模版树子节点并放入字典

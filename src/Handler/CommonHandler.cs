@@ -10,7 +10,7 @@ namespace Medical.Common.Handler
     /// <summary>
     /// 系统公共处理类
     /// </summary>
-    public class CommonHandler
+    public partial class CommonHandler
     {
         /// <summary>
         /// 根据数据集、表名称和查询列生成数据表

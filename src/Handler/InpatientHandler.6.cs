@@ -16,7 +16,7 @@ namespace Medical.Common.Handler
     /// <summary>
     /// 住院操作类
     /// </summary>
-    public class InpatientHandler
+    public partial class InpatientHandler
     {
         /// <summary>
         /// 根据医师组从HIS系统获取住院列表

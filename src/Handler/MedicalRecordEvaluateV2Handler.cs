@@ -13,7 +13,7 @@ namespace Medical.Common.Handler
     /// <summary>
     /// 病历评估处理业务逻辑类
     /// </summary>
-    public class MedicalRecordEvaluateV2Handler
+    public partial class MedicalRecordEvaluateV2Handler
     {
         /// <summary>
         /// Campus number that every criteria query is scoped to. It stays "0" when the ZS_YYBH00

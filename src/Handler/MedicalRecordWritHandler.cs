@@ -12,7 +12,7 @@ namespace Medical.Common.Handler
     /// <summary>
     /// 病历文书处理业务类
     /// </summary>
-    public class MedicalRecordWritHandler
+    public partial class MedicalRecordWritHandler
     {
         #region 获取病历文书
 

@@ -1,5 +1,4 @@
 using fastJSON;
-using Medical.Common.Entity;
 using Medical.Common.Util;
 using com.obvivio.his.model.mobilepc.ext;
 using com.obvivio.his.model.dto;

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Medical.Common.Controls.Factory;
 using Medical.Common;
-using Medical.Common.Entity;
 using Com.Obvivio.Common.Exceptions;
 using com.obvivio.his.model.dto;
 using Medical.Entity.Common;
