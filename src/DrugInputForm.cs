@@ -8,10 +8,8 @@ using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using Medical.Entity.Common;
-using Medical.BLL.Common;
 using Medical.Common.Util;
 using Medical.Common.MessageShow;
-using CommonEntityEMR;
 
 namespace Medical.Common
 {

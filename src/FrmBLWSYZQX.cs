@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Medical.IBLL;
-using Medical.Model;
 
 namespace Medical.Common
 {

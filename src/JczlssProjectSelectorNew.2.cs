@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using ES.ESInterface.ESInterface40;
-using CommonUtilities;
 using DevComponents.DotNetBar.Controls;
 
 namespace Medical.Common

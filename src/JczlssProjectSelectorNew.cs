@@ -4,22 +4,10 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Runtime.InteropServices;
 
-using MilaRex.Service;
-using MilaRex.Common.Eop;
-using MilaRex.Core;
-using MilaRex.MedDoc.Service;
-using MilaRex.FrameWork;
-using MilaRex.FrameWork.WinForm.Plugin;
-using MilaRex.FrameWork.WinForm.Forms;
-using MilaRex.FrameWork.WinForm.Message;
-using MilaRex.FrameWork.Log;
 using Medical.Entity.HIS;
 using Newtonsoft.Json;
-using MilaRex.Common;
 
 using System.Data.SqlClient;
-using MilaRex.Core.CommonEMREditor;
-using EFWCoreLib.CoreFrame.Util;
 
 namespace Medical.Common
 {

@@ -6,7 +6,6 @@ using System.Web.SessionState;
 using System.Collections;
 
 using System.Management;
-using com.obvivio.emr.model.nursing;
 
 // 所有公共参数类
 namespace Medical.Common

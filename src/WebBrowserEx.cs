@@ -35,6 +35,16 @@ namespace Medical.Common
         private System.ComponentModel.IContainer components = null;// Required designer variable.
         #endregion
 
+        /// <summary>
+        /// Window messages handled in WndProc (nested so that the name is not taken for the
+        /// namespace Medical.Common.Constants).
+        /// </summary>
+        private static class Constants
+        {
+            public const int WM_PARENTNOTIFY = 0x0210;
+            public const int WM_DESTROY = 0x0002;
+        }
+
         #region constructor
         public WebBrowserEx()
         {

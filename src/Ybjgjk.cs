@@ -10,11 +10,11 @@ using System.Xml;
 using Com.Obvivio.Common.Exceptions;
 using Medical.Common.Data;
 using Medical.Common.Util;
-using Medical.DAL.YJBF;
 using Medical.Entity.YJBF;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Data.OracleClient;
+using Medical.Common.WinForms;
 
 namespace Medical.Common
 {

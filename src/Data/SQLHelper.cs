@@ -3,7 +3,6 @@ using System.Data;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using Common.DALEx;
 using System.Text;
 using Medical.Common.Util;
 using System.IO;

@@ -8,10 +8,6 @@ using Medical.Common.Util;
 using Medical.Common.Client;
 using System.Data.OracleClient;
 using System.Text;
-using Common.GridContextMenu;
-using Medical.DB.BLL;
-using Common.CaptureTecent;
-using Common.TooBarMenu;
 using DevComponents.AdvTree;
 using Medical.Entity.TB02;
 

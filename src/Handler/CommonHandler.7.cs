@@ -16,7 +16,6 @@ using System.IO;
 using System.Drawing.Imaging;
 using System.Drawing;
 using System.Net;
-using PELNETOR.ESBMessage;
 using System.Web.Services.Description;
 using System.Xml.Serialization;
 using System.Web.Services.Protocols;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using Medical.BLL;
 using Medical.Entity.Common;
 
 namespace Medical.Common.Handler

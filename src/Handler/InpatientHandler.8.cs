@@ -7,10 +7,8 @@ using Medical.Common.Util;
 using System.Data.OracleClient;
 using Medical.Common.Data;
 using Medical.Entity.LJRule;
-using CaptureScreenCore;
 using Medical.Entity.RPM;
 using System.Data.SQLite;
-using CommonEntityEMR.Util;
 using System.Linq;
 namespace Medical.Common.Handler
 {

@@ -8,7 +8,6 @@ using Medical.Common.Data;
 using Medical.Common.Util;
 using Medical.Common.Constants;
 
-using CommonEntityEMR;
 
 
 namespace Medical.Common.Handler

@@ -2,13 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Medical.DAL.YJBF;
 using Medical.Entity.YJBF;
 using Medical.Common.Data;
 using System.Data;
 using Medical.Entity.MedicalTechnic;
 using Medical.Common.Util;
-using Medical.DAL.Jghl;
 
 namespace Medical.Common.Handler
 {

@@ -15,6 +15,7 @@ using System.Collections;
 using System.IO;
 using Com.Obvivio.Common.Exceptions;
 using Newtonsoft.Json;
+using Medical.Common.WinForms;
 
 #endregion 命名空间引用
 

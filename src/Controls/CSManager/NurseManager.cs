@@ -8,7 +8,6 @@ using Medical.Common.Data;
 using Medical.Common.CacheManager;
 using com.obvivio.his.model;
 using com.obvivio.his.model.mobilepc.ext;
-using com.obvivio.common;
 using com.obvivio.his.model.dto;
 
 namespace Medical.Common.Controls.CSManager

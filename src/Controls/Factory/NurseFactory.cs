@@ -1,4 +1,3 @@
-using fastJSON;
 using Medical.Common.Util;
 using com.obvivio.his.model.mobilepc.ext;
 using com.obvivio.his.model.dto;
