@@ -5,7 +5,6 @@ using Medical.Common.Util;
 using Medical.Entity.Common;
 using Medical.Common.Data;
 using System.Data;
-using Medical.Common.Xml;
 
 namespace Medical.Common
 {

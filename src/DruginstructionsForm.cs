@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms; 
-using Medical.Common.Model.Generic; 
 
 namespace Medical.Common
 {

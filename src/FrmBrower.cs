@@ -4,7 +4,6 @@ using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
 using System.Drawing;
 using Medical.Common.Util;
-using Medical.Common.Public;
 using Medical.Common;
 using System.Diagnostics;
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Runtime.InteropServices;
 
-using Medical.Entity.HIS;
 using Newtonsoft.Json;
 
 using System.Data.SqlClient;

@@ -11,7 +11,6 @@ using Medical.Common.Handler;
 using Medical.Entity.Resident;
 using Medical.Common;
 using Medical.Entity.Common;
-using MedicalTechnicEntity;
 namespace Medical.Common
 {
     public class MedicalElementsHandeler

@@ -14,7 +14,6 @@ using Medical.Common.Util;
 using Medical.Common.Data;
 using Medical.Entity.Resident;
 using Medical.Entity.Common;
-using Medical.Common.Resident;
 
 namespace Medical.Common
 {

@@ -10,7 +10,6 @@ using System.Xml;
 using Com.Obvivio.Common.Exceptions;
 using Medical.Common.Data;
 using Medical.Common.Util;
-using Medical.Entity.YJBF;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Data.OracleClient;

@@ -6,8 +6,6 @@ using System.Data.Common;
 using Medical.Common.Handler;
 using System;
 using Medical.Entity.Common;
-using Medical.Common.Client;
-using Medical.Common.Log;
 using System.Linq;
 
 namespace Medical.Common

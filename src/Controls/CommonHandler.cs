@@ -10,7 +10,6 @@ using Medical.Common.Util;
 using com.obvivio.his.model.dto;
 using com.obvivio.emr.model.emr.ext;
 using com.obvivio.his.model.mobilepc.ext;
-using com.obvivio.his.model.mobilepc.dto;
 using Com.Obvivio.PubSystem.Common.Sevicetransfer;
 
 namespace Medical.Common.Controls

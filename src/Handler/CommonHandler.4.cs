@@ -5,11 +5,9 @@ using System;
 using System.Windows.Forms;
 using Medical.Common.Data;
 using Medical.Common.Util;
-using Medical.Common.Client;
 using System.Data.OracleClient;
 using System.Text;
 using DevComponents.AdvTree;
-using Medical.Entity.TB02;
 
 namespace Medical.Common.Handler
 {

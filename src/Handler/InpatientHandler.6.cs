@@ -8,7 +8,6 @@ using System.Data;
 using System.Data.Common;
 using Medical.Entity.Common;
 using System.Data.OracleClient;
-using Medical.Entity.Doctor;
 using Medical.Entity.Resident;
 
 namespace Medical.Common.Handler

@@ -6,8 +6,6 @@ using Medical.Entity.Common;
 using Medical.Common.Util;
 using System.Data.OracleClient;
 using Medical.Common.Data;
-using Medical.Entity.LJRule;
-using Medical.Entity.RPM;
 using System.Data.SQLite;
 using System.Linq;
 namespace Medical.Common.Handler

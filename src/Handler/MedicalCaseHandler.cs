@@ -7,9 +7,7 @@ using Medical.Entity.Resident;
 using System.Data;
 using System.Data.OracleClient;
 using Medical.Common.Util;
-using Medical.Entity.CaseYard;
 using Medical.Entity.MedicalTechnic;
-using Medical.Common.Base;
 
 
 namespace Medical.Common.Handler

@@ -8,7 +8,6 @@ using System.Data.OracleClient;
 using Medical.Entity.Resident;
 using Medical.Common.Util;
 using Medical.Entity.MedicalTechnic;
-using Medical.Common.DAO;
 using Medical.Entity.DoctorAdvice;
 
 namespace Medical.Common.Handler

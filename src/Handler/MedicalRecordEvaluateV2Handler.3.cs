@@ -1,5 +1,4 @@
 using Medical.Common.Data;
-using Medical.Common.Handler.Resident;
 using Medical.Common.Util;
 using Medical.Entity.Common;
 using Medical.Entity.Resident;

@@ -8,7 +8,6 @@ using Medical.Entity.Common;
 using Medical.Common.Data;
 using Medical.Common.Util;
 using System.Collections.Generic;
-using Medical.Entity.Doctor;
 
 namespace Medical.Common.Handler
 {

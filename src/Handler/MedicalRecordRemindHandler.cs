@@ -8,7 +8,6 @@ using System.Data.Common;
 
 using Medical.Common.Data;
 using Medical.Common.Util;
-using Medical.Common.UI;
 
 using Medical.Entity.Common;
 using Medical.Entity.Resident;

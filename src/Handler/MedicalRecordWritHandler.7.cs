@@ -12,7 +12,6 @@ using System.Data.SQLite;
 using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;
-using Medical.Entity.Permission;
 
 namespace Medical.Common.Handler
 {

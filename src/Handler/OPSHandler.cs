@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Medical.Entity.YJBF;
 using Medical.Common.Data;
 using System.Data;
 using Medical.Entity.MedicalTechnic;

@@ -14,7 +14,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Threading;
-using Medical.Entity.Manage;
 
 namespace Medical.Common.Handler
 {

@@ -9,6 +9,6 @@ namespace Medical.Common.Util
         /// <summary>
         /// 诊断分类
         /// </summary>
-        public static Medical.Common.FrmDiagnoses_Category frmDiagnoses_Category = null; //诊断分类
+        public static Medical.Common.Util.FrmDiagnoses_Category frmDiagnoses_Category = null; //诊断分类
     }
 }

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Data.OracleClient;
 using Medical.Common.Util;
 using Medical.Common.Data;
-using Medical.Common.CacheManager;
 using com.obvivio.his.model;
 using com.obvivio.his.model.mobilepc.ext;
 using com.obvivio.his.model.dto;

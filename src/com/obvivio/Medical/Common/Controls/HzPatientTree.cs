@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Medical.Entity.Common;
 using com.obvivio.his.model.mobilepc.ext;
-using com.obvivio.his.model.mobilepc.dto;
 using Com.Obvivio.Common.Exceptions;
 using Medical.Common;
 using Medical.Common.Util;

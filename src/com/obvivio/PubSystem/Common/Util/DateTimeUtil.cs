@@ -5,6 +5,7 @@ using System.Globalization;
 
 namespace Com.Obvivio.PubSystem.Common.Util
 {
+    using Medical = global::Medical;
     /// <summary>
     /// 时间 工具类
     /// </summary>
