@@ -15,6 +15,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Schema;
+using Newtonsoft.Json.Linq;
 
 namespace Medical.Common
 {

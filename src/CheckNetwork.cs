@@ -6,7 +6,6 @@ using Newtonsoft.Json;
 using log4net;
 using Medical.Common.Data;
 using Medical.Common.Util;
-using Medical.Common.PublicInfoHandler;
 
 namespace Medical.Common
 {

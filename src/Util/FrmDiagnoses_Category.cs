@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Excel= Microsoft.Office.Interop.Excel;
 using DataTable=System.Data.DataTable;
 using DataRow=System.Data.DataRow;
 using DataSet=System.Data.DataSet;

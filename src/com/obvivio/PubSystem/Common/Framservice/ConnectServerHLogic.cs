@@ -1,4 +1,3 @@
-using Com.Obvivio.PubSystem.Common.Framservice.impl;
 using hessiancsharp.io;
 
 using com.obvivio.emr.model.common;

@@ -1,0 +1,6 @@
+namespace Medical.Entity.Common
+{
+    public class DoctorEntity
+    {
+    }
+}

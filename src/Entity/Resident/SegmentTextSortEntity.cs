@@ -1,0 +1,14 @@
+namespace Medical.Entity.Resident
+{
+    public class SegmentTextSortEntity
+    {
+        public int Id { get; set; }
+        public string BelongTo { get; set; }
+        public string Code { get; set; }
+        public int DeptId { get; set; }
+        public int DoctorId { get; set; }
+        public string DZBLBH { get; set; }
+        public string Name { get; set; }
+        public int OperatorId { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for hessiancsharp.client.CHessianProxyFactory: ServiceGetMethodInfo only constructs it
+// and hands it to CHessianMethodCaller.
+namespace hessiancsharp.client
+{
+    public class CHessianProxyFactory
+    {
+    }
+}
