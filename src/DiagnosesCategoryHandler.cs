@@ -231,7 +231,7 @@ namespace Medical.Common
             //2018-02-06 17:07:00 根据系统参数过滤ICD100疾病编码
             if (SystemUtil.GetSystemParameter("ZS_XYZDTCXZ", "N").ToUpper() == "Y")
             {
-                strLike += "and substr(ICD900,0,1)  not in('X','W','V','Y') ";
+                strLike += "and substr(a.ICD900,0,1)  not in('X','W','V','Y') ";
             }
             if (code.Length > 3)
             {
@@ -343,10 +343,8 @@ namespace Medical.Common
                     entity = new DiagnosesCategoryEntity();
 
                     entity.Id = Convert.ToInt32(dr["ID0000"]);
-                    // BH0000 is read into Number and ICD000 into Code. This is the reverse of the
-                    // mapping that Add and Update use.
-                    entity.Number = Convert.ToString(dr["BH0000"]);
-                    entity.Code = Convert.ToString(dr["ICD000"]);
+                    entity.Number = Convert.ToString(dr["ICD000"]);
+                    entity.Code = Convert.ToString(dr["BH0000"]);
                     entity.Info=Convert.ToString(dr["JBLBSM"]);
                     entity.PYSM00 = Convert.ToString(dr["PYSM00"]);
                 }
@@ -382,9 +380,7 @@ namespace Medical.Common
                         if (dr["bh0000"].ToString() != "")
                         {
                             bh = (Convert.ToInt32(dr["bh0000"]) + 1).ToString();
-                            // The bound is recomputed after each pad, so this loop stops early.
-                            // Example: 5 gives "05", not "005".
-                            for (int i = 0; i < 3 - bh.Length; i++)
+                            for (int i = bh.Length; i < 3; i++)
                             {
                                 bh = "0" + bh;
                             }
@@ -408,9 +404,8 @@ namespace Medical.Common
                         if (dr["bh0000"].ToString() != "")
                         { 
                             bh = (Convert.ToInt32(dr["bh0000"]) + 1).ToString();
-                            // The length here is also re-evaluated each pass. Numeric conversion
-                            // drops leading zeros, so deep codes may be padded short.
-                            for (int i = 0; i < fatherBH.Length + 4 - bh.Length; i++)
+                            // Numeric conversion drops leading zeros, which this loop puts back.
+                            for (int i = bh.Length; i < fatherBH.Length + 4; i++)
                             {
                                 bh = "0" + bh;
                             }

@@ -397,7 +397,7 @@ namespace Medical.Common {
             this.grdList.RowEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.grdList_RowEnter);
             this.grdList.DoubleClick += new System.EventHandler(this.grdList_DoubleClick);
             this.grdList.RowPrePaint += new System.Windows.Forms.DataGridViewRowPrePaintEventHandler(this.grdList_RowPrePaint);
-            this.grdList.KeyDown += new KeyEventHandler(this.grdList_KeyUp);
+            this.grdList.KeyDown += new KeyEventHandler(this.grdList_KeyDown);
             this.grdList.SelectionChanged += new System.EventHandler(this.grdList_SelectionChanged);
             this.grdList.KeyUp += new System.Windows.Forms.KeyEventHandler(this.grdList_KeyUp_1);
             //

@@ -286,8 +286,8 @@ namespace Medical.Common
             if (nv == null||TxtValue.Text.Trim().Equals("")) return "";
             string ValuePart = "";
             string FieldName = nv.Value.ToString();
-            // The input is trimmed and lower-cased before it goes into every clause.
-            string Value = TxtValue.Text.Trim().ToLower();
+            // The input is trimmed and upper-cased (as the codes are kept) before it goes into every clause.
+            string Value = TxtValue.Text.Trim().ToUpper();
             int index = FieldName.IndexOf("&");
             string field = "";
             string[] array = null;

@@ -152,10 +152,10 @@ namespace Medical.Common
                strSQL += " and SSDJBH>="+ssdj00;
             }
 
-            // The combined mode has no single column, so results are sorted by icd900 instead.
+            // The combined mode has no single column, so results are sorted by the CM-3 code.
             if (wayStr == "PYSM00&cm3000")
             {
-                strSQL += " order by a.icd900";
+                strSQL += " order by a.cm3000";
             }
             else
             {

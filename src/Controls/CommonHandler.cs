@@ -1769,7 +1769,7 @@ namespace Medical.Common.Controls
                         bfh = entityBrhzExt.Rycwh0;
                     }
 
-                    nodeChild.Text = entityBrhzExt.Sqrq00 + "_" + entityBrhzExt.Rycwh0 + "_" + entityBrhzExt.Xm0000+ "_" + entityBrhzExt.Zyh000;
+                    nodeChild.Text = entityBrhzExt.Sqrq00 + "_" + bfh + "_" + entityBrhzExt.Xm0000+ "_" + entityBrhzExt.Zyh000;
 
                     nodeChild.Tag = entityBrhzExt;
 

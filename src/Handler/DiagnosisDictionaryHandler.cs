@@ -24,7 +24,7 @@ namespace Medical.Common.Handler
             try
             {
                 strSql = new StringBuilder();
-                strSql.Append("Select zlxmid,zlxmbh,lbbz00,zlxmjc,fbzxbz,gdxmbz,a.JGDW00,ckz000,dw0000,a.wbsm00,a.pysm00,a.lbbh00,xxms00,a.bz0000,a.SFYXSQ,a.qyrq00,a.tzrq00,ZXKS00,DLBQZX,DLKSZX,BQSFBZ,BQDYBZ,BBID00,ZYZBID,JKBH01,ZHXMBZ,SSDJBH,CM3000,JYTZBH,BH0000,lbmc00,b.LBMC00 from BM_ZLZD00 a,bm_zlxmlb b where a.lbbh00=b.lbbh00 and zlxmbh like '");
+                strSql.Append("Select zlxmid,zlxmbh,lbbz00,zlxmjc,fbzxbz,gdxmbz,a.JGDW00,ckz000,dw0000,a.wbsm00,a.pysm00,a.lbbh00,xxms00,a.bz0000,a.SFYXSQ,a.qyrq00,a.tzrq00,ZXKS00,DLBQZX,DLKSZX,BQSFBZ,BQDYBZ,BBID00,ZYZBID,JKBH01,ZHXMBZ,SSDJBH,CM3000,JYTZBH,BH0000,lbmc00,b.LBMC00,a.ZYSQID from BM_ZLZD00 a,bm_zlxmlb b where a.lbbh00=b.lbbh00 and zlxmbh like '");
                 strSql.Append(EscapeSql(DiagItemNumber));
                 strSql.Append("%' and Zlxmid>=100 order by zlxmbh");
                 ds = OracleDataAccess.ExecuteDataSet(strSql.ToString());

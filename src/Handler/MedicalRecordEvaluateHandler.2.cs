@@ -49,7 +49,7 @@ namespace Medical.Common.Handler
                 
                 // This writes the deduction for the leaf item first, so the sums below already
                 // include the new value.
-                sql = "update ZS_BLPG00 set KF0000=:MinusScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh:mm:ss' ) FROM DUAL),PGCZY0=" + SystemUtil.LoginUser.UserId
+                sql = "update ZS_BLPG00 set KF0000=:MinusScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh24:mi:ss' ) FROM DUAL),PGCZY0=" + SystemUtil.LoginUser.UserId
                     + " where ZYID00=:InHospitalId and XMBH00=:ItemCode and BMBH00=:BMBH00";
                 parameters = new System.Data.Common.DbParameter[4];
                 parameters[0] = new System.Data.OracleClient.OracleParameter(":MinusScore", minusScore);
@@ -59,11 +59,13 @@ namespace Medical.Common.Handler
                 OracleDataAccess.ExecuteNoneQuery(sql, parameters);
 
                 //取当前患者的此大类项和中间项扣分值  决定如何处理小类项的分数
-                sql = "select PGXMID,XMBH00,DF0000,XMZF00 from ZS_BLPGXM where YYBH00=:YYBH00 and (XMBH00=:ItemCode1 or XMBH00=:ItemCode2)";
-                parameters = new System.Data.Common.DbParameter[3];
+                sql = "select a.PGXMID,a.XMBH00,a.DF0000,b.XMZF00 from ZS_BLPG00 a inner join ZS_BLPGXM b on a.XMBH00=b.XMBH00 where b.YYBH00=:YYBH00 and a.ZYID00=:InHospitalId and a.BMBH00=:BMBH00 and (a.XMBH00=:ItemCode1 or a.XMBH00=:ItemCode2)";
+                parameters = new System.Data.Common.DbParameter[5];
                 parameters[0] = new System.Data.OracleClient.OracleParameter(":YYBH00", hospitalNum);
                 parameters[1] = new System.Data.OracleClient.OracleParameter(":itemCode1", tempItem);
                 parameters[2] = new System.Data.OracleClient.OracleParameter(":itemCode2", tempCode);
+                parameters[3] = new System.Data.OracleClient.OracleParameter(":InHospitalId", inHospitalId);
+                parameters[4] = new System.Data.OracleClient.OracleParameter(":BMBH00", deptId);
                 ds = OracleDataAccess.ExecuteDataSet(sql,parameters);
                 // If no row matches a prefix, its score stays 0 and the matching recalculation
                 // block below is skipped.
@@ -97,7 +99,7 @@ namespace Medical.Common.Handler
                   {
                     sumMinusScore2 = Convert.ToDecimal(ds.Tables[0].Rows[0][0]);
                   }
-                  sql = "update ZS_BLPG00 set DF0000=:TotalScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh:mm:ss' ) FROM DUAL),PGCZY0=" + SystemUtil.LoginUser.UserId
+                  sql = "update ZS_BLPG00 set DF0000=:TotalScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh24:mi:ss' ) FROM DUAL),PGCZY0=" + SystemUtil.LoginUser.UserId
                     + " where ZYID00=" + inHospitalId + " and XMBH00=:ItemCode and BMBH00=" + deptId;
                   parameters = new System.Data.Common.DbParameter[2];
                   if ((itemScore2 - sumMinusScore2) >= 0)
@@ -125,7 +127,7 @@ namespace Medical.Common.Handler
                   {
                     totalScore2 = Convert.ToDecimal(ds.Tables[0].Rows[0][0]);
                   }
-                  sql = "update ZS_BLPG00 set DF0000=:TotalScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh:mm:ss' ) FROM DUAL),PGCZY0=" + SystemUtil.LoginUser.UserId
+                  sql = "update ZS_BLPG00 set DF0000=:TotalScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh24:mi:ss' ) FROM DUAL),PGCZY0=" + SystemUtil.LoginUser.UserId
                     + " where ZYID00=" + inHospitalId + " and XMBH00=:ItemCode and BMBH00=" + deptId;
                   parameters = new System.Data.Common.DbParameter[2];
                   if ((itemScore1 - totalScore2) >= 0)
@@ -163,7 +165,7 @@ namespace Medical.Common.Handler
             System.Data.Common.DbParameter[] parameters = null;
             try
             {
-                sql = "update ZS_BLPG00 set KFNR00=:KFNR00,KF0000=:MinusScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh:mm:ss' ) FROM DUAL),PGCZY0=" + SystemUtil.LoginUser.UserId
+                sql = "update ZS_BLPG00 set KFNR00=:KFNR00,KF0000=:MinusScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh24:mi:ss' ) FROM DUAL),PGCZY0=" + SystemUtil.LoginUser.UserId
                     + " where ZYID00=:InHospitalId and XMBH00=:ItemCode and BMBH00=:BMBH00";
                 parameters = new System.Data.Common.DbParameter[5];
                 parameters[0] = new System.Data.OracleClient.OracleParameter(":KFNR00", minusContent);
@@ -217,7 +219,7 @@ namespace Medical.Common.Handler
                                 tempMinusScore += child.MinusScore;
                             }
                         }
-                        sql = "update ZS_BLPG00 set DF0000=:TotalScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh:mm:ss' ) FROM DUAL),PGCZY0=" + SystemUtil.LoginUser.UserId
+                        sql = "update ZS_BLPG00 set DF0000=:TotalScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh24:mi:ss' ) FROM DUAL),PGCZY0=" + SystemUtil.LoginUser.UserId
                    + " where ZYID00=" + inHospitalId + " and XMBH00=:ItemCode and BMBH00=" + deptId;
                         parameters = new System.Data.Common.DbParameter[2];
                         // The stored score is floored at zero. For example, an item worth 10 with
@@ -250,7 +252,7 @@ namespace Medical.Common.Handler
                                 tempMinusScore += child.MinusScore;
                             }
                         }
-                        sql = "update ZS_BLPG00 set DF0000=:TotalScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh:mm:ss' ) FROM DUAL),PGCZY0=" + SystemUtil.LoginUser.UserId
+                        sql = "update ZS_BLPG00 set DF0000=:TotalScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh24:mi:ss' ) FROM DUAL),PGCZY0=" + SystemUtil.LoginUser.UserId
                    + " where ZYID00=" + inHospitalId + " and XMBH00=:ItemCode and BMBH00=" + deptId;
                         parameters = new System.Data.Common.DbParameter[2];
                         if ((evaluateItem.ItemScore - tempMinusScore) >= 0)
@@ -415,7 +417,7 @@ namespace Medical.Common.Handler
             {
                 throw new Exception("该病历还未评分，请先评分再评定等级！");
             }
-            sql = "update ZS_BLPFXX set PDDJ00=:PDDJ00,PDRBH0=:PDRBH0,PDRXM0=:PDRXM0,PDRQ00=(select to_char(sysdate, 'YYYYMMDD') from dual),PDSJ00=(select to_char(sysdate, 'hh:mm:ss') from dual) where ZYID00=:ZYID00 and PDLX00=:PDLX00";
+            sql = "update ZS_BLPFXX set PDDJ00=:PDDJ00,PDRBH0=:PDRBH0,PDRXM0=:PDRXM0,PDRQ00=(select to_char(sysdate, 'YYYYMMDD') from dual),PDSJ00=(select to_char(sysdate, 'hh24:mi:ss') from dual) where ZYID00=:ZYID00 and PDLX00=:PDLX00";
             parameters = new System.Data.Common.DbParameter[5];
             parameters[0] = new System.Data.OracleClient.OracleParameter(":ZYID00", inHospitalId);
             parameters[1] = new System.Data.OracleClient.OracleParameter(":PDLX00", pdlx);
@@ -463,7 +465,7 @@ namespace Medical.Common.Handler
             }
             else
             { 
-                sql = "update ZS_BLPFXX set PDFS00=:PDFS00,PDRBH0=:PDRBH0,PDRXM0=:PDRXM0,PDRQ00=(select to_char(sysdate, 'YYYYMMDD' ) from dual),PDSJ00=(select  to_char(sysdate, 'hh:mm:ss') from dual) where ZYID00=:ZYID00 and PDLX00=:PDLX00";
+                sql = "update ZS_BLPFXX set PDFS00=:PDFS00,PDRBH0=:PDRBH0,PDRXM0=:PDRXM0,PDRQ00=(select to_char(sysdate, 'YYYYMMDD' ) from dual),PDSJ00=(select  to_char(sysdate, 'hh24:mi:ss') from dual) where ZYID00=:ZYID00 and PDLX00=:PDLX00";
                 parameters = new System.Data.Common.DbParameter[5];
                 parameters[0] = new System.Data.OracleClient.OracleParameter(":ZYID00", inHospitalId);
                 parameters[1] = new System.Data.OracleClient.OracleParameter(":PDLX00", pdlx);

@@ -2194,9 +2194,9 @@ namespace Medical.Common.Handler
                           sDate = Convert.ToString(dr["ssqsrq"]);
                           sTime = Convert.ToString(dr["ssqssj"]);
                           dtT = CommonHandler.GetDateTime(sDate, sTime);
-                          if (DateTime.Compare(dtPeriodEnd.AddDays(1), dtT) > 0)
+                          if (DateTime.Compare(dtPeriodEnd.AddDays(1), dtT) < 0)
                           {
-                              dtPeriodStart = dtPeriodEnd;
+                              dtPeriodStart = dtT;
                               dtPeriodEnd = dtT;
                               blnIsXjs = false;
                               flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.病程记录, dtPeriodStart.Date.AddDays(-1), dtPeriodStart, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的手术（" + sOperName + "）缺术前一天病程记录", inHospitalId, itemCheck);
@@ -2503,7 +2503,7 @@ namespace Medical.Common.Handler
                       {
                           if (entity.ItemCode == MedicalRecordItemCode.出院记录 || entity.ItemCode == MedicalRecordItemCode.死亡记录)
                           {
-                              writFound = entity;
+                              writFound = writ = entity;
                               dtSWSJ = CommonHandler.GetDateTime(writFound.SubmitDate, writFound.SubmitTime);
                               blnIsFound = true;
                               // With creation-time auditing, an existing record is enough.
@@ -2515,6 +2515,7 @@ namespace Medical.Common.Handler
                               else
                               {
                                   if (dtSWSJ == DateTime.MaxValue || dtSWSJ.ToString("yyyyMMdd") == sDefaultTime2400) blnIsXjs = false;
+                                  else blnIsXjs = true;
                               }
                               break;
                           }
@@ -2556,6 +2557,7 @@ namespace Medical.Common.Handler
                       else dtT = dtSWSJ;
                       // The record must be created or submitted from the end up to 24 hours after
                       // it.
+                      blnIsXjs = false;
                       if (DateTime.Compare(dtT, dtEnd) >= 0 && DateTime.Compare(dtT, dtEnd.AddHours(24)) < 0)
                       {
                           blnIsXjs = true;
@@ -2592,6 +2594,7 @@ namespace Medical.Common.Handler
                       if (blnAuditFwrs) dtT = dtXJSJ;
                       else dtT = dtSWSJ;
                       // A death record must fall from the end up to 6 hours after death.
+                      blnIsXjs = false;
                       if (DateTime.Compare(dtT, dtEnd) >= 0 && DateTime.Compare(dtT, dtDeathTime.AddHours(6)) < 0)
                       {
                           blnIsXjs = true;

@@ -2015,7 +2015,7 @@ namespace Medical.Common.Handler
                             // after the change, are flagged under 0314.
                             if (flaw2 == null)
                             {
-                                if (qcItem != null)
+                                if (qcItem2 != null)
                                 {
                                     for (int j = 0; j < mrwList.Count; j++)
                                     {
@@ -2916,12 +2916,11 @@ namespace Medical.Common.Handler
                             strOperationDate = Convert.ToString(dr["ssqsrq"]);
                             strOperationEndDate = Convert.ToString(dr["ssqssj"]);
                             startSTime = CommonHandler.GetDateTime(strOperationDate, strOperationEndDate);
-                            // The window is the calendar day before cutOffTime, ending at
-                            // cutOffTime, where cutOffTime takes the previous value of
-                            // endDateTime.
-                            if (DateTime.Compare(endDateTime.AddDays(1), startSTime) > 0)
+                            // The window is the calendar day before the surgery, ending at
+                            // the surgery's start (cutOffTime).
+                            if (DateTime.Compare(endDateTime.AddDays(1), startSTime) < 0)
                             {
-                                cutOffTime = endDateTime;
+                                cutOffTime = startSTime;
                                 //转成最新结束手术的时间
                                 endDateTime = startSTime;
                                 blnSectionInWrit = false;

@@ -567,13 +567,13 @@ namespace Medical.Common.Handler
                             itemLength = 6;
                             break;
                     }
-                    sb.Append(" and length(XMBH00)=").Append(itemLength);
+                    sb.Append(" and length(a.XMBH00)=").Append(itemLength);
                 }
                 // An empty name or "全部" means no name filter. Otherwise the filter keeps the item
                 // with that name plus every row whose code starts with that item's code, so the
                 // named item's whole subtree is returned. The subquery must return a single code.
                 if (!string.IsNullOrEmpty(xmmc00) && xmmc00 != "全部") {
-                    sb.Append(" and (b.XMMC00='").Append(EscapeSqlText(xmmc00)).Append("' or a.xmbh00 like (select xmbh00 from ZS_BLPGXM where XMMC00='").Append(EscapeSqlText(xmmc00)).Append("')||'%')");
+                    sb.Append(" and (b.XMMC00='").Append(EscapeSqlText(xmmc00)).Append("' or a.xmbh00 like (select xmbh00 from ZS_BLPGXM where YYBH00=b.YYBH00 and XMMC00='").Append(EscapeSqlText(xmmc00)).Append("')||'%')");
                 }
                 // The order is SORTID, then PXID00, then code. ArrayEvaluateList only nests
                 // correctly when each parent comes before its children.
@@ -729,9 +729,8 @@ namespace Medical.Common.Handler
 
             try
             {
-                // This one-argument delete is called without a department, before the inserts for
-                // the given department.
-                DeleteMedicalRecordEvaluateByInhospitalId(inHospitalId.ToString());
+                // Only this department's sheet is cleared before its rows are inserted again.
+                DeleteMedicalRecordEvaluateByInhospitalId(inHospitalId.ToString(), deptId);
 
                 // Each active item of this hospital gets one row with a deduction of 0 and a score
                 // equal to the item's full score, which is the starting state before any
@@ -744,7 +743,7 @@ namespace Medical.Common.Handler
                     commandParms = new DbParameter[5];
                     commandParms[0] = new OracleParameter(":InHospitalId", inHospitalId);
                     commandParms[1] = new OracleParameter(":ItemCode", item.Code);
-                    commandParms[2] = new OracleParameter(":MinusScore", 0m);
+                    commandParms[2] = new OracleParameter(":MinusScore", (object)0m);
                     commandParms[3] = new OracleParameter(":TotalScore", item.ItemScore);
                     commandParms[4] = new OracleParameter(":BMBH00", deptId);
                     OracleDataAccess.ExecuteNoneQuery(sql, commandParms);

@@ -72,7 +72,7 @@ namespace Medical.Common.Handler
                 sBigItemCode = sSmallItemCode.Substring(0, 4);
                 // The deduction is written first, so the sums that follow already include the new
                 // value for this item.
-                sql = "update ZS_BLPG00 set KF0000=:MinusScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh:mm:ss' ) FROM DUAL)," +
+                sql = "update ZS_BLPG00 set KF0000=:MinusScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh24:mi:ss' ) FROM DUAL)," +
                     "PGCZY0=" + SystemUtil.LoginUser.UserId + " where ZYID00=:InHospitalId and XMBH00=:ItemCode and BMBH00=:BMBH00";
                 sqlParam = new DbParameter[4];
                 sqlParam[0] = new OracleParameter(":MinusScore", minusScore);
@@ -81,11 +81,13 @@ namespace Medical.Common.Handler
                 sqlParam[3] = new OracleParameter(":BMBH00", deptId);
                 OracleDataAccess.ExecuteNoneQuery(sql, sqlParam);
 
-                sql = "select PGXMID,XMBH00,DF0000,XMZF00 from ZS_BLPFXM where YYBH00=:YYBH00 and (XMBH00=:ItemCode1 or XMBH00=:ItemCode2)";
-                sqlParam = new DbParameter[3];
+                sql = "select a.PGXMID,a.XMBH00,a.DF0000,b.XMZF00 from ZS_BLPG00 a inner join ZS_BLPFXM b on a.XMBH00=b.XMBH00 where b.YYBH00=:YYBH00 and a.ZYID00=:InHospitalId and a.BMBH00=:BMBH00 and (a.XMBH00=:ItemCode1 or a.XMBH00=:ItemCode2)";
+                sqlParam = new DbParameter[5];
                 sqlParam[0] = new OracleParameter(":YYBH00", hospitalNum);
                 sqlParam[1] = new OracleParameter(":itemCode1", sPartItemCode);
                 sqlParam[2] = new OracleParameter(":itemCode2", sBigItemCode);
+                sqlParam[3] = new OracleParameter(":InHospitalId", inHospitalId);
+                sqlParam[4] = new OracleParameter(":BMBH00", deptId);
                 ds = OracleDataAccess.ExecuteDataSet(sql, sqlParam);
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
@@ -101,7 +103,7 @@ namespace Medical.Common.Handler
                         bigMinus = Convert.ToDecimal(dr["XMZF00"]);
                     }
                 }
-                // A big or part item whose DF0000 is not above zero in ZS_BLPFXX keeps its stored
+                // A big or part item whose DF0000 is not above zero in ZS_BLPG00 keeps its stored
                 // score; only positive-scored parents are recomputed.
                 if (bigItemScore > 0)
                 {
@@ -115,7 +117,7 @@ namespace Medical.Common.Handler
                     {
                         smalMinus = Convert.ToDecimal(ds.Tables[0].Rows[0][0]);
                     }
-                    sql = "update ZS_BLPG00 set DF0000=:TotalScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh:mm:ss' ) FROM DUAL)," +
+                    sql = "update ZS_BLPG00 set DF0000=:TotalScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh24:mi:ss' ) FROM DUAL)," +
                                 "PGCZY0=" + SystemUtil.LoginUser.UserId + " where ZYID00=" + inHospitalId + " and XMBH00=:ItemCode and BMBH00=" + deptId + "";
                     sqlParam = new DbParameter[2];
                     // The stored score is floored at zero. For example, a base of 10 with 12
@@ -144,7 +146,7 @@ namespace Medical.Common.Handler
                     {
                         partMinus = Convert.ToDecimal(ds.Tables[0].Rows[0][0]);
                     }
-                    sql = "update ZS_BLPG00 set DF0000=:TotalScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh:mm:ss' ) FROM DUAL)," +
+                    sql = "update ZS_BLPG00 set DF0000=:TotalScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh24:mi:ss' ) FROM DUAL)," +
                                 "PGCZY0=" + SystemUtil.LoginUser.UserId + " where ZYID00=" + inHospitalId + " and XMBH00=:ItemCode and BMBH00=" + deptId + "";
                     sqlParam = new DbParameter[2];
                     if ((itemScore - partMinus) >= 0)
@@ -176,7 +178,7 @@ namespace Medical.Common.Handler
             DbParameter[] sqlParam = null;
             try
             {
-                sql = "update ZS_BLPG00 set KFNR00=:KFNR00,KF0000=:MinusScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh:mm:ss' ) FROM DUAL)," +
+                sql = "update ZS_BLPG00 set KFNR00=:KFNR00,KF0000=:MinusScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh24:mi:ss' ) FROM DUAL)," +
                        "PGCZY0=" + SystemUtil.LoginUser.UserId;
                 sql += " ,KFYY00=:KFYY00";
                 sql += " ,SFDXFJ=:SFDXFJ";
@@ -227,9 +229,9 @@ namespace Medical.Common.Handler
         }
 
         /// <summary>
-        /// Rebuilds every parent score from the current deductions. Both four-character and
-        /// two-character parents sum only their six-character children. For example, big item 0102
-        /// with base 10 and children deducting 3 and 2 stores 5, floored at 0.
+        /// Rebuilds every parent score from the current deductions. Six-, four- and two-character
+        /// parents sum only their eight-character leaves. For example, big item 0102 with base 10
+        /// and leaves deducting 3 and 2 stores 5, floored at 0.
         /// </summary>
         public void UpdateEvaluateScore(int inHospitalId, int deptId)
         {
@@ -243,21 +245,21 @@ namespace Medical.Common.Handler
                 MedicalRecordEvaluateV2Entity evaluateSmaller;
                 foreach (MedicalRecordEvaluateV2Entity evaluate in listEvaluate)
                 {
-                    // Codes of any other length, including the six-character small items
+                    // Codes of any other length, including the eight-character leaves
                     // themselves, are skipped here; their KF0000 stays as entered.
-                    if (evaluate.Code.Length == 4)
+                    if (evaluate.Code.Length == 4 || evaluate.Code.Length == 6)
                     {
                         minusScore = 0;
                         foreach (MedicalRecordEvaluateV2Entity evaluate1 in listEvaluate)
                         {
                             evaluateSmaller = evaluate1;
-                            if (evaluateSmaller.Code.Length == 6 && evaluateSmaller.Code.StartsWith(evaluate.Code))
+                            if (evaluateSmaller.Code.Length == 8 && evaluateSmaller.Code.StartsWith(evaluate.Code))
                             {
                                 minusScore = minusScore + evaluateSmaller.MinusScore;
                             }
                         }
-                        sql = "update ZS_BLPG00 set DF0000=:TotalScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh:mm:ss' ) FROM DUAL)," +
-                                    "PGCZY0=" + SystemUtil.LoginUser.UserId + " where ZYID00=" + inHospitalId + " and XMBH00=" + evaluate.Code + " and BMBH00=" + deptId;
+                        sql = "update ZS_BLPG00 set DF0000=:TotalScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh24:mi:ss' ) FROM DUAL)," +
+                                    "PGCZY0=" + SystemUtil.LoginUser.UserId + " where ZYID00=" + inHospitalId + " and XMBH00='" + evaluate.Code + "' and BMBH00=" + deptId;
                         sqlParam = new DbParameter[1];
                         if ((evaluate.ItemScore - minusScore) >= 0)
                         {
@@ -275,13 +277,13 @@ namespace Medical.Common.Handler
                         foreach (MedicalRecordEvaluateV2Entity evaluate1 in listEvaluate)
                         {
                             evaluateSmaller = evaluate1;
-                            if (evaluateSmaller.Code.Length == 6 && evaluateSmaller.Code.StartsWith(evaluate.Code))
+                            if (evaluateSmaller.Code.Length == 8 && evaluateSmaller.Code.StartsWith(evaluate.Code))
                             {
                                 minusScore = minusScore + evaluateSmaller.MinusScore;
                             }
                         }
-                        sql = "update ZS_BLPG00 set DF0000=:TotalScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh:mm:ss' ) FROM DUAL)," +
-                                    "PGCZY0=" + SystemUtil.LoginUser.UserId + " where ZYID00=" + inHospitalId + " and XMBH00=" + evaluate.Code + " and BMBH00=" + deptId;
+                        sql = "update ZS_BLPG00 set DF0000=:TotalScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh24:mi:ss' ) FROM DUAL)," +
+                                    "PGCZY0=" + SystemUtil.LoginUser.UserId + " where ZYID00=" + inHospitalId + " and XMBH00='" + evaluate.Code + "' and BMBH00=" + deptId;
                         sqlParam = new DbParameter[1];
                         if ((evaluate.ItemScore - minusScore) >= 0)
                         {
@@ -429,7 +431,7 @@ namespace Medical.Common.Handler
             {
                 throw new Exception("该病历还未评分，请先评分再评定等级！");
             }
-            sql = "update ZS_BLPFXX set PDDJ00=:PDDJ00,PDRBH0=:PDRBH0,PDRXM0=:PDRXM0,PDRQ00=(select to_char(sysdate, 'YYYYMMDD') from dual),PDSJ00=(select to_char(sysdate, 'hh:mm:ss') from dual) where ZYID00=:ZYID00 and PDLX00=:PDLX00";
+            sql = "update ZS_BLPFXX set PDDJ00=:PDDJ00,PDRBH0=:PDRBH0,PDRXM0=:PDRXM0,PDRQ00=(select to_char(sysdate, 'YYYYMMDD') from dual),PDSJ00=(select to_char(sysdate, 'hh24:mi:ss') from dual) where ZYID00=:ZYID00 and PDLX00=:PDLX00";
             sqlParam = new DbParameter[] { new OracleParameter(":ZYID00", inHospitalId), new OracleParameter(":PDLX00", pdlx),
                                             new OracleParameter(":PDDJ00", level),
                                             new OracleParameter(":PDRBH0", SystemUtil.LoginUser.UserId),
@@ -472,7 +474,7 @@ namespace Medical.Common.Handler
             }
             else
             {
-                sql = "update ZS_BLPFXX set PDFS00=:PDFS00,PDRBH0=:PDRBH0,PDRXM0=:PDRXM0,PDRQ00=(select to_char(sysdate, 'YYYYMMDD' ) from dual),PDSJ00=(select  to_char(sysdate, 'hh:mm:ss') from dual) where ZYID00=:ZYID00 and PDLX00=:PDLX00";
+                sql = "update ZS_BLPFXX set PDFS00=:PDFS00,PDRBH0=:PDRBH0,PDRXM0=:PDRXM0,PDRQ00=(select to_char(sysdate, 'YYYYMMDD' ) from dual),PDSJ00=(select  to_char(sysdate, 'hh24:mi:ss') from dual) where ZYID00=:ZYID00 and PDLX00=:PDLX00";
                 sqlParam = new DbParameter[] { new OracleParameter(":ZYID00", inHospitalId), new OracleParameter(":PDLX00", pdlx),
                                             new OracleParameter(":PDFS00", score),
                                             new OracleParameter(":PDRBH0", SystemUtil.LoginUser.UserId),

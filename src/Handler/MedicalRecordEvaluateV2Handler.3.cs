@@ -787,9 +787,9 @@ namespace Medical.Common.Handler
                     // within 48 hours of admission is found, so a flaw means none was recorded in
                     // that window.
                     blnFlag7 = true;
+                    tmpEvaluate = GetEvaluateByCodeInList(evaluateItemList, "0213");
                     if (dtD.Rows.Count > 0)
                     {
-                        tmpEvaluate = GetEvaluateByCodeInList(evaluateItemList, "0213");
                         if (tmpEvaluate != null)
                         {
                             foreach (DataRow row in dtD.Rows)
@@ -2399,9 +2399,9 @@ namespace Medical.Common.Handler
                             tmpStr4 = Convert.ToString(dr["ssqssj"]);
                             tmpDate = CommonHandler.GetDateTime(tmpStr3, tmpStr4);
 
-                            if (DateTime.Compare(tmpDate2.AddDays(1), tmpDate) > 0)
+                            if (DateTime.Compare(tmpDate2.AddDays(1), tmpDate) < 0)
                             {
-                                dtFrom = tmpDate2;
+                                dtFrom = tmpDate;
                                 tmpDate2 = tmpDate;
                                 blnFlag6 = false; blnFlag8 = false;
                                 tmpFlaw = CheckIfFinishWrit(blnFlag4, blnDefaultVal, writList, MedicalRecordItemCode.病程记录, dtFrom.Date.AddDays(-1), dtFrom, flowList,
@@ -2748,6 +2748,7 @@ namespace Medical.Common.Handler
                                 {
                                     if (dtSubmit == DateTime.MaxValue || dtSubmit.ToString("yyyyMMdd") == "20991231")
                                         blnFlag6 = false;
+                                    else blnFlag6 = true;
                                 }
                                 break;
                             }
@@ -2791,6 +2792,7 @@ namespace Medical.Common.Handler
                         else tmpDate = dtSubmit;
                         // Completion must fall in the window from discharge, inclusive, to
                         // discharge plus 24 hours, exclusive. A time before discharge also fails.
+                        blnFlag6 = false;
                         if (DateTime.Compare(tmpDate, dtEnd) >= 0 && DateTime.Compare(tmpDate, dtEnd.AddHours(24)) < 0)
                         {
                             blnFlag6 = true;
@@ -2831,6 +2833,7 @@ namespace Medical.Common.Handler
                         else tmpDate = dtSubmit;
                         // The death record must fall between discharge, inclusive, and death plus
                         // 6 hours, exclusive.
+                        blnFlag6 = false;
                         if (DateTime.Compare(tmpDate, dtEnd) >= 0 && DateTime.Compare(tmpDate, dtDie.AddHours(6)) < 0)
                         {
                             blnFlag6 = true;

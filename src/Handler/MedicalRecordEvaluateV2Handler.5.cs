@@ -2535,9 +2535,9 @@ namespace Medical.Common.Handler
                             ssqsrq = Convert.ToString(dtOpe.Rows[i]["ssqsrq"]);
                             ssqssj = Convert.ToString(dtOpe.Rows[i]["ssqssj"]);
                             dtTmp1 = CommonHandler.GetDateTime(ssqsrq, ssqssj);
-                            if (DateTime.Compare(tmpCheck2.AddDays(1), dtTmp1) > 0)
+                            if (DateTime.Compare(tmpCheck2.AddDays(1), dtTmp1) < 0)
                             {
-                                tmpCheck1 = tmpCheck2;
+                                tmpCheck1 = dtTmp1;
                                 tmpCheck2 = dtTmp1;
                                 blnCheck = false;
                                 blnHave2 = false;

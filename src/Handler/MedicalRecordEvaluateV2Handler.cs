@@ -521,14 +521,14 @@ namespace Medical.Common.Handler
                             len = 6;
                             break;
                     }
-                    sb.Append(" and length(XMBH00)=").Append(len);
+                    sb.Append(" and length(b.XMBH00)=").Append(len);
                 }
                 // "全部" or an empty name means no name filter. Otherwise the filter keeps the named
                 // top-level item plus every row whose code starts with that item's code.
                 if (!string.IsNullOrEmpty(xmmc00) && xmmc00 != "全部")
                 {
                     string itemName = EscapeSqlText(xmmc00);
-                    sb.Append(" and ((b.XMMC00='").Append(itemName).Append("' and length(b.xmbh00)=2) or a.xmbh00 like (select xmbh00 from ZS_BLPFXM where XMMC00='")
+                    sb.Append(" and ((b.XMMC00='").Append(itemName).Append("' and length(b.xmbh00)=2) or a.xmbh00 like (select xmbh00 from ZS_BLPFXM where YYBH00=b.YYBH00 and XMMC00='")
                         .Append(itemName).Append("' and length(xmbh00)=2)||'%') and length(b.xmbh00) >=2");
                 }
                 sb.Append(" order by b.SORTID, b.PXID00, b.XMBH00");
@@ -764,7 +764,7 @@ namespace Medical.Common.Handler
                     param = new DbParameter[ 5 ];
                     param[ 0 ] = new OracleParameter( ":InHospitalId", (object)inHospitalId );
                     param[ 1 ] = new OracleParameter( ":ItemCode", entity.Code );
-                    param[ 2 ] = new OracleParameter( ":MinusScore", 0m );
+                    param[ 2 ] = new OracleParameter( ":MinusScore", (object)0m );
                     param[ 3 ] = new OracleParameter( ":TotalScore", entity.ItemScore );
                     param[ 4 ] = new OracleParameter( ":BMBH00", (object)deptId );
                     // Each insert runs on its own, with no enclosing transaction, so a failure can

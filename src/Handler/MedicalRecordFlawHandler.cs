@@ -449,7 +449,7 @@ namespace Medical.Common.Handler
                 // logical operators become Chinese words.
                 if(flaw.XZTJ00 != null)
                 {
-                    flaw.XZTJ00 = flaw.XZTJ00.Replace(".", "").Replace("Value", "").Replace("==", "等于").Replace(">", "大于").Replace("<", "小于").Replace(">=", "大等于").Replace("<=", "小等于").Replace("&&", "并且").Replace("||", "或者");
+                    flaw.XZTJ00 = flaw.XZTJ00.Replace(".", "").Replace("Value", "").Replace("==", "等于").Replace(">=", "大等于").Replace("<=", "小等于").Replace(">", "大于").Replace("<", "小于").Replace("&&", "并且").Replace("||", "或者");
                 }
                 sql = "insert into ZS_WSQX00(ZYID00,WSID00,NR0000,LX0000,XMBH00,XMLX00,KF0000,ZRKSBH,ZRKSMC,ZRYSZB,ZRYSZM,PXID00,TSXX00,KFBZ00,JSQSRQ,JSQSSJ,JSJSRQ,JSJSSJ)";
                 sql += " values(:ZYID00,:WSID00,:NR0000,:LX0000,:XMBH00,:XMLX00,:KF0000,:ZRKSBH,:ZRKSMC,:ZRYSZB,:ZRYSZM,:PXID00,:TSXX00,:KFBZ00,:JSQSRQ,:JSQSSJ,:JSJSRQ,:JSJSSJ)";
@@ -933,7 +933,7 @@ namespace Medical.Common.Handler
                             startDateTime = CommonHandler.GetDateTime(subDate, subTime);
                             // Only elective operations ("n" in jzbz00, case-insensitive) are
                             // checked for a preoperative summary.
-                            if (itemTypeAndMinus.ToLower() == "n" && DateTime.Compare(dateD1.AddDays(1), startDateTime) > 0)
+                            if (itemTypeAndMinus.ToLower() == "n" && DateTime.Compare(dateD1.AddDays(1), startDateTime) < 0)
                             {
                                 dateD7 = dateD1;
                                 dateD1 = startDateTime;
@@ -951,7 +951,7 @@ namespace Medical.Common.Handler
                                 if (!haveWrit)
                                 {
                                     MedicalRecordFlawEntity flaw = new MedicalRecordFlawEntity();
-                                    flaw.Content = dateD7.ToString("yyyy年MM月dd日") + "的择期手术缺术前小结";
+                                    flaw.Content = dateD1.ToString("yyyy年MM月dd日") + "的择期手术缺术前小结";
                                     flaw.ItemCode = MedicalRecordItemCode.术前小结;
                                     flawList.Add(flaw);
                                 }
@@ -974,7 +974,7 @@ namespace Medical.Common.Handler
                             startDateTime = CommonHandler.GetDateTime(subDate, subTime);
                             // An operation counts as medium or larger when its grade name contains
                             // "中".
-                            if (itemName.Contains("中") && DateTime.Compare(dateD1.AddDays(1), startDateTime) > 0)
+                            if (itemName.Contains("中") && DateTime.Compare(dateD1.AddDays(1), startDateTime) < 0)
                             {
                                 dateD7 = dateD1;
                                 dateD1 = startDateTime;
@@ -992,7 +992,7 @@ namespace Medical.Common.Handler
                                 if (!haveWrit)
                                 {
                                     MedicalRecordFlawEntity flaw = new MedicalRecordFlawEntity();
-                                    flaw.Content = dateD7.ToString("yyyy年MM月dd日") + "的手术（" + itemName + "）缺术前讨论记录（中等以上手术）";
+                                    flaw.Content = dateD1.ToString("yyyy年MM月dd日") + "的手术（" + itemName + "）缺术前讨论记录（中等以上手术）";
                                     flaw.ItemCode = MedicalRecordItemCode.术前讨论记录;
                                     flawList.Add(flaw);
                                 }
@@ -1286,8 +1286,7 @@ namespace Medical.Common.Handler
         public string ChangeYToKStr(string content)
         {
             content = content.Replace("缺入院", "缺入科");
-            // This replacement leaves the text unchanged, so "缺出院" stays as written.
-            content = content.Replace("缺出院", "缺出院");
+            content = content.Replace("缺出院", "缺出科");
             // "入院后" is replaced before "患者入院", so "患者入院后" already becomes "患者入科后" at this step.
             content = content.Replace("入院后", "入科后");
             content = content.Replace("出院后", "出科后");

@@ -1847,8 +1847,8 @@ namespace Medical.Common.Handler
                 {
                     throw new Exception("该病人没有出院信息！");
                 }
-                mjDate = Convert.ToString(ds.Tables[0].Rows[0]["ZRCZRQ"]);
-                mjTime = Convert.ToString(ds.Tables[0].Rows[0]["ZRCZSJ"]);
+                mjDate = Convert.ToString(ds.Tables[0].Rows[0]["SJCYRQ"]);
+                mjTime = Convert.ToString(ds.Tables[0].Rows[0]["CYDJSJ"]);
 
                 if (System.DateTime.Compare(CommonHandler.GetDateTime(rwDate, rwTime).AddDays(1), CommonHandler.GetDateTime(mjDate, mjTime)) > 0)
                 {
@@ -3107,7 +3107,7 @@ namespace Medical.Common.Handler
                         DataTable zy = OracleDataAccess.ExecuteDataSet(sql).Tables[0];
                         int zyts = Convert.ToInt32(String.Concat(zy.Rows[0]["ZYTS00"]));
                         string ylsj = String.Concat(dr["YLSJ00"]);
-                        if (ylsj == "入院" && zyts < 30)
+                        if (ylsj == "入科" && zyts < 30)
                         {
                             sql = @"update ZS_BLJK00 set JKZT00 = '2' where JKID00 =" + id;
                             OracleDataAccess.ExecuteNoneQuery(sql);

@@ -187,7 +187,7 @@ namespace Medical.Common.Handler
 
             try
             {
-                sb.Append("select WSID00,ZYID00");
+                sb.Append("select WSID00,ZYID00,SYS.XMLTYPE.GETCLOBVAL(WSNR00) WSNR00");
                 sb.Append(" from ZS_BLWS00  ");
                 sb.Append(" where WSID00=").Append(entryId);
 
@@ -198,6 +198,7 @@ namespace Medical.Common.Handler
 
                     mrwEntity.WritId = Convert.ToInt32(row["WSID00"]);
                     mrwEntity.InHospitalId = Convert.ToInt32(row["ZYID00"]);
+                    mrwEntity.Content = Convert.ToString(row["WSNR00"]);
                 }
             }
             catch (Exception e)

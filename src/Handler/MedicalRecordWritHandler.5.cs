@@ -579,11 +579,10 @@ namespace Medical.Common.Handler
         public string GetStringValue(string sName, string sObj)
         {
             string ret = sObj;
-            // pos > 0 means a match at index 0 is treated as not found. When the name is found, a
-            // ';' must follow the value, or Substring throws. Example: ("b", "a=1;b=2;") returns
-            // "2".
+            // When the name is found, a ';' must follow the value, or Substring throws. Example:
+            // ("b", "a=1;b=2;") returns "2".
             int pos = ret.IndexOf(sName + "=");
-            if (pos > 0)
+            if (pos >= 0)
             {
                 pos += sName.Length + 1;
                 ret = sObj.Substring(pos);

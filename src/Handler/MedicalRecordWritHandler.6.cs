@@ -95,6 +95,7 @@ namespace Medical.Common.Handler
                     entry.PXRQ00=row["PXRQ00"].ToString();
                     entry.PXSJ00=row["PXSJ00"].ToString();
                     entry.FinalDoctorId = Convert.ToInt32(row["ZHZBH0"]);
+                    entry.WSHBID = row["WSHBID"].ToString();
                     list.Add(entry);
                 }
             }
@@ -153,6 +154,7 @@ namespace Medical.Common.Handler
                     entry.PXRQ00 = row["PXRQ00"].ToString();
                     entry.PXSJ00 = row["PXSJ00"].ToString();
                     entry.FinalDoctorId = Convert.ToInt32(row["ZHZBH0"]);
+                    entry.WSHBID = row["WSHBID"].ToString();
                     list.Add(entry);
                 }
             }
@@ -807,7 +809,6 @@ namespace Medical.Common.Handler
                     sql += " and wshbid in (select wshbid from zs_wshbxx where wshblx=:wshblx)";
                     parameters = new DbParameter[] { new OracleParameter(":wshblx", (object)item.XMFL00) };
                 }
-                sql += "  ORDER BY DQDKYS DESC";
                 DataSet ds = OracleDataAccess.ExecuteDataSet(sql, parameters);
                 if (ds.Tables[0].Rows.Count > 0)
                 {

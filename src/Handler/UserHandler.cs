@@ -91,11 +91,11 @@ namespace Medical.Common.Handler
 
             try
             {
-                sql = "update BM_YGBM00 set YHKL00=:NewPwd,MMQRRQ=:Mmxgrq where YGBH00=:UserId and YHKL00=:OldPwd";
+                sql = "update BM_YGBM00 set DLMM00=:NewPwd,MMQRRQ=:Mmxgrq where YGBH00=:UserId and DLMM00=:OldPwd";
                 os = new OracleParameter[]{ 
-                new OracleParameter(":NewPwd",Start.Common.SysLogin.SysLogin.EnPassWord(userId,newPwd)),
+                new OracleParameter(":NewPwd",OtherTool.Encrypt(newPwd)),
                 new OracleParameter(":UserId",userId), 
-                new OracleParameter(":OldPwd",OracleType.Char,40,ParameterDirection.Input,"",DataRowVersion.Default,false,Start.Common.SysLogin.SysLogin.EnPassWord(userId,oldPwd)), 
+                new OracleParameter(":OldPwd",OracleType.Char,40,ParameterDirection.Input,"",DataRowVersion.Default,false,OtherTool.Encrypt(oldPwd)), 
                 new OracleParameter(":Mmxgrq",DateTime.Now.ToString("yyyyMMdd"))
         };
                 int result = OracleDataAccess.ExecuteNoneQuery(sql, os);
@@ -121,8 +121,8 @@ namespace Medical.Common.Handler
 
             try
             {
-                string newPassWord = Start.Common.SysLogin.SysLogin.EnPassWord(userId, newPwd);
-                sql = "select 1 from BM_YGBM00 where YHKL00=:NewPwd and YGBH00=:UserId";
+                string newPassWord = OtherTool.Encrypt(newPwd);
+                sql = "select 1 from BM_YGBM00 where DLMM00=:NewPwd and YGBH00=:UserId";
                 DbParameter[] checkParams = new OracleParameter[]{
                 new OracleParameter(":NewPwd",newPassWord),
                 new OracleParameter(":UserId",userId)

@@ -177,6 +177,11 @@ namespace System.Data.OracleClient
                 int j = Close(t, i);
                 var inner = Expr(t.GetRange(i + 1, j - i - 1));
                 if (U(r, r.Count - 1) == "DECODE") { r.RemoveAt(r.Count - 1); r.AddRange(Decode(inner)); }
+                else if (U(r, r.Count - 1) == "TO_NUMBER")          // a number compared with text turns the text into a number, as in Oracle
+                {
+                    r.RemoveAt(r.Count - 1);
+                    r.AddRange(new[] { "CAST", "(", "TO_NUMBER", "(" }.Concat(inner).Concat(new[] { ")", "AS", "NUMERIC", ")" }));
+                }
                 else { r.Add("("); r.AddRange(inner); r.Add(")"); }
                 i = j;
             }

@@ -12,7 +12,7 @@ namespace Start.Common.SysLogin
     {
         /// <summary>
         /// Opens the connection on dataSource when it is not open, points the command at it, and returns the
-        /// employee id (YGBH00) of the card number whose password (YHKL00, as ChangePassword writes it) matches.
+        /// employee id (YGBH00) of the card number whose login password (DLMM00, as UserHandler.Login reads it) matches.
         /// Throws when none does. The system code and caption, and loginUserType, are left as they are.
         /// </summary>
         public static int LoginSys(ref OracleConnection connection, ref OracleCommand command, string cardNumber, string password,
@@ -30,7 +30,7 @@ namespace Start.Common.SysLogin
                 command = new OracleCommand();
             command.Connection = connection;
 
-            using (OracleCommand query = new OracleCommand("select YGBH00 from BM_YGBM00 where XKH000=:CardNumber and YHKL00=:Password", connection))
+            using (OracleCommand query = new OracleCommand("select YGBH00 from BM_YGBM00 where XKH000=:CardNumber and DLMM00=:Password", connection))
             {
                 query.Parameters.Add(new OracleParameter(":CardNumber", cardNumber));
                 query.Parameters.Add(new OracleParameter(":Password", EnPassWord(0, password)));

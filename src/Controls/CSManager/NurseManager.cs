@@ -53,7 +53,7 @@ namespace Medical.Common.Controls.CSManager
             }
             if (vw_bq_zybrlb_ydhlDTO.Dqbq00 != 0)
             {
-                P_STRSQL.Append(" and  dqks00 = ").Append(vw_bq_zybrlb_ydhlDTO.Dqbq00);
+                P_STRSQL.Append(" and  dqbq00 = ").Append(vw_bq_zybrlb_ydhlDTO.Dqbq00);
             }
             if(vw_bq_zybrlb_ydhlDTO.Zyid00!=0)
             {
@@ -148,7 +148,7 @@ namespace Medical.Common.Controls.CSManager
             // ';' to match whole entries only: ";12;" does not match ";112;". The stored lists
             // must therefore begin and end with a semicolon or their first and last ids are
             // missed.
-            P_STRSQL.Append(" and INSTR(HZKS00,';").Append(ksh000).Append(";')>0 or INSTR(HZYS00,';").Append(yszid0).Append(";')>0  order by a.SSKSMC,a.YSZID0, a.RYCWH0");
+            P_STRSQL.Append(" and (INSTR(HZKS00,';").Append(ksh000).Append(";')>0 or INSTR(HZYS00,';").Append(yszid0).Append(";')>0)  order by a.SSKSMC,a.YSZID0, a.RYCWH0");
 
             DataSet ds = OracleDataAccess.ExecuteDataSet(P_STRSQL.ToString());
             ArrayList list = DataSetUtil.DataSetToList<Vw_bq_zybrlb_ydhlDTO>(ds);

@@ -28,6 +28,6 @@ namespace com.obvivio.his.model.dto
         public string Zdmc00 { get; set; }
         public string Zrhlz0 { get; set; }
         public string Zyh000 { get; set; }
-        public long? Zyid00 { get; set; }
+        public long Zyid00 { get; set; }
     }
 }
