@@ -293,7 +293,7 @@ namespace Medical.Common
             byte[] recvBytes = null;
             if (requeststr.Length > 6)
             {
-                recvBytes = new Byte[1];
+                recvBytes = new Byte[1024];
             }
             else
             {

@@ -87,7 +87,7 @@ namespace Medical.Common
                 r_Array = new string[] { YYID[5].ToString(), YYID[4].ToString(), YYID[3].ToString(), YYID[2].ToString(), YYID[1].ToString(), YYID[0].ToString() };
                 YYID = String.Concat(r_Array);
                 ParamValue = ParamValue.Trim();
-                if (ParamValue.Length < 8)
+                if (ParamValue.Length < 9)
                 {
                     RetStr = "授权码的日期格式非法！";
                     return IsValid;

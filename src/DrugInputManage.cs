@@ -256,6 +256,10 @@ namespace Medical.Common
                 {
                     sbd.Append(" SELECT A.*,(select decode(count(1),0,null,'4+7') from BM_YDTSSX where YPNM00=A.YPNM00 and SXBH00='02') YPSX00,(select decode(C.YBZXLB,'0','0',decode(C.ZFBL00,1,'$0000FF',(decode(c.bz0000,'','','16711935')))) from VW_BM_YBSFDY_ZYDZBL C where c.SFYP00='Y' and c.YBZXLB <> '0' and c.YXBZ00='1' and c.sfxmid=a.YPNM00 and c.ybzxlb='" + temp.Rows[0]["YBZXLB"].ToString() + "' and c.YBBRLB='" + temp.Rows[0]["YBBRLB"].ToString() + "' and rownum=1) COLOUR   FROM ").Append(tableName).Append(" WHERE ");
                 }
+                else
+                {
+                    sbd.Append(" SELECT A.*  FROM ").Append(tableName).Append(" WHERE ");
+                }
             }
             //查询药房
             sbd.Append("(" + yfbmbhWhere + ")");

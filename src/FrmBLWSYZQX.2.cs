@@ -120,8 +120,8 @@ namespace Medical.Common
                 {
                     selectedstr = selectedstr.Substring(0, selectedstr.Length - 1);
                 }
-                SetControl(selectedstr, "0");
             }
+            SetControl(selectedstr, "0");
             if (dtlz.Rows.Count > 0)
             {
                 foreach (DataRow dr in dtlz.Rows)
@@ -137,8 +137,8 @@ namespace Medical.Common
                 {
                     selectedstrlz = selectedstrlz.Substring(0, selectedstrlz.Length - 1);
                 }
-                SetControl(selectedstrlz, "1");
             }
+            SetControl(selectedstrlz, "1");
         }
 
         private bool Save()

@@ -153,8 +153,8 @@ namespace Medical.Common
                 foreach (DataRow dr in handler.GetCatoryList(e.Node.Name).Rows)
                 {
                     TreeNode node = new TreeNode();
-                    node.Text = dr["JBLBSM"].ToString();
-                    node.Tag = dr["CMD3QSD"].ToString().Substring(0, 3) + "-" + dr["CMD3JSD"].ToString().Substring(0, 3);
+                    node.Text = dr["JDLBSM"].ToString();
+                    node.Tag = dr["CM3QSD"].ToString().Substring(0, 3) + "-" + dr["CM3JSD"].ToString().Substring(0, 3);
                     node.Name = dr["BH0000"].ToString();
                     node.Nodes.Add(new TreeNode());
                     e.Node.Nodes.Add(node);
@@ -190,9 +190,8 @@ namespace Medical.Common
                 MessageBox.Show("请选择！", "国际病例标准分类码", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            // The row is read from the bound DataTable by grid index, so this relies on the grid
-            // showing the table's rows in their original order.
-            var r = (this.dataGridViewX1.DataSource as DataTable).Rows[this.dataGridViewX1.CurrentRow.Index];
+            // The row is the one bound to the current grid row, whatever order the grid shows.
+            var r = ((DataRowView)this.dataGridViewX1.CurrentRow.DataBoundItem).Row;
             this.returnInfo = new Ba_brssxxDTO();
             
 

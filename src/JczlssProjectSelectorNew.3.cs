@@ -272,10 +272,9 @@ namespace Medical.Common
                             {
                                 if (!string.IsNullOrEmpty(b))
                                 {
-                                    // Each configured code is removed as plain text from the comma
-                                    // list. A code such as "1" would also remove that digit from
-                                    // "10", so multi-digit categories can be affected.
-                                    fzsrf0 = fzsrf0.Replace(b, "").Replace(",,", ",").Trim(',');
+                                    // Each configured code is removed as a whole entry of the comma
+                                    // list, so "1" leaves "10" in place.
+                                    fzsrf0 = string.Join(",", fzsrf0.Split(',').Where(x => x != b));
                                 }
                             }
                         }

@@ -29,7 +29,21 @@ namespace Medical.Common
         /// <returns></returns>
         public List<SaveErrorFileInfoEntity> GetSaveErrorFileList()
         {
-            return null;
+            // One entry per line, in the field order AddBeforeSaveFileInfo writes.
+            List<SaveErrorFileInfoEntity> list = new List<SaveErrorFileInfoEntity>();
+            if (!File.Exists(saveErrorFileName))
+            {
+                return list;
+            }
+            foreach (string line in File.ReadAllLines(saveErrorFileName))
+            {
+                String[] f = line.Split(';');
+                if (f.Length == 8)
+                {
+                    list.Add(new SaveErrorFileInfoEntity { LocalFileName = f[0], Zyid00 = f[1], Wsid00 = f[2], Ysbh00 = f[3], Czrq00 = f[4], Czsj00 = f[5], QYMC00 = f[6], ItemCode = f[7] });
+                }
+            }
+            return list;
         }
         /// <summary>
         /// 向错误文件中添加需要重新保存的文书信息
@@ -122,15 +136,15 @@ namespace Medical.Common
                     while (resultNames != null)
                     {
                         String[] saveErrorFileInfo = resultNames.Split(';');
-                        // A line is kept only when it has exactly seven fields and its third field
-                        // differs from Wsid00. Every other line is dropped when the file is
-                        // rewritten.
-                        if (saveErrorFileInfo.Length == 7 && saveErrorFileInfo[2] != BeforeSaveFileInfo.Wsid00)
+                        // A line is kept only when it has the eight fields AddBeforeSaveFileInfo writes
+                        // and its third field differs from Wsid00. Every other line is dropped when
+                        // the file is rewritten.
+                        if (saveErrorFileInfo.Length == 8 && saveErrorFileInfo[2] != BeforeSaveFileInfo.Wsid00)
                         {
-                            // Rebuilds the line from its first seven fields before appending it.
+                            // Rebuilds the line from its eight fields before appending it.
                             resultNames = saveErrorFileInfo[0] + ";" + saveErrorFileInfo[1] + ";" + saveErrorFileInfo[2]
                                     + ";" + saveErrorFileInfo[3] + ";" + saveErrorFileInfo[4] + ";" + saveErrorFileInfo[5]
-                                    + ";" + saveErrorFileInfo[6];
+                                    + ";" + saveErrorFileInfo[6] + ";" + saveErrorFileInfo[7];
                             strB02name.AppendLine(resultNames);
                         }
                         resultNames = srd.ReadLine();

@@ -280,7 +280,7 @@ namespace Medical.Common
                     parameters = new DbParameter[4];
                     parameters[0] = new OracleParameter(":InHospitalId", inHospitalId);
                     parameters[1] = new OracleParameter(":ItemCode", evaluateItem.Code);
-                    parameters[2] = new OracleParameter(":MinusScore", 0m);
+                    parameters[2] = new OracleParameter(":MinusScore", Convert.ToDecimal(0));
                     parameters[3] = new OracleParameter(":TotalScore", evaluateItem.ItemScore);
 
                     OracleDataAccess.ExecuteNoneQuery(insertSql, parameters);
@@ -1020,9 +1020,9 @@ namespace Medical.Common
                 qcItemList = GetQcItemList();
                 flowList = recordHandler.GetMedicalRecordFlowList(inHospitalId);
 
-                // Flow entries get their in/out times filled from the admission record. InType "1"
-                // marks a transfer-in and sets transferDate. An open OutType ("") ends at the
-                // capped outDate.
+                // The admission flow gets its in time from the admission record. InType "1" marks a
+                // transfer-in and sets transferDate to the flow's own in date. An open OutType ("")
+                // ends at the capped outDate.
                 foreach (MedicalRecordFlowEntity flowEntity in flowList)
                 {
                     if (flowEntity.InType == "0")
@@ -1033,9 +1033,7 @@ namespace Medical.Common
                     }
                     else if (flowEntity.InType == "1")
                     {
-                        flowEntity.InDate = inpatient.InDate;
-                        flowEntity.InTime = inpatient.InTime;
-                        transferDate = inpatient.InDate;
+                        transferDate = flowEntity.InDate;
                         blnTransHospital = true;
                     }
                     if (flowEntity.OutType == "0")
@@ -1185,9 +1183,8 @@ namespace Medical.Common
                     }
                     else//转入
                     {
-                        // For a transfer-in, transferDate is the patient's InDate taken in the
-                        // flow loop. Blood pressure, height and weight are not checked for
-                        // transfers.
+                        // For a transfer-in, transferDate is the flow's in date taken in the flow
+                        // loop. Blood pressure, height and weight are not checked for transfers.
                         dataRows = dataTable3.Select("HLDLB0='0' and JLRQ00='" + transferDate + "'");
                         if (dataRows.Length == 0)
                         {
@@ -1373,11 +1370,11 @@ namespace Medical.Common
                     // ends are inclusive, so a reading on a boundary day counts for two windows.
                     // Example: admitted on the 1st with checkDate the 20th checks 1–8 and 8–15; 15
                     // + 7 = 22 is after the 20th, so the loop stops.
+                    countRow = 0;
                     for (startDate = inDate.Date; startDate.AddDays(7) <= checkDate; startDate = startDate.AddDays(7))
                     {
                         bln1 = false;
                         bln2 = false;
-                        countRow = 0;
 
                         if (dataTable3.Select("HLDLB0='0' and TZLBMC='血压' and "
                                + " TZNR00 is not null and JLRQ00>='" + startDate.ToString("yyyyMMdd")
@@ -1406,9 +1403,8 @@ namespace Medical.Common
                             countRow++;
                         }
 
-                        // A new entry is added for each week with gaps. UpdateMinusScore
-                        // overwrites instead of adding, so for one code the entry written last
-                        // decides the stored deduction.
+                        // countRow runs over all weeks, and UpdateMinusScore overwrites, so the
+                        // entry written last carries the deduction of every week so far.
                         if (evaluateItem2102.Code != "" && countRow > 0)
                         {
                             newItem = evaluateItem2102.Clone();

@@ -179,12 +179,11 @@ namespace Medical.Common
             {
                 string sql = "";
                 List<OracleParameter> parameters = new List<OracleParameter>();
-                // Without a child name this query does not filter on YEXM00, so the maximum may be
-                // a run that belongs to a child.
+                // Without a child name only runs with no child (YEXM00 null) are considered.
                 if(  entity.ChildName!=null && entity.ChildName.Trim()!="")
                     sql = "select MAX(DYPC00) from BQ_HLDYJL where SFYX00='1' AND ZYID00=:ZYID00 and HLDLB0=:HLDLB0 and YEXM00=:YEXM00";
                 else
-                    sql = "select MAX(DYPC00) from BQ_HLDYJL where SFYX00='1' AND ZYID00=:ZYID00 and HLDLB0=:HLDLB0 ";
+                    sql = "select MAX(DYPC00) from BQ_HLDYJL where SFYX00='1' AND ZYID00=:ZYID00 and HLDLB0=:HLDLB0 and YEXM00 is null";
                 parameters.Add(new OracleParameter(":ZYID00", entity.InHospitalId));
                 parameters.Add(new OracleParameter(":HLDLB0", entity.NursingType));
                 if(  entity.ChildName!=null && entity.ChildName.Trim()!="")
@@ -235,9 +234,8 @@ namespace Medical.Common
                 parameters.Add(new OracleParameter(":CXSJ00", entity.CancleTime));
                 parameters.Add(new OracleParameter(":ZYID00", entity.InHospitalId));
                 parameters.Add(new OracleParameter(":HLDLB0", entity.NursingType));
-                // Unlike the other methods, an empty child name is bound as a value rather than
-                // treated as no child.
-                if (entity.ChildName != null)
+                // A blank child name is treated as no child, as in the other methods.
+                if (entity.ChildName != null && entity.ChildName.Trim() != "")
                 {
                     sql+=" and YEXM00=:YEXM00";
                     parameters.Add(new OracleParameter(":YEXM00", entity.ChildName));

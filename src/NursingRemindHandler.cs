@@ -319,9 +319,8 @@ namespace Medical.Common
 
             string strSqlOperationCount = "select SSMC00,ssdjmc,jzbz00,ssqsrq,ssqssj from vw_ss_yw0000_dzbl where mzzybz='1' and (BASYXS is null or BASYXS ='1') and sszt00<>'3' and ssmc00 is not null and zyghid=" + inpatient.InHospitalId + " order by ssqsrq";
             string strSqlNursingAdvice = "select ZLXMJC,QYRQ00,QYSJ00,TZRQ00,TZSJ00,TQRQ00,TQSJ00 from bq_yjyz00 where zyid00=" + inpatient.InHospitalId + " and YZZT00<>'4' order by QYRQ00";
-            // Records of nurse type 0 or null are left out. So the filters below never find rows
-            // with HLDLB0=0, and a type-0 rule with required measurements always reminds.
-            string strSqlPhysicalSign = "select a.ZYID00,a.TZLBID,b.HLDLB0,a.JLRQ00,a.JLSJ00,a.LRR000,a.LRRQ00,a.LRSJ00,a.TZNR00,b.TZLBMC from BQ_BRTZXX a inner join BQ_TZLB00 b on a.TZLBID=b.TZLBID where ZYID00=" + inpatient.InHospitalId + " and b.HLDLB0<>0 and b.HLDLB0 is not null";
+            // Records of a null nurse type are left out.
+            string strSqlPhysicalSign = "select a.ZYID00,a.TZLBID,b.HLDLB0,a.JLRQ00,a.JLSJ00,a.LRR000,a.LRRQ00,a.LRSJ00,a.TZNR00,b.TZLBMC from BQ_BRTZXX a inner join BQ_TZLB00 b on a.TZLBID=b.TZLBID where ZYID00=" + inpatient.InHospitalId + " and b.HLDLB0 is not null";
             string strSqlTransfer = "select QSRQ00,QSSJ00 from BQ_BRLDXX where ZYID00=" + inpatient.InHospitalId + " and BQH000=" + deptId + " and QSZT00='转入'";
 
             // All four result tables go into one DataSet under fixed names, and the lookups below
@@ -628,7 +627,7 @@ namespace Medical.Common
 
                             if (illState != "")
                             {
-                                if (remindEntity.RelatedEvent == "当天")
+                                if (remindEntity.CycleType == "当天")
                                 {
                                     rows_IN = dtPhysicalSign.Select("HLDLB0=" + remindEntity.NurseType + " and TZLBID=" + remindEntity.PhysicalSignId + " and JLRQ00='" + sDate.ToString("yyyyMMdd") + "'");
                                     if (rows_IN.Length < remindEntity.CycleTime)
@@ -641,7 +640,7 @@ namespace Medical.Common
                                         result.Add(entity);
                                     }
                                 }
-                                else if (remindEntity.RelatedEvent == "间隔")
+                                else if (remindEntity.CycleType == "间隔")
                                 {
                                     while (sDate.AddDays(remindEntity.IntervalDay + 1) <= eDate)
                                     {
@@ -671,7 +670,7 @@ namespace Medical.Common
                                         }
                                     }
                                 }
-                                else if (remindEntity.RelatedEvent == "持续")
+                                else if (remindEntity.CycleType == "持续")
                                 {
                                     if (remindEntity.MeasureTime != "" && remindEntity.MeasureTime.Split(',').Length > 0)
                                     {
@@ -688,11 +687,11 @@ namespace Medical.Common
                                             cnt = 0;
                                             if (remindEntity.NurseType == 1)
                                             {
-                                                cnt = dtPhysicalSign.Select("HLDLB0=" + nurType + " and TZLBID=" + remindEntity.PhysicalSignId + " and JLRQ00='" + sDate.ToString("yyyyMMdd") + "' and (substring(JLSJ00,1,2) in (" + remindEntity.MeasureTime + ") or substring(JLSJ00,1,1) in (" + remindEntity.MeasureTime + "))").Length;
+                                                cnt = dtPhysicalSign.Select("HLDLB0=" + remindEntity.NurseType + " and TZLBID=" + remindEntity.PhysicalSignId + " and JLRQ00='" + sDate.ToString("yyyyMMdd") + "' and (substring(JLSJ00,1,2) in (" + remindEntity.MeasureTime + ") or substring(JLSJ00,1,1) in (" + remindEntity.MeasureTime + "))").Length;
                                             }
                                             if (remindEntity.NurseType == 2)
                                             {
-                                                cnt = dtPhysicalSign.Select("HLDLB0=" + nurType + " and TZLBID=" + remindEntity.PhysicalSignId + " and JLRQ00='" + sDate.ToString("yyyyMMdd") + "' and JLSJ00 in (" + remindEntity.MeasureTime + ")").Length;
+                                                cnt = dtPhysicalSign.Select("HLDLB0=" + remindEntity.NurseType + " and TZLBID=" + remindEntity.PhysicalSignId + " and JLRQ00='" + sDate.ToString("yyyyMMdd") + "' and JLSJ00 in (" + remindEntity.MeasureTime + ")").Length;
                                             }
                                             if (cnt < remindEntity.CycleTime)
                                             {

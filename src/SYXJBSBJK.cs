@@ -182,7 +182,7 @@ namespace Medical.Common
                     if (result["Status"].ToString().ToLower() != "true")
                     {
                         LogHelper.Info("食源性疾病直报接口_保存基本信息接口返回错误success=" + result["success"]);
-                        MessageBoxX.Show(result["Mesage"].ToString(), sb.ToString(), "食源性疾病直报接口_保存基本信息接口", MessageBoxIconX.Error);
+                        MessageBoxX.Show(result["Message"].ToString(), sb.ToString(), "食源性疾病直报接口_保存基本信息接口", MessageBoxIconX.Error);
                         return;
                     }
                     data = result["Data"].ToString();

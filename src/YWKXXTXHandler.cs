@@ -77,8 +77,8 @@ namespace Medical.Common
                         {
                             string xxjdpd = row["XXJDPD"].ToString();
                             string sfmhcx = row["SFMHCX"].ToString();
-                            // Both branches currently apply the same two-way substring test, so
-                            // SFMHCX makes no difference here.
+                            // SFMHCX "1" (fuzzy) matches by substring; otherwise the condition must
+                            // be equal.
                             if (sfmhcx == "1")
                             {
                                 // The match runs both ways: the stored condition may contain the
@@ -92,7 +92,7 @@ namespace Medical.Common
                             }
                             else
                             {
-                                if ((xxjdpd.Contains(pdtj00) || pdtj00.Contains(xxjdpd)))
+                                if (xxjdpd == pdtj00)
                                 {
                                     message += index + "、" + row["XXNR00"] + "\r";
                                     index++;

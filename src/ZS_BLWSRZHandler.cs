@@ -31,9 +31,6 @@ namespace Medical.Common
                 // separate sequence call.
                 string sql = @"INSERT INTO ZS_BLWSRZ(ID0000,WSID00,ZYID00,LSWJMC,CZY000,CZRQ00,CZSJ00,CZLX00,BZ0000,IP0000) 
                 VALUES (SQ_ZS_ZS_BLWSRZ_ID0000.nextval,:WSID00,:ZYID00,:LSWJMC,:CZY000,:CZRQ00,:CZSJ00,:CZLX00,:BZ0000,:IP0000)";
-                // Whatever the caller put in BZ0000 is cleared before insert, so the remark set by
-                // AddBLWSRZ for type "4" never reaches the table.
-                entity.BZ0000 = "";
                 DbParameter[] parms = new DbParameter[]{
                     new OracleParameter(":WSID00",entity.WSID00),
                     new OracleParameter(":ZYID00",entity.ZYID00),
@@ -195,6 +192,7 @@ namespace Medical.Common
             }
             catch (Exception error)
             {
+                OracleDataAccess.Rollback();
                 // Any failure, including one before the transaction begins, surfaces only as this
                 // fixed message, and the original exception is not kept.
                 throw new Exception("操作文书删除日记失败！");
@@ -362,6 +360,7 @@ namespace Medical.Common
             }
             catch (Exception error)
             {
+                OracleDataAccess.Rollback();
                 // The original exception is replaced by a fixed message. The document Word/CDA
                 // write happens after the commit, so a failure there reports failure even though
                 // the database changes are already committed.
@@ -463,6 +462,7 @@ namespace Medical.Common
             }
             catch (Exception error)
             {
+                OracleDataAccess.Rollback();
                 throw new Exception("操作文书修改日记失败！");
             }
         }

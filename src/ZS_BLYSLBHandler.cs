@@ -382,7 +382,8 @@ namespace Medical.Common
                         + newBH.Length + ", '0') where length(MBLBBH)=" + newBH.Length + " and MBLBBH like '"
                         + EscapeSqlText(targetBh) + "%'");
                     //在父结点改变的前提下如果要插入的在最后就改编号保持一致
-                    if (selfBh.Length >= targetBh.Length)
+                    // Only a later sibling of the moved node was renumbered by the first update.
+                    if (targetBh.Length == selfBh.Length && targetBh.StartsWith(selfBh.Substring(0, selfBh.Length - 3)) && string.CompareOrdinal(targetBh, selfBh) > 0)
                     {
                         newBH = ((Convert.ToInt32(targetBh) - 1).ToString().PadLeft(targetBh.Length, '0')) + "001";
                     }

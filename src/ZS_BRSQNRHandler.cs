@@ -20,7 +20,7 @@ namespace Medical.Common
         /// <param name="entity">要增加的实体</param>
         public void Add(ZS_BRSQNREntity entity)
         {
-            string sql = "insert into ZS_BRSQNR(ID0000,ZYID00,YZMXID,YJDJH0,SQGSID,SQDMC0,SQDNR0,SQRQ00,SQSJ00,WYGSNR) values(SQ_ZS_BRSQNR_ID0000.NEXTVAL,:ZYID00,:YZMXID,:YJDJH0,:SQGSID,:SQDMC0,:SQDNR0,to_char(sysdate, 'yyyyMMdd' ),to_char(sysdate, 'hh:mi:ss' ),:WYGSNR)";
+            string sql = "insert into ZS_BRSQNR(ID0000,ZYID00,YZMXID,YJDJH0,SQGSID,SQDMC0,SQDNR0,SQRQ00,SQSJ00,WYGSNR) values(SQ_ZS_BRSQNR_ID0000.NEXTVAL,:ZYID00,:YZMXID,:YJDJH0,:SQGSID,:SQDMC0,:SQDNR0,to_char(sysdate, 'yyyyMMdd' ),to_char(sysdate, 'hh24:mi:ss' ),:WYGSNR)";
             DbParameter[] paras = new OracleParameter[]{               
                new OracleParameter(":ZYID00",entity.ZYID00),
                new OracleParameter(":YZMXID",entity.YZMXID),

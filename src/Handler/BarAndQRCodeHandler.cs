@@ -53,11 +53,10 @@ namespace Medical.Common.Handler
                 }
                 IniCharacterSet = string.Concat(param["IniCharacterSet"]);
                 IniFormat = string.Concat(param["IniFormat"]);
-                // Width and height are both read from the same "token" key, so the image is always
-                // square. If the key is missing or is not numeric, an exception is thrown and only
-                // logged, and both values stay 0.
-                IniWidth =Convert.ToInt32 (string.Concat(param["token"]));
-                IniHeight = Convert.ToInt32(string.Concat(param["token"]));
+                // If a key is missing or is not numeric, an exception is thrown and only logged,
+                // and the remaining values keep their previous ones.
+                IniWidth =Convert.ToInt32 (string.Concat(param["IniWidth"]));
+                IniHeight = Convert.ToInt32(string.Concat(param["IniHeight"]));
             }
             catch (Exception error)
             {

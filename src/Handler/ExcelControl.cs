@@ -770,9 +770,7 @@ namespace Medical.Common.Handler
                 if (saveDialog.ShowDialog() == DialogResult.Cancel)
                     return "";
                 string name = saveDialog.FileName;
-                // Assumes the chosen path contains a backslash; otherwise LastIndexOf returns -1
-                // and Substring throws.
-                string path = name.Substring(0, name.LastIndexOf("\\"));
+                string path = Path.GetDirectoryName(name);
                 OtherTool.WriteValueIntoIniFile("main", "exportpath", path, Application.StartupPath + "\\resident.ini");
                 return name;
             }

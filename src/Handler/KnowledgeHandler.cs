@@ -38,14 +38,14 @@ namespace Medical.Common.Handler
             List<KnowledgeSortEntity> sortList = new List<KnowledgeSortEntity>();
             try
             {
-                // MBGS00 decides which rows a user sees. '0' rows are matched on the doctor, '1'
+                // LBGS00 decides which rows a user sees. '0' rows are matched on the doctor, '1'
                 // rows on the department, and '2' rows are returned to everyone. Rows are sorted
-                // by LBGS00 and then MBLBBH.
+                // by LBGS00 and then LBBH00.
                 sb.Append("select LBID00,LBBH00,LBMC00,LBGS00,YSBH00,KSBH00 from ZS_ZSKFL0");
-                sb.Append(" where (MBGS00='0' and YSBH00=" + doctorId + ")");
-                sb.Append(" or (MBGS00='1' and KSBH00=" + deptId + ")");
-                sb.Append(" or MBGS00='2'");
-                sb.Append(" order by LBGS00,MBLBBH");
+                sb.Append(" where (LBGS00='0' and YSBH00=" + doctorId + ")");
+                sb.Append(" or (LBGS00='1' and KSBH00=" + deptId + ")");
+                sb.Append(" or LBGS00='2'");
+                sb.Append(" order by LBGS00,LBBH00");
 
                 // If YSBH00 or KSBH00 comes back null, the Convert.ToInt32 calls below throw on
                 // DBNull, so every visible row must hold both ids.

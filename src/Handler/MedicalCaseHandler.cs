@@ -134,6 +134,7 @@ namespace Medical.Common.Handler
             try
             {
                 strSql.Append("select ZYID00,ZDXH00,ZDLB00,JBBM00,JBMC00,SFYZ00,ZLXG00,ZDRQ00,ZDSJ00,YS0000,BM_YGBM00.ZWXM00")
+                      .Append(",(select MC0000 from XT_SFYZ00 where DM0000=SFYZ00) SFYZMC,(select MC0000 from XT_ZLXG00 where DM0000=ZLXG00) ZLXGMC")
                       .Append(" from BA_BRZD01,BM_YGBM00")
                       .Append(" where ZYID00=").Append(inHospitalId)
                       .Append(" and YS0000=BM_YGBM00.YGBH00");
@@ -494,11 +495,11 @@ sum(t.HJJE00)JE0000 from SD_ZY.ZY_FYMX00 t where t.zyid00 ="+inHospitalId+@" gro
             try
             {
                 // Lists records in state 4 that this user borrowed more than 7 days after CZRQ00.
-                // Records with a state '6' row, matched as the subquery is written, are left out.
+                // Records whose batch (PCH000) has a state '6' row are left out.
                 // The ZYH000 subquery must return at most one row per LSH000, or Oracle raises an
                 // error.
-                string strSql = @"select (select ZYH000 from ZY_BRXXB0 where ZYID00=LSH000) ZYH000,LSH000,JYGHXM,JYMD00,CZRQ00,CZRXM0 from BA_ZZBAGL";
-                strSql += @" where zzzt00=4 and ( SYSDATE > to_date(CZRQ00, 'YYYYMMDD') + 7) and jyghbh='" + userId + @"' and LSH000 not in  (select LSH000 from BA_ZZBAGL a where a.ZZZT00='6' and a.pch000=pch000)";
+                string strSql = @"select (select ZYH000 from ZY_BRXXB0 where ZYID00=LSH000) ZYH000,LSH000,JYGHXM,JYMD00,CZRQ00,CZRXM0 from BA_ZZBAGL zz";
+                strSql += @" where zzzt00=4 and ( SYSDATE > to_date(CZRQ00, 'YYYYMMDD') + 7) and jyghbh='" + userId + @"' and LSH000 not in  (select LSH000 from BA_ZZBAGL a where a.ZZZT00='6' and a.pch000=zz.pch000)";
                 dt = OracleDataAccess.ExecuteDataSet(strSql).Tables[0];
             }
             catch (Exception inE) {

@@ -2922,8 +2922,8 @@ namespace Medical.Common.Handler
                 foreach (DataRow dr in dt.Rows)
                 {
                     maxTemplateId = dr["id0000"].ToString();
-                    // The column list names the 22 columns filled; the table has more (MBNR00,
-                    // PLXH00), which the copy leaves empty. The copy takes the target category, the current
+                    // The table also has MBNR00 and PLXH00, which the copy leaves empty, so the
+                    // 22 columns filled are named. The copy takes the target category, the current
                     // date, time and user, and keeps state, item, content and the remaining
                     // fields. The five trailing '' values are stored as NULL.
                     sql = " insert into zs_pdmb00(MBID00,MBLBID,MBMC00,SYJBMC,SFYX00,CJRQ00,CJSJ00,CZYBH0,CZYXM0,XMBH00,SHZT00,PYSM00,MBNR01,SSWDD0,ZHXGRQ,ZHXGSJ,SDZT00,SDIP00,SDYSBH,SDYSXM,SDRQ00,SDSJ00) select '" + maxTemplateId + "', '" + entity.SortId.ToString() + "', mbmc00, syjbmc, sfyx00,TO_CHAR(SYSDATE,'YYYYMMDD') , " +

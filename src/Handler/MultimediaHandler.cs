@@ -115,9 +115,7 @@ namespace Medical.Common.Handler
         /// <returns></returns>
         public IList<ZS_BRDMT0Entity> GetList()
         {
-            // NR0000 is left out of this select, yet GetListBySql reads row["NR0000"]. That helper
-            // therefore expects the column in its result set.
-            string sql = "select ID0000,ZYID00,DMTLB0,MC0000,CJRQ00,CJSJ00,CJR000 from ZS_BRDMT0 order by ID0000";
+            string sql = "select ID0000,ZYID00,DMTLB0,MC0000,NR0000,CJRQ00,CJSJ00,CJR000 from ZS_BRDMT0 order by ID0000";
             return GetListBySql(sql);
         }
 

@@ -812,7 +812,7 @@ namespace Medical.Common.Handler
                 }
                 else if (outputType == "2")
                 {
-                    List<int> columnWidth = new List<int>() { 80, 55, 110, 230, 55, 80 };
+                    List<int> columnWidth = new List<int>() { 80, 80, 55, 110, 230, 55, 80 };
                     blnValue = ExportMRRemindListToExcel(dt, columnWidth);
                 }
             }
@@ -896,7 +896,7 @@ namespace Medical.Common.Handler
                 string fileStr = saveFileDialog.FileName;
                 // The folder the user picked is written back to the ini file, so the next dialog
                 // opens there.
-                string exportParh = fileStr.Substring(0, fileStr.LastIndexOf("\\"));
+                string exportParh = Path.GetDirectoryName(fileStr);
                 OtherTool.WriteValueIntoIniFile("main", "exportpath", exportParh, System.Windows.Forms.Application.StartupPath + "\\resident.ini");
                 return fileStr;
             }

@@ -437,9 +437,8 @@ namespace Medical.Common.Handler
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
                     string fullPath = dialog.FileName;                    
-                    // The folder part of the chosen path is everything before the last backslash.
-                    // It becomes the default folder next time.
-                    string savePath = fullPath.Substring(0, fullPath.LastIndexOf("\\"));//获取到用户自主选择的路径 另作保存
+                    // The folder of the chosen path becomes the default folder next time.
+                    string savePath = System.IO.Path.GetDirectoryName(fullPath);//获取到用户自主选择的路径 另作保存
                     cc.CapturedPic.Save(fullPath, ImageFormat.Bmp);
 
                     // The folder is saved to the ini file only after the image was written, so a

@@ -309,8 +309,6 @@ namespace Medical.Common.Handler
         {
 
             string ip = SystemUtil.getIp();
-            // 目前测试可以限制一台本机的嵌套结构
-            ip = "203.0.113.121";
             List<DbParameter> list_Parameters = new List<DbParameter>();
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
             strSql.Append("select SF_XT_GETYQSJ(:LocalIp,'0') yyid00,SF_XT_GETYQSJ(:Ip1,'1') yqmc00,");

@@ -109,7 +109,7 @@ namespace Medical.Common.PassHandler
             // Every checker call in this class is gated on the system parameter being exactly "Y";
             // any other value, including empty, leaves the checker unused. The parameter is read
             // once, when the class is first used.
-            if (Usepass.Equals("Y"))
+            if (Usepass == "Y")
             {
                 string hiscode = "";
                 string doctorcode = "";

@@ -117,7 +117,7 @@ namespace Medical.Common.Util
                                             }
                                             catch (Exception ex)
                                             {
-                                                info.SetValue(t, 0, null);
+                                                info.SetValue(t, 0m, null);
                                             }
                                         }
                                         else if (info.PropertyType.Name.ToUpper().Equals("Byte[]") || info.PropertyType.FullName.Contains("Byte[]"))

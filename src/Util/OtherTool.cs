@@ -347,7 +347,7 @@ namespace Medical.Common.Util
         public static string GetPYChar(string c)
         {
             byte[] array = new byte[2];
-            array = System.Text.Encoding.Default.GetBytes(c);
+            array = System.Text.Encoding.GetEncoding("gb2312").GetBytes(c);
             int i = array[0] * 256 + array[1];
             if (i < 0xB0A1) return "*";
             if (i < 0xB0C5) return "a";

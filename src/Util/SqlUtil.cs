@@ -178,15 +178,11 @@ namespace Medical.Common.Util
                             // property. This relies on bmColumn being a non-null property that is
                             // not a sequence column.
                             valueSql.Append("sf_xt_getpysm(:").Append(bmColumn).Append(")").Append(",");
-                            // This parameter binds a null and has no matching placeholder in the
-                            // SQL.
-                            prs.Add(new OracleParameter(":" + p.Name, value));
                         }
                         else if (p.Name == "WBSM00")
                         {
                             columnSql.Append(p.Name).Append(",");
                             valueSql.Append("sf_xt_getwbsm(:").Append(bmColumn).Append(")").Append(",");
-                            prs.Add(new OracleParameter(":" + p.Name, value));
                         }
                     }
                 }

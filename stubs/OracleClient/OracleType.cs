@@ -3,6 +3,6 @@ namespace System.Data.OracleClient
 {
     public enum OracleType
     {
-        VarChar, NVarChar, Char, Number, Clob, Blob, DateTime
+        VarChar, NVarChar, Char, Number, Clob, Blob
     }
 }
