@@ -27,11 +27,14 @@ namespace Medical.Common
         }
 
         /// <summary>
-        /// 隐藏时摘掉查询事件；再次显示时（Shown 只在第一次显示时发生）重新挂上
+        /// 隐藏时摘掉查询事件（再次 ShowDialog 时 Shown 重新挂上）
         /// </summary>
         private void DrugInputForm_VisibleChanged(object sender, EventArgs e)
         {
-            attachSearch(this.Visible && CmbMode.Items.Count > 0);
+            if (!this.Visible)
+            {
+                attachSearch(false);
+            }
         }
 
         private void attachSearch(bool attach)

@@ -52,8 +52,6 @@ namespace Medical.Common
         private void Init()
         {
 
-            BandTrvCategory();
-
             this.dataGridViewX1.AutoGenerateColumns = false;
 
             //推荐输入法设置
@@ -92,7 +90,9 @@ namespace Medical.Common
                 strRows = "100";
             }
 
-
+            // The tree comes after the settings above: expanding its root may already select it
+            // and bind the grid (Mono creates the tree's handle there).
+            BandTrvCategory();
 
             cmb_Condition.Text = V1;
             cmb_SubCondition.Text = V2;

@@ -507,7 +507,7 @@ namespace Medical.Common
         /// <summary>
         /// Handlers are attached only after the tree, combos and text are set, so the setup does
         /// not trigger rebinds. One bindDgv then loads the list. VisibleChanged detaches them
-        /// again on hide; Shown comes only once, so a later showing re-attaches them there.
+        /// again, so Shown must re-attach them on each showing.
         /// </summary>
         private void ObservationProjectSelector_Shown(object sender, EventArgs e)
         {
@@ -570,14 +570,6 @@ namespace Medical.Common
                 txtsearchStr.TextChanged -= new System.EventHandler(this.txtsearchStr_TextChanged);
                 jykmTrv.AfterSelect -= new TreeViewEventHandler(this.jykmTrv_AfterSelect);
                 dgvList.SelectionChanged -= new System.EventHandler(this.dgvList_SelectionChanged);
-            }
-            else if (cmbSearchType.DataSource != null)
-            {
-                cmbMatchType.SelectedIndexChanged += new System.EventHandler(this.txtsearchStr_TextChanged);
-                cmbSearchType.SelectedIndexChanged += new System.EventHandler(this.txtsearchStr_TextChanged);
-                txtsearchStr.TextChanged += new System.EventHandler(this.txtsearchStr_TextChanged);
-                jykmTrv.AfterSelect += new TreeViewEventHandler(this.jykmTrv_AfterSelect);
-                dgvList.SelectionChanged += new System.EventHandler(this.dgvList_SelectionChanged);
             }
         }
 

@@ -2009,6 +2009,16 @@ namespace Medical.Common
                     }
                     dtEndDate = iIll[index0].DtStartDate.AddDays(-1);
                 }
+                // The days from admission up to the first notice are an ordinary period as well.
+                if (DateTime.Compare(inDate, dtEndDate) < 0)
+                {
+                    blnHave = true;
+                    entity1 = new IllnessStateEntity();
+                    entity1.IllnessState = "3";
+                    entity1.DtStartDate = inDate;
+                    entity1.DtEndDate = dtEndDate;
+                    illnessStateList.Add(entity1);
+                }
 
                 // The added gaps were appended at the end, so the list is re-sorted by start date.
                 // Notices are processed in the order the query returns them.

@@ -190,27 +190,27 @@ namespace Medical.Common
 
                 // The (+) outer joins keep charge items that have no matching insurance item or
                 // insurance class. Their d.* and e.* columns are null in that case.
-                strsql.Append(" where a.zlxmid = b.zlxmid and  c.sfxmid = b.sfxmid AND c.ybxmbh = d.xmbh00(+) and d.yblb00 = e.yblb00(+)  and c.ybzxlb = d.ybzxlb(+) and c.sfyp00 = 'N' and d.fbbh00 = d.fbbh00");
+                strsql.Append(" where a.zlxmid = b.zlxmid and  c.sfxmid = b.sfxmid AND c.ybxmbh = d.xmbh00(+) and d.yblb00 = e.yblb00(+)  and c.ybzxlb = d.ybzxlb(+) and c.sfyp00 = 'N' and d.fbbh00(+) = :fbbh00");
                 strsql.Append(" and a.zlxmid = :zlxmid ");
                 // The center and patient-category filters are added only when a value is supplied.
                 // An empty value returns the rows for every category.
                 if (!string.IsNullOrEmpty(ybzxlb))
                 {
                     strsql.Append(" and c.ybzxlb = :ybzxlb ");
+                    plist.Add(new OracleParameter(":ybzxlb", ybzxlb));
                 }
                 if (!string.IsNullOrEmpty(ybbrlb))
                 {
                     strsql.Append(" and c.ybbrlb = :ybbrlb ");
+                    plist.Add(new OracleParameter(":ybbrlb", ybbrlb));
                 }
 
                 if (XT_HISXTDBB == "9.0")
                 {
                     strsql.Append(" and c.sfbzdj = sf_xt_getsfdjbybmbh(" + Convert.ToInt32(SystemUtil.CurrentDeptRight.DeptId) + ")");
                 }
-                // All three parameters are bound whatever filters were added above.
                 plist.Add(new OracleParameter(":zlxmid", zlxmid));
-                plist.Add(new OracleParameter(":ybzxlb", ybzxlb));
-                plist.Add(new OracleParameter(":ybbrlb", ybbrlb));
+                plist.Add(new OracleParameter(":fbbh00", fbbh00));
 
             }
 

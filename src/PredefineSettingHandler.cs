@@ -942,8 +942,8 @@ namespace Medical.Common
             }
             
             // The last character is dropped to remove the trailing "&". When no row or only null
-            // rows are read, pValue is empty and Substring with a length of -1 throws.
-            return pValue.Trim().Substring(0, pValue.Trim().Length - 1);
+            // rows are read, pValue is empty and so is the result.
+            return pValue.Length == 0 ? "" : pValue.Trim().Substring(0, pValue.Trim().Length - 1);
         }
         #endregion
     }

@@ -413,12 +413,9 @@ namespace Medical.Common
                    entity.RYZD02 = Convert.ToString(dr["RYZD02"]).Trim();
                    entity.BZ0000 = Convert.ToString(dr["BZ0000"]).Trim();
                    entity.YNBGK0 = Convert.ToString(dr["YNBGK0"]).Trim();
-                   // Only a value that arrives as a string is converted; any other column type,
-                   // DBNull included, leaves ID0000 as 0. This differs from the other read
-                   // methods, which always convert.
-                   entity.ID0000 = !(dr["ID0000"] is string) ? 0 : Convert.ToInt32(dr["ID0000"]);
-                   // Same rule as ID0000: BGCZY0 becomes 0 unless the column value is a string.
-                   entity.BGCZY0 = !(dr["BGCZY0"] is string) ? 0 : Convert.ToInt32(dr["BGCZY0"]);
+                   // A null ID0000 or BGCZY0 is read as 0.
+                   entity.ID0000 = dr["ID0000"] is DBNull ? 0 : Convert.ToInt32(dr["ID0000"]);
+                   entity.BGCZY0 = dr["BGCZY0"] is DBNull ? 0 : Convert.ToInt32(dr["BGCZY0"]);
                }
            }
            catch (Exception ex)

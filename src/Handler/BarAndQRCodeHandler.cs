@@ -53,8 +53,7 @@ namespace Medical.Common.Handler
                 }
                 IniCharacterSet = string.Concat(param["IniCharacterSet"]);
                 IniFormat = string.Concat(param["IniFormat"]);
-                // If a key is missing or is not numeric, an exception is thrown and only logged,
-                // and the remaining values keep their previous ones.
+                // If a key is missing or is not numeric, an exception is thrown and only logged.
                 IniWidth =Convert.ToInt32 (string.Concat(param["IniWidth"]));
                 IniHeight = Convert.ToInt32(string.Concat(param["IniHeight"]));
             }

@@ -284,11 +284,10 @@ namespace Medical.Common.Handler
         /// <returns></returns>
         public bool SerialExist(int userid)
         {
-            string queryString = "select count(1) from BM_SZZSXX where ygbh00=:Ygbh00";
+            string queryString = "select count(1) from BM_SZZSXX where ygbh00=:Ygbh00 and zszt00='1'";
             DbParameter[] parameters = new OracleParameter[1];
             parameters[0] = new OracleParameter(":Ygbh00", userid);
-            // True only when the count is exactly 1. Two rows for the employee, for example an old
-            // inactive one and a new one, give false, and inactive rows are counted too.
+            // True only when the employee has exactly one active binding.
             if (Convert.ToInt32(OracleExecuteScalar( queryString, parameters)) == 1)
                 return true;
             else
@@ -407,7 +406,7 @@ namespace Medical.Common.Handler
             try
             {
                 string sql = "insert into BM_ZSSJXX(ID0000,XTDM00,YGBH00,YGXM00,ZSXLH0,SJMC00,RQ0000,SJ0000,BZ0000) "
-                +" values(SQ_BM_ZSSJXX_ID0000.NextVal,:XTDM00,:YGBH00,:YGXM00,:ZSXLH0,:SJMC00,to_char(SYSDATE,'MMDDYYYY'),to_char(SYSDATE,'HH24MISS'),:BZ0000)";
+                +" values(SQ_BM_ZSSJXX_ID0000.NextVal,:XTDM00,:YGBH00,:YGXM00,:ZSXLH0,:SJMC00,to_char(SYSDATE,'YYYYMMDD'),to_char(SYSDATE,'HH24MISS'),:BZ0000)";
                 DbParameter[] para = new DbParameter[6];
                 // Every EventTypeCA value passed in must carry a DescriptionAttribute. Otherwise
                 // attributes[0] throws, and the event is lost, showing up only in the error log.
@@ -476,7 +475,7 @@ namespace Medical.Common.Handler
             {
                 if (SystemUtil.BlnDigitalCertificate && CALibrary.GetConfigValue("IsEnable", "IsEnable", "N") == "Y")
                 {
-                    // Users without exactly one binding row skip signing and report success.
+                    // Users without exactly one active binding skip signing and report success.
                     if (!SerialExist(SystemUtil.LoginUser.UserId))
                     {
                         return true;

@@ -251,7 +251,7 @@ namespace Medical.Common.Handler
                b.pdlb00,
                '1' lb0000,mbgs00,shzt00
           from zs_pdmb00 a, zs_pdmblb b
-         where a.mblbid = b.mblbid ");
+         where a.mblbid = b.mblbid and a.sfyx00 = '1'");
 
             if (idField.Trim().Length == 0 && sortField.Trim().Length == 0)
             {
@@ -303,7 +303,7 @@ namespace Medical.Common.Handler
             if (Type == 2)
             {
                 sqlWhereClause.Append(@"  union select a.mbid00,a.mbmc00,b.mblbid,b.mblbmc,b.mblbbh,b.dzblbh,b.sfgml0,b.pdlb00,'1' lb0000,mbgs00,shzt00
-          from zs_pdmb00 a, zs_pdmblb b where a.mblbid = b.mblbid  and a.mblbid = '" + mblbid + "' ");
+          from zs_pdmb00 a, zs_pdmblb b where a.mblbid = b.mblbid and a.sfyx00='1' and a.mblbid = '" + mblbid + "' ");
             }
 
 

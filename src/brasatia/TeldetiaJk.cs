@@ -71,6 +71,7 @@ namespace Medical.Common.brasatia
 
                 if (open != "Y")
                 {
+                    open = "N";
                     return false;
                 }
 

@@ -157,6 +157,9 @@ namespace System.Data.OracleClient
                 }
                 else if (u == "SYSDATE") r.AddRange(new[] { "ORA_SYSDATE", "(", ")" });
                 else if (s == "''") r.Add("NULL");
+                else if (s.Length > 2 && s[0] == '\'' && s.Substring(1, s.Length - 2).All(char.IsDigit) && r.Count > 2 && r[r.Count - 2] == ")"
+                         && new[] { "=", "<>", "!=", "<", ">", "<=", ">=" }.Contains(r[r.Count - 1]) && U(r, Open(r, r.Count - 2) - 1) == "LENGTH")
+                    r.Add(s.Substring(1, s.Length - 2));                                  // length(x) = '5': Oracle compares as numbers
                 else if (s == "^=") r.Add("<>");
                 else if (s == "/") r.AddRange(new[] { "*", "1.0", "/" });    // Oracle divides exactly, SQLite integers as integers
                 else if (s.Length > 1 && s[0] == ':') r.Add(Bind(u));
