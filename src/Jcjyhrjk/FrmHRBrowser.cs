@@ -10,15 +10,6 @@ namespace Medical.Common.Jcjyhrjk
     /// </summary>
     public class FrmHRBrowser : Form
     {
-        /// <summary>"1" exams, "2" lab tests, empty both.</summary>
-        private readonly string jcjybz;
-        /// <summary>Combined (non-blocking) display.</summary>
-        private readonly bool jcjyhb;
-        /// <summary>Order item ids the recognition page was opened for.</summary>
-        private readonly string yzmxids;
-        /// <summary>Id of this recognition request.</summary>
-        private readonly string bchrid;
-
         private WebBrowserEx webBrowser;
 
         private FrmHRBrowser()
@@ -34,21 +25,17 @@ namespace Medical.Common.Jcjyhrjk
             this.ResumeLayout(false);
         }
 
-        /// <summary>Recent exams/lab tests page.</summary>
+        /// <summary>Recent exams/lab tests page ("1" exams, "2" lab tests, empty both; combined display).</summary>
         public FrmHRBrowser(string jcjybz, bool jcjyhb) : this()
         {
-            this.jcjybz = jcjybz;
-            this.jcjyhb = jcjyhb;
         }
 
-        /// <summary>Mutual-recognition page for the given order items.</summary>
+        /// <summary>Mutual-recognition page for the given order items and recognition id.</summary>
         public FrmHRBrowser(string yzmxids, string bchrid) : this()
         {
-            this.yzmxids = yzmxids;
-            this.bchrid = bchrid;
         }
 
-        /// <summary>Shows the page at url.</summary>
+        /// <summary>Shows the page at url, which carries everything the page shows.</summary>
         public void BindUri(string url)
         {
             webBrowser.Navigate(url);

@@ -120,7 +120,7 @@ namespace Medical.Common.Jcjyhrjk
         public static bool GetJyJcHrXm(int zyid00, string yzmxids, string jyjcbz, string brzjbh, string brzjlx, int kdys00, int kdks00, out string bchrid)
         {
             // bchrid must be assigned before any return because it is an out parameter. It stays
-            // empty on every path except the UrlJm branch.
+            // empty unless a recognition window is opened.
             bchrid = "";
             // Unlike GetJyJcXm, failures here are shown to the user and reported as false, so
             // callers never see an exception.
@@ -160,12 +160,11 @@ namespace Medical.Common.Jcjyhrjk
                 }
                 string sql1 = string.Format(@"select bz0000 from BM_TYZD00 where ZDMC00 ='检查检验互认' and yxbz00='1' and mc0000='sfqynqllq'");
                 DataTable dt1 = OracleDataAccess.ExecuteDataSet(sql1).Tables[0];
-                // In the FrmHRBrowser branch bchrid is passed to the window but not copied to the
-                // out parameter, so the caller gets an empty bchrid here.
                 if (dt1 != null && dt1.Rows.Count > 0 && dt1.Rows[0]["bz0000"].ToString().Equals("1"))
                 {
                     if (!"0".Equals(jyjcobj["payload"]["existsHrjcjy"].ToString()))
                     {
+                        bchrid = jyjcobj["payload"]["bchrid"].ToString();
                         ShowHrJCJYJL(jyjcbz, yzmxids, jyjcobj["payload"]["hrjcjyPageUrl"].ToString(), jyjcobj["payload"]["bchrid"].ToString());
                     }
                 }
@@ -247,9 +246,7 @@ namespace Medical.Common.Jcjyhrjk
                 sbJson.Append("\"yyks00\":").Append("\"").Append(string.Concat(hryyEntity.Yyks00)).Append("\",");
                 sbJson.Append("\"yyys00\":").Append("\"").Append(string.Concat(hryyEntity.Yyys00)).Append("\",");
                 sbJson.Append("\"yyrq00\":").Append("\"").Append(hryyEntity.Yyrq00 ?? "").Append("\",");
-                // Every object ends with a trailing comma before '}'; the receiver has to accept
-                // that.
-                sbJson.Append("\"yysj00\":").Append("\"").Append(hryyEntity.Yysj00 ?? "").Append("\",");
+                sbJson.Append("\"yysj00\":").Append("\"").Append(hryyEntity.Yysj00 ?? "").Append("\"");
                 sbJson.Append("}");
             }
             sbJson.Append("]}");

@@ -55,15 +55,15 @@ namespace framservice
                 methodCaller = null;
                 CHessianProxyFactory factory = new CHessianProxyFactory();
                 methodCaller = new CHessianMethodCaller(factory, new Uri(url));
-                methodInfo = typeof(IHessianService).GetMethod("testConnectIterface");
-                string result = (string)methodCaller.DoHessianMethodCall(null, methodInfo);
-                // The server grants access by answering "1". Only then is the method switched to
+                string result = (string)methodCaller.DoHessianMethodCall(null, typeof(IHessianService).GetMethod("testConnectIterface"));
+                // The server grants access by answering "1". Only then is the method set to
                 // doHessianService and the address recorded, so following service calls reuse this
                 // caller.
                 if ("1".Equals(result))
                 {
                     methodInfo = typeof(IHessianService).GetMethod("doHessianService");
                     effectiveServerAddress = url;
+                    ServiceGetMethodInfo.url = url;
                 }
                 else
                 {

@@ -217,5 +217,25 @@ namespace Medical.Common.Tests.TopLevel
             Assert.DoesNotContain(reminders, r => r.RuleName == "入院测体温");
             Assert.Contains(reminders, r => r.RuleName == "病重观察意识" && r.RemindContent.Contains("病重期间") && r.StartDate == inDate.AddDays(1).ToString("yyyy-MM-dd"));
         }
+
+        [Fact]
+        public void ContinuousIllnessRuleCountsTheRecordsOfItsOwnNurseType()
+        {
+            TestDb.SignIn();
+            DateTime inDate = DateTime.Now.Date.AddDays(-3);
+            TestDb.Run("insert into BQ_TZLB00 (TZLBID, TZLBMC, HLDLB0) values (2, '意识', '2')");
+            TestDb.Run("insert into BQ_YJYZ00 (ZYID00, ZLXMJC, QYRQ00, QYSJ00, TZRQ00, TZSJ00, YZZT00) values (80, '病重通知', :s, '12:00:00', :e, '12:00:00', '1')",
+                ":s", inDate.AddDays(1).ToString("yyyyMMdd"), ":e", inDate.AddDays(2).ToString("yyyyMMdd"));
+            for (int d = 1; d <= 2; d++)
+                TestDb.Run("insert into BQ_BRTZXX (ZYID00, TZLBID, JLRQ00, JLSJ00, TZNR00) values (80, 2, :d, '08:00:00', '清醒')", ":d", inDate.AddDays(d).ToString("yyyyMMdd"));
+            NursingRemindEntity rule = Rule("病重每日观察", "病重", "持续", 2, 2);
+            rule.MeasureTime = "'08:00:00'";
+            new NursingRemindHandler().Add(rule);
+            InpatientEntity patient = new InpatientEntity { InHospitalId = 80, Brnl00 = "30岁", InCircs = "一般", InDate = inDate.ToString("yyyyMMdd"), InTime = "08:00:00", OutDate = "20991231", OutTime = "00:00:00" };
+
+            List<NursingRemindEntity> reminders = new NursingRemindHandler().GetNursingRemindByInpatient(patient, 101);
+            Assert.DoesNotContain(reminders, r => r.RemindContent.Contains("病重期间"));
+            Assert.Contains(reminders, r => r.RemindContent.Contains("住院期间"));
+        }
     }
 }
