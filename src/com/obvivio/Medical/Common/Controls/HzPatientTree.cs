@@ -365,6 +365,7 @@ namespace Com.Obvivio.Medical.Common.Controls
             this.txtSearch.Size = new System.Drawing.Size(105, 21);
             this.txtSearch.TabIndex = 1;
             this.txtSearch.WatermarkBehavior = DevComponents.DotNetBar.eWatermarkBehavior.HideOnFocus;
+            this.txtSearch.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtSearch_KeyUp);
             // 
             // labelX1
             // 

@@ -1,0 +1,77 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Medical.Common.Tests.Forms
+{
+    /// <summary>Drives dialogs under Xvfb the way a user would, without ever blocking a test run.</summary>
+    internal static class Ui
+    {
+        /// <summary>Shows the dialog modally and runs the steps once it is up; a dialog the steps leave open is closed after 20 s.</summary>
+        public static DialogResult ShowDialog(Form form, Action steps)
+        {
+            using (Timer start = new Timer { Interval = 10 })
+            using (Timer guard = new Timer { Interval = 20000 })
+            {
+                start.Tick += delegate
+                {
+                    if (!form.Visible) return;
+                    start.Stop();
+                    steps();
+                };
+                guard.Tick += delegate
+                {
+                    guard.Stop();
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList()) f.Close();
+                };
+                start.Start();
+                guard.Start();
+                return form.ShowDialog();
+            }
+        }
+
+        /// <summary>When a dialog of type T (and, if given, the named type) opens, runs the action on it, then closes it.
+        /// Dispose the watch where the dialog may not come.</summary>
+        public static IDisposable OnDialog<T>(Action<T> action, string typeName = null) where T : Form
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => typeName == null || x.GetType().Name == typeName);
+                if (f == null) return;
+                timer.Dispose();
+                action(f);
+                f.Close();
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>The next message box that opens: its text is handed to the action, then it is closed.</summary>
+        public static IDisposable OnMessageBox(Action<string> action)
+        {
+            return OnDialog<Form>(f => action(string.Join("|", f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                .Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f)))), "MessageBoxForm");
+        }
+
+        /// <summary>A key pressed in a control (raises its KeyDown).</summary>
+        public static void Key(Control c, Keys k)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new KeyEventArgs(k) });
+        }
+
+        /// <summary>A member the designer keeps private.</summary>
+        public static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>Paints the control once (raises its paint events).</summary>
+        public static void Paint(Control c)
+        {
+            using (Bitmap bmp = new Bitmap(c.Width, c.Height)) c.DrawToBitmap(bmp, new Rectangle(0, 0, c.Width, c.Height));
+        }
+    }
+}

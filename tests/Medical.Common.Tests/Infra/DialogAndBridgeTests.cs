@@ -1,0 +1,142 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Medical.Common.Data;
+using Medical.Common.MessageShow;
+using Medical.Common.ObservationInput;
+using Medical.Common.PassHandler;
+using Medical.Common.Util;
+using Xunit;
+
+namespace Medical.Common.Tests.Infra
+{
+    /// <summary>The ICD picker, prompts and message log, the treatment-item viewer, the drug-check bridges
+    /// (what runs without the vendor DLLs) (INF-14, 15, 18, 19, 20).</summary>
+    public class DialogAndBridgeTests
+    {
+        private static string AtStartup(string name)
+        {
+            return Path.Combine(Application.StartupPath, name);
+        }
+
+        private static T Find<T>(Control parent, string name) where T : Control
+        {
+            return (T)parent.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void DiagnosisPickerSearchesByPinyinAndReturnsThePickedRow()
+        {
+            TestDb.SignIn();
+            TestDb.Run("insert into VW_BM_ICD100_DZBLTREE (ID0000, BH0000, ICD000, JBLBSM) values (1, '001', 'A00-B99', '某些传染病和寄生虫病')");
+            string sql = "insert into VW_ZS_JBZDZD_DZBL (ICD900, JBMC00, PYSM00, WBSM00, CRBMC0) values (:icd, :mc, :py, 'X', :crb)";
+            TestDb.Run(sql, ":icd", "A01.000", ":mc", "伤寒", ":py", "SH", ":crb", "伤寒");
+            TestDb.Run(sql, ":icd", "K35.900", ":mc", "急性阑尾炎", ":py", "JXLWY", ":crb", null);
+
+            using (var picker = new FrmDiagnoses_Category { TextValue = "JX" })
+            {
+                var field = Find<ComboBox>(picker, "comboBoxEx2");
+                for (int i = 0; i < 100 && field.SelectedIndex == -1; i++) System.Threading.Thread.Sleep(20);
+                picker.Show();
+                var grid = Find<DataGridView>(picker, "dataGridViewX1");
+                for (int i = 0; i < 100 && grid.Rows.Count != 1; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                Assert.Equal(1, grid.Rows.Count);
+
+                Find<Button>(picker, "btnOk").PerformClick();
+
+                Assert.Equal("1", picker.flage00);
+                Assert.Equal(new[] { "K35.900", "急性阑尾炎" }, new[] { picker.vW_ZS_JBZDZD_DZBLEntity.ICD900, picker.vW_ZS_JBZDZD_DZBLEntity.JBMC00 });
+            }
+        }
+
+        [Fact]
+        public void PromptGoesToTheStatusBarAndTheMessageLog()
+        {
+            string log = AtStartup("Message.xml");
+            File.Delete(log);
+            SystemUtil.MessageStatu = new Label();
+            try
+            {
+                CustomerMessageBox.Show("病历已保存", "电子病历", false, true);
+                CustomerMessageBox.Show("病历已提交", "电子病历", false, true);
+
+                Assert.Equal("提示消息：病历已提交", SystemUtil.MessageStatu.Text);
+                DataTable messages = CustomerMessageBox.XmltoDataset().Tables["Message"];
+                Assert.Equal(new[] { "病历已保存", "病历已提交" }, messages.Rows.Cast<DataRow>().Select(r => (string)r["Text"]));
+            }
+            finally
+            {
+                File.Delete(log);
+                SystemUtil.MessageStatu = null;
+            }
+        }
+
+        [Fact]
+        public void TreatmentItemInformationIsShownFromTheBlob()
+        {
+            TestDb.SignIn();
+            TestDb.Run("insert into BM_ZLTSXX (ZLXMID, XMXGXX) values (9, :x)", ":x", Encoding.Default.GetBytes("空腹抽血，次日出报告"));
+
+            using (var viewer = new Frmxmxgxx(9))
+            {
+                Assert.Equal("空腹抽血，次日出报告", Find<TextBox>(viewer, "txtXmxgxx").Text);
+            }
+        }
+
+        [Fact]
+        public void PassV3IsOnWithTheParameterAndIniAndMapsFrequencies()
+        {
+            TestDb.SignIn();
+            TestDb.Parameter("ZS_SFSYPASSXT", "Y");
+            TestDb.Run("insert into BM_PC0000 (PCID00, ZQCS00, HSZQCD) values (3, 0.5, 'd')");
+            File.WriteAllText(AtStartup("resident.ini"), "[other]\r\npass=1\r\n");
+            try
+            {
+                Assert.True(PassMehod.UserPass());
+                Assert.Equal("12/d", PassMehod.MKPC("3"));
+                Assert.Equal("", PassMehod.MKPC(" "));
+            }
+            finally
+            {
+                File.Delete(AtStartup("resident.ini"));
+            }
+        }
+
+        [Fact]
+        public void Pass4SendsTheNewestBodyReadingsAndTheHospitalGrade()
+        {
+            TestDb.SignIn();
+            TestDb.Run("update XT_YYXX00 set YYDJ00='2'");
+            TestDb.Run("insert into BM_YYDJ00 (YYDJXH, YYDJ00) values (2, '三乙')");
+            TestDb.Run("insert into BQ_TZLB00 (TZLBID, TZLBMC) values (1, '身高')");
+            TestDb.Run("insert into BQ_TZLB00 (TZLBID, TZLBMC) values (2, '体重')");
+            string sql = "insert into BQ_BRTZXX (ID0000, ZYID00, TZLBID, TZNR00, LRRQ00, LRSJ00) values (:id, 7, :lb, :nr, :rq, '08:00:00')";
+            TestDb.Run(sql, ":id", 1, ":lb", 1, ":nr", "170", ":rq", "20240101");
+            TestDb.Run(sql, ":id", 2, ":lb", 2, ":nr", "60", ":rq", "20240101");
+            TestDb.Run(sql, ":id", 3, ":lb", 2, ":nr", "62.5", ":rq", "20240103");
+
+            string height, weight, temperature;
+            Pass4Mehod.GetSGTZ("7", out height, out weight, out temperature);
+
+            Assert.Equal(new[] { "170", "62.5", "" }, new[] { height, weight, temperature });
+            Assert.Equal("2", Pass4Mehod.YYDJ00());
+        }
+
+        [Fact]
+        public void Pass4InitDoesNothingWhenThePassParameterIsMissing()
+        {
+            TestDb.SignIn();
+
+            Pass4Mehod.InitPass();
+
+            Assert.Null(Pass4Mehod.GetUsepass());
+        }
+    }
+}
