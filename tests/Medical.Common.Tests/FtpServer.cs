@@ -17,6 +17,17 @@ namespace Medical.Common.Tests
         public readonly int Port;
         private readonly Process process;
 
+        // pyftpdlib's own server, but with sessions starting in binary mode: Mono's FtpWebRequest sends
+        // SIZE without a TYPE I first, which pyftpdlib refuses in its default ASCII mode.
+        private const string Script = "import sys;"
+            + "from pyftpdlib.authorizers import DummyAuthorizer;"
+            + "from pyftpdlib.handlers import FTPHandler;"
+            + "from pyftpdlib.servers import FTPServer\n"
+            + "class H(FTPHandler):\n"
+            + " def on_connect(self): self._current_type = 'i'\n"
+            + "a = DummyAuthorizer(); a.add_user(sys.argv[3], sys.argv[4], sys.argv[2], perm='elradfmwMT'); H.authorizer = a\n"
+            + "FTPServer(('127.0.0.1', int(sys.argv[1])), H).serve_forever()";
+
         public FtpServer(string user, string password)
         {
             Directory.CreateDirectory(Root);
@@ -24,8 +35,8 @@ namespace Medical.Common.Tests
             probe.Start();
             Port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            process = Process.Start(new ProcessStartInfo("/usr/bin/python3",
-                string.Format("-m pyftpdlib -i 127.0.0.1 -p {0} -d {1} -u {2} -P {3} -w", Port, Root, user, password))
+            process = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-c \"" + Script + "\" "
+                + string.Join(" ", Port, Root, user, password))
             { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
             process.BeginErrorReadLine();
             process.BeginOutputReadLine();

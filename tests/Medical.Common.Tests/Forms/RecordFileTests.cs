@@ -126,10 +126,8 @@ namespace Medical.Common.Tests.Forms
                 InpatientEntity inpatient = new InpatientEntity { InDate = "20240101", InHospitalId = 1, InHospitalNumber = "Z001" };
                 Assert.True(transfer.SaveMedicalRecordToFtp(new MedicalRecordWritEntity { WritId = 10001, WJMC00 = "10001.odt", WritePath = source, InHospitalId = 1, WSHBID = "0" }, inpatient, null));
 
-                // The upload's last step (SIZE, then rename over the old file) needs binary mode, which
-                // Mono's FtpWebRequest does not ask for and pyftpdlib requires: the file may stay "_bak".
                 string onServer = Directory.GetFiles(Path.Combine(ftp.Root, "emr", "20240101")).Single();
-                Assert.StartsWith(stored, Path.GetFileName(onServer));
+                Assert.Equal(stored, Path.GetFileName(onServer));
                 Assert.Equal(encrypt == "N", File.ReadAllBytes(onServer).SequenceEqual(content));
                 Assert.Equal(stored, OracleDataAccess.ExecuteDataSet("select WJMC00 from ZS_BLWS00 where ZYID00 = 1").Tables[0].Rows[0][0]);
                 string back = transfer.DownLoadMedicalRecordFromFileName(stored, inpatient);
