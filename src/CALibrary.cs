@@ -380,7 +380,7 @@ namespace Medical.Common
         /// Late-bound call to the named method of XTXAppClass in Interop.XTXAppCOMLib.dll, so no
         /// compile-time reference to that library is needed.
         /// </summary>
-        public static object XTXInvoke(string lpProcName, object[] ObjArray_Parameter)
+        public static object XTXInvoke(string lpProcName, params object[] ObjArray_Parameter)
         {
             return Invoke(
                         "Interop.XTXAppCOMLib.dll",

@@ -80,24 +80,11 @@ namespace Medical.Common.Data
 
         private static DataSet ExecuteDataSet(string sql, DataSet ds, string tableName, DbParameter[] parameters, string tag)
         {
-            DateTime start = DateTime.Now;
-            OracleCommand cmd = null;
-            try
+            return Run(sql, CommandType.Text, parameters, tag, cmd =>
             {
-                cmd = GetCommand(sql, CommandType.Text, parameters);
                 new OracleDataAdapter(cmd).Fill(ds, tableName);
-                Log(sql, parameters, (int)DateTime.Now.Subtract(start).TotalMilliseconds, tag);
                 return ds;
-            }
-            catch (Exception)
-            {
-                Log(sql, parameters, 0, tag);
-                throw;
-            }
-            finally
-            {
-                Detach(cmd);
-            }
+            });
         }
 
         /// <summary>
@@ -123,24 +110,7 @@ namespace Medical.Common.Data
 
         private static int ExecuteNoneQuery(string sql, CommandType type, DbParameter[] parameters, string tag)
         {
-            DateTime start = DateTime.Now;
-            OracleCommand cmd = null;
-            try
-            {
-                cmd = GetCommand(sql, type, parameters);
-                int rows = cmd.ExecuteNonQuery();
-                Log(sql, parameters, (int)DateTime.Now.Subtract(start).TotalMilliseconds, tag);
-                return rows;
-            }
-            catch (Exception)
-            {
-                Log(sql, parameters, 0, tag);
-                throw;
-            }
-            finally
-            {
-                Detach(cmd);
-            }
+            return Run(sql, type, parameters, tag, cmd => cmd.ExecuteNonQuery());
         }
 
         /// <summary>
@@ -153,24 +123,7 @@ namespace Medical.Common.Data
 
         public static IDataReader ExecuteReader(string sql, params DbParameter[] parameters)
         {
-            DateTime start = DateTime.Now;
-            OracleCommand cmd = null;
-            try
-            {
-                cmd = GetCommand(sql, CommandType.Text, parameters);
-                IDataReader reader = cmd.ExecuteReader();
-                Log(sql, parameters, (int)DateTime.Now.Subtract(start).TotalMilliseconds, "ExecuteReader");
-                return reader;
-            }
-            catch (Exception)
-            {
-                Log(sql, parameters, 0, "ExecuteReader");
-                throw;
-            }
-            finally
-            {
-                Detach(cmd);
-            }
+            return Run(sql, CommandType.Text, parameters, "ExecuteReader", cmd => (IDataReader)cmd.ExecuteReader());
         }
 
         /// <summary>
@@ -235,20 +188,13 @@ namespace Medical.Common.Data
         /// </summary>
         public static void ExecuteUpdatableDataSet(string sql, string tableName, ref DataSet ds, ref DataAdapter adapter)
         {
-            DateTime start = DateTime.Now;
-            OracleCommand cmd = GetCommand(sql, CommandType.Text, null);
-            OracleDataAdapter oracleAdapter = new OracleDataAdapter(cmd);
-            try
+            DataSet target = ds;
+            adapter = Run(sql, CommandType.Text, null, "ExecuteUpdatableDataSet", cmd =>
             {
-                oracleAdapter.Fill(ds, tableName);
-                Log(sql, null, (int)DateTime.Now.Subtract(start).TotalMilliseconds, "ExecuteUpdatableDataSet");
-            }
-            catch (Exception)
-            {
-                Log(sql, null, 0, "ExecuteUpdatableDataSet");
-                throw;
-            }
-            adapter = oracleAdapter;
+                OracleDataAdapter oracleAdapter = new OracleDataAdapter(cmd);
+                oracleAdapter.Fill(target, tableName);
+                return oracleAdapter;
+            });
         }
 
         public static void BeginTransaction()
@@ -280,25 +226,31 @@ namespace Medical.Common.Data
         }
 
         /// <summary>
-        /// Callers reuse OracleParameter objects in later calls, so they are taken out of the command after each call.
+        /// Runs work on a command for sql and logs the statement with its time (0 when it fails). Callers reuse
+        /// OracleParameter objects in later calls, so they are taken out of the command afterwards.
         /// </summary>
-        private static void Detach(OracleCommand cmd)
+        private static T Run<T>(string sql, CommandType type, DbParameter[] parameters, string tag, Func<OracleCommand, T> work)
         {
-            if (cmd != null)
+            DateTime start = DateTime.Now;
+            OracleCommand cmd = null;
+            try
             {
-                cmd.Parameters.Clear();
+                cmd = GetCommand(sql, type, parameters);
+                T result = work(cmd);
+                SystemUtil.LogSql(sql, parameters, (int)DateTime.Now.Subtract(start).TotalMilliseconds, tag);
+                return result;
             }
-        }
-
-        private static void Log(string sql, DbParameter[] parameters, int ms, string tag)
-        {
-            if (parameters == null)
+            catch (Exception)
             {
-                SystemUtil.LogSql(sql, ms, tag);
+                SystemUtil.LogSql(sql, parameters, 0, tag);
+                throw;
             }
-            else
+            finally
             {
-                SystemUtil.LogSql(sql, parameters, ms, tag);
+                if (cmd != null)
+                {
+                    cmd.Parameters.Clear();
+                }
             }
         }
     }

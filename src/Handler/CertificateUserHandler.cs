@@ -671,7 +671,7 @@ namespace Medical.Common.Handler
                    // Uses the dialog's infoUniqueID before the dialog is shown. An empty value
                    // already cleared calogn above, and here it may make the export call fail and
                    // fall into the catch.
-                   string userCert = CALibrary.XTXInvoke(opExportUserCert, new object[] { frmInputPassword.infoUniqueID }).ToString();
+                   string userCert = CALibrary.XTXInvoke(opExportUserCert, frmInputPassword.infoUniqueID).ToString();
                    string idnum = bjca.GetCertificateExtInfo(userCert, "1.2.156.112562.2.1.1.1");
                    if (!GetUserIdByCA(idnum, userId))
                    {
@@ -724,7 +724,7 @@ namespace Medical.Common.Handler
                        
                    #region 获得用户的证书信息
                    string opExportUserCert2 = "SOF_ExportUserCert";
-                   userCert = CALibrary.XTXInvoke(opExportUserCert2, new object[] { uniqueId }).ToString();
+                   userCert = CALibrary.XTXInvoke(opExportUserCert2, uniqueId).ToString();
                    // The certificate's extension value is matched against HXZ000, the value stored
                    // by Bind, to tie the inserted key to this user.
                    idnum = bjca.GetCertificateExtInfo(userCert, "1.2.156.112562.2.1.1.1");
@@ -754,7 +754,7 @@ namespace Medical.Common.Handler
                        
                    #region 验证服务器签名
                    string opVerifySignedData = "SOF_VerifySignedData";
-                   object SsaResult = CALibrary.XTXInvoke(opVerifySignedData, new object[] { serverCert, rand, randsign });
+                   object SsaResult = CALibrary.XTXInvoke(opVerifySignedData, serverCert, rand, randsign);
                    if (!Convert.ToBoolean(SsaResult))
                    {
                        MessageBox.Show("客户端验证服务器签名失败", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -765,14 +765,14 @@ namespace Medical.Common.Handler
                    string opLogin = "SOF_Login";
                        
                    //登陆CA
-                   object loginResult = CALibrary.XTXInvoke(opLogin, new object[] { uniqueId,ps });
+                   object loginResult = CALibrary.XTXInvoke(opLogin,uniqueId,ps);
                    // The key login checks the password. The key then signs the same challenge, so
                    // the server can prove possession of the private key.
                    if (Convert.ToBoolean(loginResult))
                    {
                        string opSignDataOnUsbkey = "SOF_SignData";
                        //客户端用证书签名
-                       string clientsign = CALibrary.XTXInvoke(opSignDataOnUsbkey, new object[] { uniqueId, rand }).ToString();
+                       string clientsign = CALibrary.XTXInvoke(opSignDataOnUsbkey,uniqueId, rand).ToString();
                            
                        //服务器验证签名
                        int iResult = bjca.VerifySignedData(userCert,rand,clientsign);
@@ -815,7 +815,7 @@ namespace Medical.Common.Handler
                    else
                    {
                        string opGetRetryCount = "SOF_GetRetryCount";
-                       int iResult = Convert.ToInt32(CALibrary.XTXInvoke(opGetRetryCount, new object[] { uniqueId }));
+                       int iResult = Convert.ToInt32(CALibrary.XTXInvoke(opGetRetryCount,uniqueId));
                        // A retry count of 0 means the key is locked. Below 0 means the count could
                        // not be read. Otherwise the password was wrong.
                        if (iResult == 0)
@@ -929,7 +929,7 @@ namespace Medical.Common.Handler
         public string GetSign(string certId, string originData)
         {
             string signValue ="";
-            signValue= CALibrary.XTXInvoke("SOF_SignData", new object[] { certId, originData }).ToString();   
+            signValue= CALibrary.XTXInvoke("SOF_SignData", certId, originData).ToString();   
             return signValue;
         }
         /// <summary>
@@ -987,7 +987,7 @@ namespace Medical.Common.Handler
 
         public string GetClientCertByCertId(string CertId)
         {
-            string certSrc = CALibrary.XTXInvoke("SOF_ExportUserCert", new object[] { CertId }).ToString();
+            string certSrc = CALibrary.XTXInvoke("SOF_ExportUserCert", CertId).ToString();
             return certSrc;
         }
     }

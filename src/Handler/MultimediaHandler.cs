@@ -121,7 +121,7 @@ namespace Medical.Common.Handler
 
         public IList<ZS_BRDMT0Entity> GetList(string dmtlb0)
         {
-            // Like the parameterless overload, this omits NR0000, but it maps rows itself and
+            // Unlike the parameterless overload, this omits NR0000; it maps rows itself and
             // never reads that column. Entities returned here have NR0000 unset.
             string sql = "select ID0000,ZYID00,DMTLB0,MC0000,CJRQ00,CJSJ00,CJR000 from ZS_BRDMT0";
             List<DbParameter> paras = new List<DbParameter>();

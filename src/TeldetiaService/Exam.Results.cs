@@ -1,19 +1,13 @@
 // Missing part of the wsdl.exe proxy beside it: the result wrappers and models that the Exam
 // operations name (WCF data contracts of IMCIS.BusinessModel[.Exam]; "VZg_PRWhb"/"50dN0FQm" are WCF's
-// hashes of those namespaces in generic type names). Only the members evidenced by the service's
-// result XML (brasatia/TeldetiaForm.cs) are declared: the XML-string operations that TeldetiaJk calls
-// do not use these types; they let the typed operations serialize.
+// hashes of those namespaces in generic type names). They are declared without members: the
+// XML-string operations that TeldetiaJk calls do not use these types, and no caller reads a typed
+// result; they let the typed operations compile and serialize.
 namespace Medical.Common.TeldetiaService {
-    using System;
     using System.Xml.Serialization;
 
     [XmlType(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel")]
-    public partial class BaseResult {
-        public ResultCodeEnum ResultCode { get; set; }
-
-        [XmlElement(IsNullable=true)]
-        public string ResultDesc { get; set; }
-    }
+    public partial class BaseResult {}
 
     [XmlType(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel")]
     public partial class ModelResultOfExamRequestScheduleArrangeResultInfoVZg_PRWhb : BaseResult {}
@@ -40,76 +34,34 @@ namespace Medical.Common.TeldetiaService {
     public partial class PageListResultOfPatientVisitExam50dN0FQm : BaseResult {}
 
     [XmlType(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel")]
-    public partial class ListResultOfExamRequestScheduleArrangeResultInfoVZg_PRWhb : BaseResult {
-        [XmlArray(IsNullable=true)]
-        [XmlArrayItem(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel.Exam")]
-        public ExamRequestScheduleArrangeResultInfo[] ResultList { get; set; }
-    }
+    public partial class ListResultOfExamRequestScheduleArrangeResultInfoVZg_PRWhb : BaseResult {}
 
     [XmlType(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel")]
-    public partial class ListResultOfScheduleResultInfoVZg_PRWhb : BaseResult {
-        [XmlArray(IsNullable=true)]
-        [XmlArrayItem(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel.Exam")]
-        public ScheduleResultInfo[] ResultList { get; set; }
-    }
+    public partial class ListResultOfScheduleResultInfoVZg_PRWhb : BaseResult {}
 
     [XmlType(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel")]
-    public partial class ListResultOfObservationResultVZg_PRWhb : BaseResult {
-        [XmlArray(IsNullable=true)]
-        [XmlArrayItem(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel.Exam")]
-        public ObservationResult[] ResultList { get; set; }
-    }
+    public partial class ListResultOfObservationResultVZg_PRWhb : BaseResult {}
 
     [XmlType(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel")]
-    public partial class ListResultOfOrganiztionServiceCenterVZg_PRWhb : BaseResult {
-        [XmlArray(IsNullable=true)]
-        [XmlArrayItem(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel.Exam")]
-        public OrganiztionServiceCenter[] ResultList { get; set; }
-    }
+    public partial class ListResultOfOrganiztionServiceCenterVZg_PRWhb : BaseResult {}
 
     [XmlType(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel")]
-    public partial class ListResultOfExamDiagnosisResultInfoVZg_PRWhb : BaseResult {
-        [XmlArray(IsNullable=true)]
-        [XmlArrayItem(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel.Exam")]
-        public ExamDiagnosisResultInfo[] ResultList { get; set; }
-    }
+    public partial class ListResultOfExamDiagnosisResultInfoVZg_PRWhb : BaseResult {}
 
     [XmlType(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel")]
-    public partial class ListResultOfExamConsultRequestWithResultInfoVZg_PRWhb : BaseResult {
-        [XmlArray(IsNullable=true)]
-        [XmlArrayItem(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel.Exam")]
-        public ExamConsultRequestWithResultInfo[] ResultList { get; set; }
-    }
+    public partial class ListResultOfExamConsultRequestWithResultInfoVZg_PRWhb : BaseResult {}
 
     [XmlType(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel")]
-    public partial class ListResultOfPatientVisitExam50dN0FQm : BaseResult {
-        [XmlArray(IsNullable=true)]
-        [XmlArrayItem(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel")]
-        public PatientVisitExam[] ResultList { get; set; }
-    }
+    public partial class ListResultOfPatientVisitExam50dN0FQm : BaseResult {}
 
     [XmlType(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel")]
-    public partial class ListResultOfDocumentInfo50dN0FQm : BaseResult {
-        [XmlArray(IsNullable=true)]
-        [XmlArrayItem(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel")]
-        public DocumentInfo[] ResultList { get; set; }
-    }
+    public partial class ListResultOfDocumentInfo50dN0FQm : BaseResult {}
 
     [XmlType(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel")]
-    public partial class ListResultOfguid : BaseResult {
-        [XmlArray(IsNullable=true)]
-        [XmlArrayItem("guid", Namespace="http://schemas.microsoft.com/2003/10/Serialization/Arrays")]
-        public string[] ResultList { get; set; }
-    }
+    public partial class ListResultOfguid : BaseResult {}
 
     [XmlType(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel.Exam")]
-    public partial class ScheduleResultInfo : BaseResult {
-        [XmlElement(IsNullable=true)]
-        public string PlacerOrderNO { get; set; }
-
-        [XmlElement(IsNullable=true)]
-        public Nullable<DateTime> ScheduleStartDate { get; set; }
-    }
+    public partial class ScheduleResultInfo : BaseResult {}
 
     [XmlType(Namespace="http://schemas.datacontract.org/2004/07/IMCIS.BusinessModel.Exam")]
     public partial class OrderNew {}

@@ -77,7 +77,7 @@ namespace framservice
             }
         }
 
-        public static OutPutData ServiceHessianMethodCall(object[] inputs)
+        public static OutPutData ServiceHessianMethodCall(params object[] inputs)
         {
             ServiceInstance();
             OutPutData result = null;            

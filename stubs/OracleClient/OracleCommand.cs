@@ -34,11 +34,11 @@ namespace System.Data.OracleClient
 
         public override object ExecuteScalar()
         {
-            var t = (DataTable)Execute(true);
+            var t = Query();
             return t.Rows.Count > 0 && t.Columns.Count > 0 ? t.Rows[0][0] : null;
         }
 
-        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return new OracleDataReader((DataTable)Execute(true)); }
+        protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) { return new OracleDataReader(Query()); }
 
         internal DataTable Query() { return (DataTable)Execute(true); }
 

@@ -148,8 +148,8 @@ namespace System.Data.OracleClient
         {
             Bind(c, "ORA_SYSDATE", a => DateTime.Now.ToString(DateFormat, Inv));
             Bind(c, "ORA_EQ", a => Eq(a[0], a[1]) ? 1L : 0L);
-            Bind(c, "ORA_CONCAT", a => { string s = string.Concat(a.Select(Str)); return s.Length == 0 ? null : s; });
-            Bind(c, "CONCAT", a => { string s = string.Concat(a.Select(Str)); return s.Length == 0 ? null : s; });
+            foreach (string name in new[] { "ORA_CONCAT", "CONCAT" })
+                Bind(c, name, a => { string s = string.Concat(a.Select(Str)); return s.Length == 0 ? null : s; });
             Bind(c, "ORA_DATEARITH", a =>
             {
                 if (IsNull(a[0]) || IsNull(a[2])) return null;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.Common;
 using System.Data.OracleClient;
 using System.IO;
@@ -50,6 +51,12 @@ namespace Medical.Common.Tests
                 ps.Add(new OracleParameter((string)nameValues[i], nameValues[i + 1] ?? DBNull.Value));
             }
             return OracleDataAccess.ExecuteNoneQuery(sql, ps.ToArray());
+        }
+
+        /// <summary>The rows a query returns.</summary>
+        public static DataTable Query(string sql)
+        {
+            return OracleDataAccess.ExecuteDataSet(sql).Tables[0];
         }
 
         /// <summary>Sets one system parameter in the database and in the loaded dictionary.</summary>

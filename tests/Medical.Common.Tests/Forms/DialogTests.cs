@@ -24,7 +24,7 @@ namespace Medical.Common.Tests.Forms
             TestDb.SignIn();
             string shown = null;
             bool detailsAtFirst = true, detailsAfter = false;
-            Ui.OnDialog<MessageBoxLog>(f =>
+            Dialogs.Closing<MessageBoxLog>(() => Assert.Equal(DialogResult.OK, CustomerMessageBox.Show("ORA-20001: ORA-06512: 余额不足！ at line 3", "收费", Thrown(), "r")), f =>
             {
                 shown = Ui.Field<Label>(f, "lblMsg").Text;
                 Control details = Ui.Field<Control>(f, "txtInfo");
@@ -33,7 +33,6 @@ namespace Medical.Common.Tests.Forms
                 detailsAfter = details.Visible;
                 Ui.Field<Button>(f, "btnOk").PerformClick();
             });
-            Assert.Equal(DialogResult.OK, CustomerMessageBox.Show("ORA-20001: ORA-06512: 余额不足！ at line 3", "收费", Thrown(), "r"));
             Assert.Equal("余额不足！", shown.Trim());
             Assert.False(detailsAtFirst);
             Assert.True(detailsAfter);
@@ -43,13 +42,12 @@ namespace Medical.Common.Tests.Forms
         public void TheThreeButtonQuestionAnswersByButton()
         {
             string third = null;
-            Ui.OnDialog<MessageBoxEx>(f =>
+            Dialogs.Closing<MessageBoxEx>(() => Assert.Equal(DialogResult.No, CustomerMessageBox.Show("同步病历？", "提示", MessageBoxIconX.Tips, "同步", "不同步", "取消")), f =>
             {
                 Button cancel = Ui.Field<Button>(f, "btnExit");
                 third = cancel.Visible ? cancel.Text : null;
                 Ui.Field<Button>(f, "btnOk").PerformClick();
             });
-            Assert.Equal(DialogResult.No, CustomerMessageBox.Show("同步病历？", "提示", MessageBoxIconX.Tips, "同步", "不同步", "取消"));
             Assert.Equal("取消", third);
         }
 
@@ -57,8 +55,8 @@ namespace Medical.Common.Tests.Forms
         public void ThePlainMessageBoxShowsMessageAndDetails()
         {
             string shown = null;
-            Ui.OnDialog<FrmMessageBox>(f => shown = Ui.Field<Label>(f, "lblMsg").Text + "|" + Ui.Field<Control>(f, "txtInfo").Text);
-            MessageBoxX.Show("保存失败", "磁盘已满", "提示", MessageBoxIconX.Warning);
+            Dialogs.Closing<FrmMessageBox>(() => MessageBoxX.Show("保存失败", "磁盘已满", "提示", MessageBoxIconX.Warning),
+                f => shown = Ui.Field<Label>(f, "lblMsg").Text + "|" + Ui.Field<Control>(f, "txtInfo").Text);
             Assert.Equal("保存失败|磁盘已满", shown);
         }
 

@@ -112,8 +112,8 @@ namespace Medical.Common.Tests.Forms
                 string shown = null;
                 Ui.ShowDialog(form, delegate
                 {
-                    Ui.OnDialog<DruginstructionsForm>(f => shown = Ui.Field<Control>(f, "labYpmc00").Text + ":" + Ui.Field<Control>(f, "txtYpsysm").Text);
-                    Ui.Field<Button>(form, "btnYpsysm").PerformClick();
+                    Dialogs.Closing<DruginstructionsForm>(() => Ui.Field<Button>(form, "btnYpsysm").PerformClick(),
+                        f => shown = Ui.Field<Control>(f, "labYpmc00").Text + ":" + Ui.Field<Control>(f, "txtYpsysm").Text);
                     form.Close();
                 });
                 Assert.Equal("阿莫西林胶囊:口服，一次0.5g", shown);
@@ -132,8 +132,8 @@ namespace Medical.Common.Tests.Forms
                 Ui.ShowDialog(form, delegate
                 {
                     pane = Ui.Field<Control>(form, "txtZfbl00").Text + "|" + Ui.Field<Control>(form, "labYpmc").Text + "|" + Ui.Field<Control>(form, "textBoxX1").Text;
-                    Ui.OnDialog<DruginstructionsForm>(f => note = f.Text + ":" + Ui.Field<Control>(f, "txtYpsysm").Text);
-                    Ui.Field<Button>(form, "btnYPYBSM").PerformClick();
+                    Dialogs.Closing<DruginstructionsForm>(() => Ui.Field<Button>(form, "btnYPYBSM").PerformClick(),
+                        f => note = f.Text + ":" + Ui.Field<Control>(f, "txtYpsysm").Text);
                     form.Close();
                 });
                 Assert.Equal("10%|甲类|医保", pane);
@@ -149,13 +149,12 @@ namespace Medical.Common.Tests.Forms
             {
                 Assert.Equal(DialogResult.OK, Ui.ShowDialog(form, delegate
                 {
-                    Ui.OnDialog<FrmZby>(f =>
+                    form.TxtValue.Text = "zby";
+                    Dialogs.Closing<FrmZby>(() => Ui.Key(form.TxtValue, Keys.Return), f =>
                     {
                         Ui.Field<TextBox>(f, "txtYpmc").Text = "自带胰岛素";
                         ((Button)f.AcceptButton).PerformClick();
                     });
-                    form.TxtValue.Text = "zby";
-                    Ui.Key(form.TxtValue, Keys.Return);
                 }));
                 Assert.Equal("自带胰岛素", form.ht["YPMC00"]);
                 Assert.False(form.ht.ContainsKey("GXYKID"));
@@ -172,9 +171,8 @@ namespace Medical.Common.Tests.Forms
                 string message = null;
                 Ui.ShowDialog(form, delegate
                 {
-                    Ui.OnMessageBox(m => message = m);
                     form.TxtValue.Text = "aqm";
-                    Ui.Key(form.TxtValue, Keys.Return);
+                    Dialogs.MessageBoxes(() => Ui.Key(form.TxtValue, Keys.Return), m => message = m);
                     form.Close();
                 });
                 Assert.Contains("没有库存", message);

@@ -33,8 +33,7 @@ namespace Medical.Common.Tests.Forms
                     Ui.Field<DataGridView>(form, "dgvWS").Rows[0].Cells["clm_checkbox"].Value = "1";
                     Ui.Field<CheckBox>(form, "ctabXY").Checked = true;
                     Ui.Field<CheckBox>(form, "ltabJCXM").Checked = true;
-                    Ui.OnMessageBox(m => message = m);
-                    Ui.Field<Button>(form, "btnSave").PerformClick();
+                    Dialogs.MessageBoxes(() => Ui.Field<Button>(form, "btnSave").PerformClick(), m => message = m);
                     form.Close();
                 });
                 Assert.Contains("保存成功", message);

@@ -98,14 +98,14 @@ namespace Medical.Common.Tests.Forms
             string local = LocalCopy("张医生_Z001_20240102_10001.odt", "unsaved", DateTime.Now);
             MedicalRecordSaveError.AddBeforeSaveFileInfo(Entry("10001", local));
             SystemUtil.emrFtpInfo = new Zs_emrftpDTO { Ftpdz0 = "127.0.0.1", Ftpdkh = "1" };   // no server: only the local copy can answer
-            Ui.OnDialog<FrmSelectWriteFile>(f =>
+            string path = null;
+            Dialogs.Closing<FrmSelectWriteFile>(() => path = new MedicalRecordTransfer().DownLoadMedicalRecord(
+                new MedicalRecordWritEntity { WritId = 10001, WJMC00 = "10001.odt", WritName = "首次病程", CreatorName = "张医生", ItemCode = "12" },
+                new InpatientEntity { InDate = "20240101", InHospitalId = 1, InHospitalNumber = "Z001" }), f =>
             {
                 Ui.Field<DataGridView>(f, "dgvFile").Rows[0].Selected = true;
                 Ui.Field<Button>(f, "btnSel").PerformClick();
             });
-            string path = new MedicalRecordTransfer().DownLoadMedicalRecord(
-                new MedicalRecordWritEntity { WritId = 10001, WJMC00 = "10001.odt", WritName = "首次病程", CreatorName = "张医生", ItemCode = "12" },
-                new InpatientEntity { InDate = "20240101", InHospitalId = 1, InHospitalNumber = "Z001" });
             Assert.Equal(local, path);
         }
 

@@ -32,30 +32,6 @@ namespace Medical.Common.Tests.Forms
             }
         }
 
-        /// <summary>When a dialog of type T (and, if given, the named type) opens, runs the action on it, then closes it.
-        /// Dispose the watch where the dialog may not come.</summary>
-        public static IDisposable OnDialog<T>(Action<T> action, string typeName = null) where T : Form
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += delegate
-            {
-                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => typeName == null || x.GetType().Name == typeName);
-                if (f == null) return;
-                timer.Dispose();
-                action(f);
-                f.Close();
-            };
-            timer.Start();
-            return timer;
-        }
-
-        /// <summary>The next message box that opens: its text is handed to the action, then it is closed.</summary>
-        public static IDisposable OnMessageBox(Action<string> action)
-        {
-            return OnDialog<Form>(f => action(string.Join("|", f.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
-                .Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f)))), "MessageBoxForm");
-        }
-
         /// <summary>A key pressed in a control (raises its KeyDown).</summary>
         public static void Key(Control c, Keys k)
         {

@@ -76,13 +76,13 @@ namespace Medical.Common.Tests.Forms
         public void AnAuthorisationCodeThatIsTooShortOrWrongIsRefused()
         {
             string msg = null;
-            using (Ui.OnMessageBox(m => msg = "box: " + m))
+            Dialogs.MessageBoxes(() =>
             {
                 Assert.False(DesUtil.CheckParamDateValid("1001", "ZS_ZKGZSQ", "20240101", ref msg));
                 Assert.Equal("授权码的日期格式非法！", msg);
                 Assert.False(DesUtil.CheckParamDateValid("1001", "ZS_ZKGZSQ", "Q2024010100000000000000000000000000000000", ref msg));
                 Assert.StartsWith("非法授权码！", msg);
-            }
+            }, m => msg = "box: " + m);
 
             string offset = SecurityMD5.Offset;
             SecurityMD5.Offset = "salt";

@@ -1,9 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Net;
-using System.Text;
-using System.Threading;
+using System.Linq;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using Medical.Common.Handler;
@@ -82,34 +80,15 @@ namespace Medical.Common.Tests.Handlers
         [Fact]
         public void GetPagePostsJsonAndReturnsTheAnswerOrTheError()
         {
-            HttpListener listener = new HttpListener();
-            System.Net.Sockets.TcpListener probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            string received = null;
-            Thread server = new Thread(() =>
+            string url;
+            using (Loopback server = new Loopback(r => "{\"ok\":\"是\"}"))
             {
-                HttpListenerContext ctx = listener.GetContext();
-                received = ctx.Request.ContentType + " " + new StreamReader(ctx.Request.InputStream).ReadToEnd();
-                byte[] answer = Encoding.UTF8.GetBytes("{\"ok\":\"是\"}");
-                ctx.Response.OutputStream.Write(answer, 0, answer.Length);
-                ctx.Response.Close();
-            });
-            server.Start();
-            try
-            {
-                Assert.Equal("{\"ok\":\"是\"}", BasicDataHandler.GetPage("http://127.0.0.1:" + port + "/api", "{\"id\":1}"));
-                Assert.Equal("application/json;charset=utf-8 {\"id\":1}", received);
+                url = server.Url + "/api";
+                Assert.Equal("{\"ok\":\"是\"}", BasicDataHandler.GetPage(url, "{\"id\":1}"));
+                Loopback.Request received = server.Requests.Single();
+                Assert.Equal("application/json;charset=utf-8 {\"id\":1}", received.ContentType + " " + received.Body);
             }
-            finally
-            {
-                server.Join(5000);
-                listener.Stop();
-            }
-            Assert.NotEqual("", BasicDataHandler.GetPage("http://127.0.0.1:" + port + "/api", "{}"));
+            Assert.NotEqual("", BasicDataHandler.GetPage(url, "{}"));
         }
     }
 }

@@ -12,21 +12,6 @@ namespace Medical.Common.Tests.Handlers
 {
     public class PrintAndExcelTests
     {
-        /// <summary>Runs the action while a timer presses OK on every dialog it opens (the user's part).</summary>
-        internal static T AcceptingDialogs<T>(Func<T> action)
-        {
-            using (Timer timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.AcceptButton != null).ToList())
-                        f.AcceptButton.PerformClick();
-                };
-                timer.Start();
-                return action();
-            }
-        }
-
         /// <summary>A fresh folder named in the program's ini file (beside the program) as where to save; both go on Dispose.</summary>
         internal sealed class IniFolder : IDisposable
         {
@@ -57,7 +42,7 @@ namespace Medical.Common.Tests.Handlers
                     new MedicalRecordRemindEntity { DeptName = "普通外科", CaseId = "A1", BedNumber = "01", EntryName = "首次病程", Content = "[病程]首次病程记录(8小时)", EntryId = 0, RemainTimeStr = "超时：2小时" },
                     new MedicalRecordRemindEntity { DeptName = "普通外科", CaseId = "A1", BedNumber = "01", Name = "入院记录", Content = "入院记录", EntryId = 5, FinishState = "0", RemainTimeStr = "1小时" }
                 };
-                Assert.True(AcceptingDialogs(() => new PrintHandler().PrintMRemindList(list, "2")));
+                Assert.True(Dialogs.Accepting(() => new PrintHandler().PrintMRemindList(list, "2")));
 
                 string file = Assert.Single(Directory.GetFiles(export.Folder, "时限监控*.xls"));
                 DataTable sheet = new ExcelControl().ImportExcelToDataTable(file, false).Tables[0];
@@ -78,7 +63,7 @@ namespace Medical.Common.Tests.Handlers
                 dt.Columns.Add("姓名");
                 dt.Columns.Add("病案号");
                 dt.Rows.Add("王小明", "007");
-                Assert.True(AcceptingDialogs(() => new PrintHandler().ExportAsposeCells("出院病人", dt, new List<int> { 80, 60 })));
+                Assert.True(Dialogs.Accepting(() => new PrintHandler().ExportAsposeCells("出院病人", dt, new List<int> { 80, 60 })));
                 DataTable sheet = new ExcelControl().ImportExcelToDataTable(Directory.GetFiles(export.Folder).Single(), true).Tables[0];
                 Assert.Equal("出院病人", sheet.Columns[0].ColumnName);
                 Assert.Equal(new object[] { "姓名", "病案号" }, sheet.Rows[0].ItemArray);

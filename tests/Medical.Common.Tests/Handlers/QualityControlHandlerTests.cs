@@ -102,7 +102,7 @@ namespace Medical.Common.Tests.Handlers
             using (PrintAndExcelTests.IniFolder pictures = new PrintAndExcelTests.IniFolder("QualityMonitor.ini", "QC", "picpath"))
             {
                 InpatientEntity patient = new InpatientEntity { CurrentDeptName = "普通外科", BedNumber = "01", Name = "王小明" };
-                PrintAndExcelTests.AcceptingDialogs(() => { new QualityControlHandler().CaptureScreen(patient, "入院记录"); return 0; });
+                Dialogs.Accepting(() => { new QualityControlHandler().CaptureScreen(patient, "入院记录"); return 0; });
                 string file = Assert.Single(Directory.GetFiles(pictures.Folder, "普通外科_01_王小明_入院记录_*.bmp"));
                 using (System.Drawing.Image shot = System.Drawing.Image.FromFile(file))
                     Assert.Equal(Screen.PrimaryScreen.Bounds.Size, shot.Size);

@@ -87,22 +87,9 @@ namespace Medical.Common.Tests.Handlers
         public void CampusLookupIsAskedWithThisMachinesAddress()
         {
             TestDb.SignIn();
-            log4net.Appender.MemoryAppender log = new log4net.Appender.MemoryAppender();
-            log4net.Repository.Hierarchy.Hierarchy repository = (log4net.Repository.Hierarchy.Hierarchy)log4net.LogManager.GetRepository();
-            bool configured = repository.Configured;
-            repository.Root.AddAppender(log);
-            repository.Configured = true;
-            try
-            {
-                new SystemHandler().GetYqxx();
-            }
-            finally
-            {
-                repository.Root.RemoveAppender(log);
-                repository.Configured = configured;
-            }
+            var log = Log.During(() => new SystemHandler().GetYqxx());
             string ip = SystemUtil.getIp();
-            string sql = log.GetEvents().Select(e => e.RenderedMessage).Single(m => m.Contains("SF_XT_GETYQSJ"));
+            string sql = log.Select(e => e.RenderedMessage).Single(m => m.Contains("SF_XT_GETYQSJ"));
             Assert.EndsWith(":LocalIp=" + ip + " :Ip1=" + ip + " :Ip2=" + ip, sql);
             Assert.NotNull(SystemUtil.yqxx);
         }

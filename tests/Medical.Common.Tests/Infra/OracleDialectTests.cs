@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Linq;
 using Medical.Common.Data;
 using Medical.Common.Handler;
@@ -11,33 +10,13 @@ namespace Medical.Common.Tests.Infra
 {
     /// <summary>
     /// One test per Oracle feature group the library's SQL uses, each through a handler whose SQL uses it, asserting
-    /// the result Oracle gives.
+    /// the result Oracle gives (nvl/to_date/trunc, rownum paging, xmltype and PL/SQL blocks are met in the jobs' own
+    /// tests: Inpatient, TopLevel.DictionaryTests, Inpatient.CommonHandlerTests, TopLevel.ConfigTests).
     /// </summary>
     public class OracleDialectTests
     {
         private static readonly string Today = DateTime.Now.ToString("yyyyMMdd");
 
-        private static DataTable Query(string sql)
-        {
-            return OracleDataAccess.ExecuteDataSet(sql).Tables[0];
-        }
-
-        [Fact]
-        public void NvlToDateAndTruncPickPathwayStagesDueByToday()
-        {
-            TestDb.SignIn();
-            string sql = "insert into VW_ZS_WGDBL0 (ZYID00, RYCWH0, XM0000, ZZYS00, DQLJID, BRZT00) values (:id, '1', :xm, 1, :lj, '2')";
-            TestDb.Run(sql, ":id", 1, ":xm", "甲", ":lj", 2);
-            TestDb.Run(sql, ":id", 2, ":xm", "乙", ":lj", 2);
-            TestDb.Run(sql, ":id", 3, ":xm", "丙", ":lj", null);
-            TestDb.Run("insert into VW_ZS_LJ_BRCJRQ_ZYDZBL (ZYID00, CJRQ00) values (1, :d)", ":d", Today);
-            TestDb.Run("insert into VW_ZS_LJ_BRCJRQ_ZYDZBL (ZYID00, CJRQ00) values (2, :d)", ":d", DateTime.Now.AddDays(3).ToString("yyyyMMdd"));
-            TestDb.Run("insert into VW_ZS_LJ_BRCJRQ_ZYDZBL (ZYID00, CJRQ00) values (3, :d)", ":d", Today);
-
-            DataTable dt = new InpatientHandler().GetMaturityPathInpatient();
-
-            Assert.Equal(new[] { "甲" }, dt.Rows.Cast<DataRow>().Select(r => (string)r["XM0000"]));
-        }
 
         [Fact]
         public void LpadRenumbersSiblingsAndSubstrFromZeroFiltersIcdChapters()
@@ -50,7 +29,7 @@ namespace Medical.Common.Tests.Infra
             }
             Assert.Equal("002001", ZS_BLYSLBHandler.UpdateMBLBBH("002003", "002", 3));
             Assert.Equal(new[] { "002002", "002003", "002001", "003001" },
-                Query("select MBLBBH from ZS_BLYSLB order by MBLBID").Rows.Cast<DataRow>().Select(r => (string)r[0]));
+                TestDb.Query("select MBLBBH from ZS_BLYSLB order by MBLBID").Rows.Cast<DataRow>().Select(r => (string)r[0]));
 
             TestDb.Parameter("ZS_XYZDTCXZ", "Y");
             TestDb.Run("insert into VW_ZS_JBZDZD_DZBL (ICD900, JBMC00, PYSM00) values ('A01.001', '伤寒', 'SH')");
@@ -74,7 +53,7 @@ namespace Medical.Common.Tests.Infra
 
             TestDb.Run("insert into ZS_BLWS00 (WSID00, ZYID00) values (5, 1)");
             new MedicalRecordWritHandler().ModefyPrintDate(5);
-            DataRow printed = Query("select DYRQ00, DYSJ00 from ZS_BLWS00 where WSID00=5").Rows[0];
+            DataRow printed = TestDb.Query("select DYRQ00, DYSJ00 from ZS_BLWS00 where WSID00=5").Rows[0];
             Assert.Equal(Today, printed["DYRQ00"]);
             Assert.Matches(@"^\d\d:\d\d:\d\d$", (string)printed["DYSJ00"]);
         }
@@ -101,27 +80,10 @@ namespace Medical.Common.Tests.Infra
             new CertificateUserHandler().LogEvent("SN1", "V ", "1", "张医生", EventTypeCA.Event_Login, null);
             new CertificateUserHandler().LogEvent("SN1", "V ", "1", "张医生", EventTypeCA.Event_Login, null);
 
-            DataTable dt = Query("select ID0000, SJMC00 from BM_ZSSJXX order by ID0000");
+            DataTable dt = TestDb.Query("select ID0000, SJMC00 from BM_ZSSJXX order by ID0000");
             Assert.Equal(new object[] { 1m, 2m }, dt.Rows.Cast<DataRow>().Select(r => r["ID0000"]));
             Assert.Equal("证书登陆", dt.Rows[0]["SJMC00"]);
             Assert.Equal(3, CommonHandler.NextSequenceNumber("SQ_BM_ZSSJXX_ID0000"));
-        }
-
-        [Fact]
-        public void RownumPagesAndNumbersRows()
-        {
-            TestDb.SignIn();
-            foreach (var xm in new[] { "甲", "乙", "丙", "丁", "戊" })
-            {
-                TestDb.Run("insert into VW_ZS_WGDBL0 (ZYID00, XM0000) values ((select count(*) + 1 from VW_ZS_WGDBL0), :xm)", ":xm", xm);
-            }
-            long count = 0;
-
-            DataTable page = new DataTableHandler().GetDataTable("XM0000", "VW_ZS_WGDBL0", " and ZYID00>0", true, 1, 4, true, ref count);
-
-            Assert.Equal(new[] { "乙", "丙" }, page.Rows.Cast<DataRow>().Select(r => (string)r["XM0000"]));
-            Assert.Equal(new object[] { 2m, 3m }, page.Rows.Cast<DataRow>().Select(r => r["RN"]));
-            Assert.Equal(5, count);
         }
 
         [Fact]
@@ -157,7 +119,7 @@ namespace Medical.Common.Tests.Infra
 
             new PhysiqueCharacterHandler().DeleteBRTZXX(7);
 
-            Assert.Equal(new object[] { 8m }, Query("select ZYID00 from BQ_BRTZXX").Rows.Cast<DataRow>().Select(r => r[0]));
+            Assert.Equal(new object[] { 8m }, TestDb.Query("select ZYID00 from BQ_BRTZXX").Rows.Cast<DataRow>().Select(r => r[0]));
         }
 
         [Fact]
@@ -197,46 +159,11 @@ namespace Medical.Common.Tests.Infra
             new NursingQualityEvaluateHandler().UpdateMinusScore(1, "01", 2.5m);
             Entity.Common.ZS_BBEntity version = new ZS_HelpHandle().GetBBEntityByNull();
 
-            DataRow row = Query("select KF0000, PGRQ00, PGSJ00, PGCZY0 from ZS_HLPG00").Rows[0];
+            DataRow row = TestDb.Query("select KF0000, PGRQ00, PGSJ00, PGCZY0 from ZS_HLPG00").Rows[0];
             Assert.Equal(new object[] { 2.5m, Today, "1" }, new[] { row["KF0000"], row["PGRQ00"], row["PGCZY0"] });
             Assert.Matches(@"^\d\d:\d\d:\d\d$", (string)row["PGSJ00"]);
             Assert.False(string.IsNullOrEmpty(version.DataBaseInstance));
             Assert.False(string.IsNullOrEmpty(version.ServerName));
-        }
-
-        [Fact]
-        public void XmltypeWritesAndReadsTheDocument()
-        {
-            TestDb.SignIn();
-            TestDb.Run("insert into ZS_BLWS00 (WSID00, ZYID00) values (5, 1)");
-            string dir = Path.Combine(Path.GetTempPath(), "xmltype-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            try
-            {
-                File.WriteAllText(Path.Combine(dir, "5.xml"), "<Doc><Title>入院记录</Title></Doc>");
-                CommonHandler.WriteWritOrTemplate(5, dir, 1);
-                File.Delete(Path.Combine(dir, "5.xml"));
-
-                CommonHandler.ReadWritOrTemplate(5, dir, 1);
-
-                Assert.Contains("<Title>入院记录</Title>", File.ReadAllText(Path.Combine(dir, "5.xml")));
-            }
-            finally
-            {
-                Directory.Delete(dir, true);
-            }
-        }
-
-        [Fact]
-        public void PlsqlBlockSwapsTemplateOrder()
-        {
-            TestDb.SignIn();
-            TestDb.Run("insert into ZS_PDMB00 (MBID00, PLXH00) values (1, 10)");
-            TestDb.Run("insert into ZS_PDMB00 (MBID00, PLXH00) values (2, 20)");
-
-            Assert.True(new TemplateMoveHandler().ExchangeSequenceNumber(2, new[] { "1", "2" }));
-
-            Assert.Equal(new object[] { 20m, 10m }, Query("select PLXH00 from ZS_PDMB00 order by MBID00").Rows.Cast<DataRow>().Select(r => r[0]));
         }
 
         [Fact]
@@ -247,7 +174,7 @@ namespace Medical.Common.Tests.Infra
 
             new MedicalRecordWritHandler().UpdateMedicalRecordInUserId(1);
 
-            Assert.Equal(1, Query("select WSID00 from ZS_BLWS00 where DKIP00 is null and DQDKYS=0").Rows.Count);
+            Assert.Equal(1, TestDb.Query("select WSID00 from ZS_BLWS00 where DKIP00 is null and DQDKYS=0").Rows.Count);
         }
 
         [Fact]

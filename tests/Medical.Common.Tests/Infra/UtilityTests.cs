@@ -27,22 +27,12 @@ namespace Medical.Common.Tests.Infra
         [Fact]
         public void HandlerErrorsAndSqlAreLoggedThroughLog4net()
         {
-            var memory = new log4net.Appender.MemoryAppender();
-            log4net.Config.BasicConfigurator.Configure(memory);
-            try
-            {
-                TestDb.SignIn();
-                Assert.Throws<Exception>(() => new SystemHandler().GetHospitalInfo("999"));
+            TestDb.SignIn();
+            var events = Log.During(() => Assert.Throws<Exception>(() => new SystemHandler().GetHospitalInfo("999")));
 
-                var events = memory.GetEvents();
-                Assert.Contains(events, e => e.Level == log4net.Core.Level.Error && e.LoggerName == typeof(SystemHandler).FullName
-                    && e.RenderedMessage.Contains("没有当前医院的信息！"));
-                Assert.Contains(events, e => e.Level == log4net.Core.Level.Info && e.RenderedMessage.Contains("from XT_YYXX00") && e.RenderedMessage.Contains(":DeptId=999"));
-            }
-            finally
-            {
-                log4net.LogManager.GetRepository().ResetConfiguration();
-            }
+            Assert.Contains(events, e => e.Level == log4net.Core.Level.Error && e.LoggerName == typeof(SystemHandler).FullName
+                && e.RenderedMessage.Contains("没有当前医院的信息！"));
+            Assert.Contains(events, e => e.Level == log4net.Core.Level.Info && e.RenderedMessage.Contains("from XT_YYXX00") && e.RenderedMessage.Contains(":DeptId=999"));
         }
 
         [Fact]

@@ -18,7 +18,7 @@ namespace Medical.Common.Tests.Inpatient
 
     public class CommonHandlerTests
     {
-        static object Scalar(string sql) { return OracleDataAccess.ExecuteDataSet(sql).Tables[0].Rows[0][0]; }
+        static object Scalar(string sql) { return TestDb.Query(sql).Rows[0][0]; }
 
         static void Dictionary()
         {
@@ -168,25 +168,12 @@ namespace Medical.Common.Tests.Inpatient
         }
 
         [Fact]
-        public async System.Threading.Tasks.Task APostSendsTheBodyAndReturnsTheAnswer()
+        public void APostSendsTheBodyAndReturnsTheAnswer()
         {
-            int port = new Random().Next(20000, 40000);
-            using (var listener = new System.Net.HttpListener())
+            using (Loopback server = new Loopback(r => "已收到"))
             {
-                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-                listener.Start();
-                string received = null;
-                var server = System.Threading.Tasks.Task.Run(() =>
-                {
-                    var context = listener.GetContext();
-                    received = new StreamReader(context.Request.InputStream, System.Text.Encoding.UTF8).ReadToEnd();
-                    byte[] answer = System.Text.Encoding.UTF8.GetBytes("已收到");
-                    context.Response.OutputStream.Write(answer, 0, answer.Length);
-                    context.Response.Close();
-                });
-                Assert.Equal("已收到", CommonHandler.CommonPost("http://127.0.0.1:" + port + "/api", "application/json", "{\"病人\":\"王五\"}"));
-                await server;
-                Assert.Equal("{\"病人\":\"王五\"}", received);
+                Assert.Equal("已收到", CommonHandler.CommonPost(server.Url + "/api", "application/json", "{\"病人\":\"王五\"}"));
+                Assert.Equal("{\"病人\":\"王五\"}", server.Requests.Single().Body);
             }
         }
     }

@@ -10,7 +10,7 @@ namespace Medical.Common.Tests.Inpatient
 {
     public class InpatientHandlerTests
     {
-        static object Scalar(string sql) { return OracleDataAccess.ExecuteDataSet(sql).Tables[0].Rows[0][0]; }
+        static object Scalar(string sql) { return TestDb.Query(sql).Rows[0][0]; }
 
         [Fact]
         public void OneAdmissionLoadsWithPatientStayAndDepartment()
@@ -175,7 +175,9 @@ namespace Medical.Common.Tests.Inpatient
             Seed.Patient(70, "王五");
             Seed.Patient(71, "李四", null, 11, "4");
             TestDb.Run("update VW_ZS_WGDBL0 set DQLJID = 5");
+            Seed.Patient(72, "赵六");   // on no pathway
             TestDb.Run("insert into VW_ZS_LJ_BRCJRQ_ZYDZBL (ZYID00, CJRQ00) values (70, :d)", ":d", System.DateTime.Today.ToString("yyyyMMdd"));
+            TestDb.Run("insert into VW_ZS_LJ_BRCJRQ_ZYDZBL (ZYID00, CJRQ00) values (72, :d)", ":d", System.DateTime.Today.ToString("yyyyMMdd"));
             TestDb.Run("insert into VW_ZS_LJ_BRCJRQ_ZYDZBL (ZYID00, CJRQ00) values (71, :d)", ":d", System.DateTime.Today.AddDays(3).ToString("yyyyMMdd"));
             DataTable due = new InpatientHandler().GetMaturityPathInpatient();
             Assert.Equal(new[] { "王五" }, due.Rows.Cast<DataRow>().Select(r => (string)r["XM0000"]));

@@ -24,10 +24,6 @@ namespace Medical.Common.Tests.Record
             };
         }
 
-        private static DataTable Rows(string sql)
-        {
-            return OracleDataAccess.ExecuteDataSet(sql).Tables[0];
-        }
 
         [Fact]
         public void AWritIsAddedSubmittedAuditedSentBackAndDeleted()
@@ -61,7 +57,7 @@ namespace Medical.Common.Tests.Record
             w = h.GetMedicalRecordWritById(11);
             Assert.Equal("1", w.State);
             Assert.Equal("体格检查不全", w.THYY00);
-            Assert.Equal("4", Rows("select CZLX00 from ZS_BLWSRZ where WSID00=11").Rows[0][0]);
+            Assert.Equal("4", TestDb.Query("select CZLX00 from ZS_BLWSRZ where WSID00=11").Rows[0][0]);
 
             h.DeleteMedicalRecordWritByWritId(11);
             Assert.Equal(0, h.GetMedicalRecordWritById(11).WritId);
@@ -109,7 +105,7 @@ namespace Medical.Common.Tests.Record
             w.WSNR00 = "<doc>主诉：腹痛</doc>";
             Assert.True(h.SaveWritContent(w));
             Assert.Equal("<doc>主诉：腹痛</doc>", h.GetWritContent(w));
-            Assert.Equal(1, Rows("select * from ZS_BLWSNR").Rows.Count);
+            Assert.Equal(1, TestDb.Query("select * from ZS_BLWSNR").Rows.Count);
         }
 
         [Fact]
@@ -156,7 +152,7 @@ namespace Medical.Common.Tests.Record
 
             w.UpperDoctorAuditingFlag = "1"; w.Auditing2Date = "20240102"; w.Auditing2Time = "11:00:00"; w.Auditing2DoctorId = 2; w.Auditing2DoctorName = "王主任";
             h.SubmitMedicalRecordWrit(w);
-            DataRow r = Rows("select * from ZS_BRHZ00 where WSID00=11").Rows[0];
+            DataRow r = TestDb.Query("select * from ZS_BRHZ00 where WSID00=11").Rows[0];
             Assert.Equal("普通外科", r["SQKSMC"]);
             Assert.Equal("心内科", r["HZKSMC"]);
             Assert.Equal("王主任", r["SHYSXM"]);

@@ -114,13 +114,13 @@ namespace Medical.Common.Tests.Services
                 Open(server);
                 Assert.True(TeldetiaJk.Init());
 
-                string[] logged = Log.During(() =>
+                var logged = Log.During(() =>
                 {
                     try { TeldetiaJk.JcyyQxWeb("7001"); }
                     catch (Win32Exception) { } // no default browser on this machine
                 });
 
-                string url = logged.Single(m => m.StartsWith("明天医网取消预约页面：")).Substring(11);
+                string url = logged.Select(e => e.RenderedMessage).Single(m => m.StartsWith("明天医网取消预约页面：")).Substring(11);
                 Assert.StartsWith(server.Url + "/book?UserID=&UserOrganizationID=&ScheduleOperatorID=1&ScheduleOperatorName=" + HttpUtility.UrlEncode("张医生") + "&PlacerOrderNO=7001&PlacerAssigningAuthority=&Timestamp=", url);
                 string timestamp = HttpUtility.ParseQueryString(new Uri(url).Query)["Timestamp"];
                 string token = Md5Hex(Encoding.Unicode.GetBytes("1" + HttpUtility.UrlEncode("张医生") + "7001" + timestamp + "t0"));
@@ -142,10 +142,10 @@ namespace Medical.Common.Tests.Services
                 Setting("jcbgdz", server.Url + "/report");
                 Assert.True(TeldetiaJk.Init());
 
-                string[] logged = null;
+                log4net.Core.LoggingEvent[] logged = null;
                 Dialogs.Closing<FrmMessageBox>(() => logged = Log.During(() => TeldetiaJk.Jcbg("B9"))); // the error box when there is no default browser
 
-                string url = logged.Single(m => m.StartsWith("明天医网检查报告：")).Substring(9);
+                string url = logged.Select(e => e.RenderedMessage).Single(m => m.StartsWith("明天医网检查报告：")).Substring(9);
                 Assert.StartsWith(server.Url + "/report?source=HIS&token=", url);
                 var query = HttpUtility.ParseQueryString(url.Substring(url.IndexOf('?')));
                 Assert.Equal("SEV1", query["sev"]);

@@ -14,10 +14,6 @@ namespace Medical.Common.Tests.TopLevel
     /// <summary>TOP-27, TOP-31, TOP-36, TOP-37: tree reorder, concurrent reminders, small configuration tables, counters.</summary>
     public class ConfigTests
     {
-        private static DataTable Query(string sql)
-        {
-            return OracleDataAccess.ExecuteDataSet(sql).Tables[0];
-        }
 
         [Fact]
         public void MovingATemplateSwapsTheTreeNodesAndTheirOrderInTheTable()
@@ -33,7 +29,7 @@ namespace Medical.Common.Tests.TopLevel
             Assert.True(h.Tree_MoveNodeOnly(0, 1, root));
             Assert.Equal(new[] { "乙", "甲" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.True(h.ExchangeSequenceNumber(2, new[] { "12", "11" }));
-            Assert.Equal(new[] { 2m, 1m }, Query("select PLXH00 from ZS_PDMB00 order by MBID00").Rows.Cast<DataRow>().Select(r => (decimal)r[0]));
+            Assert.Equal(new[] { 2m, 1m }, TestDb.Query("select PLXH00 from ZS_PDMB00 order by MBID00").Rows.Cast<DataRow>().Select(r => (decimal)r[0]));
             Assert.False(h.ExchangeSequenceNumber(2, new[] { "11", "x" }));
         }
 
@@ -121,7 +117,7 @@ namespace Medical.Common.Tests.TopLevel
             h.Update(e);
             Assert.True(h.IsExist(300));
             Assert.False(h.IsExist(301));
-            Assert.Equal("抗感染", Query("select YYYY00 from ZS_YPBLFY").Rows[0][0]);
+            Assert.Equal("抗感染", TestDb.Query("select YYYY00 from ZS_YPBLFY").Rows[0][0]);
         }
 
         [Fact]
@@ -168,20 +164,20 @@ namespace Medical.Common.Tests.TopLevel
             TestDb.SignIn();
             ZS_TJIP00Handler h = new ZS_TJIP00Handler();
             h.AddOrUpdate("10.0.0.8", "2");
-            Assert.Empty(Query("select * from ZS_TJIP00").Rows);
+            Assert.Empty(TestDb.Query("select * from ZS_TJIP00").Rows);
             h.AddOrUpdate("10.0.0.8", "1");
             h.AddOrUpdate("10.0.0.8", "1");
-            Assert.Equal(2m, Query("select DKCS00 from ZS_TJIP00").Rows.Cast<DataRow>().Single()[0]);
+            Assert.Equal(2m, TestDb.Query("select DKCS00 from ZS_TJIP00").Rows.Cast<DataRow>().Single()[0]);
             h.AddOrUpdate("10.0.0.8", "0");
             h.AddOrUpdate("10.0.0.8", "0");
-            DataRow row = Query("select DKCS00, ZHRQ00, DKZXM0 from ZS_TJIP00").Rows.Cast<DataRow>().Single();
+            DataRow row = TestDb.Query("select DKCS00, ZHRQ00, DKZXM0 from ZS_TJIP00").Rows.Cast<DataRow>().Single();
             Assert.Equal(0m, row["DKCS00"]);
             Assert.Equal(SystemUtil.BeginDate, row["ZHRQ00"]);
             Assert.Equal("张医生", row["DKZXM0"]);
 
             h.UpdatePrintNumber();
             h.UpdatePrintNumber();
-            DataRow prints = Query("select IP0000, DYCS00, ZHDYRQ from ZS_TJDYIP").Rows.Cast<DataRow>().Single();
+            DataRow prints = TestDb.Query("select IP0000, DYCS00, ZHDYRQ from ZS_TJDYIP").Rows.Cast<DataRow>().Single();
             Assert.Equal(OtherTool.GetIPAddress(), prints["IP0000"]);
             Assert.Equal(2m, prints["DYCS00"]);
         }

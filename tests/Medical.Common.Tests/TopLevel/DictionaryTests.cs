@@ -65,6 +65,7 @@ namespace Medical.Common.Tests.TopLevel
             long count = 0;
             DataTable page = new DataTableHandler().GetDataTable("BMBH00,BMMC00", "BM_BMBM00", " order by BMBH00", true, 1, 4, true, ref count);
             Assert.Equal(new[] { 102m, 103m }, page.Rows.Cast<DataRow>().Select(r => (decimal)r["BMBH00"]));
+            Assert.Equal(new object[] { 2m, 3m }, page.Rows.Cast<DataRow>().Select(r => r["RN"]));
             Assert.Equal(4, count);
             Assert.Single(new DataTableHandler().GetData("BM_BMBM00", " and BMBH00=104").Rows);
         }

@@ -11,10 +11,6 @@ namespace Medical.Common.Tests.TopLevel
     /// <summary>TOP-33, TOP-34, TOP-35: record print log, document change log, document authorisation.</summary>
     public class DocumentTests
     {
-        private static DataTable Query(string sql)
-        {
-            return OracleDataAccess.ExecuteDataSet(sql).Tables[0];
-        }
 
         private static void Document(int id, string state)
         {
@@ -32,7 +28,7 @@ namespace Medical.Common.Tests.TopLevel
             h.AddZS_BLDYJL(new ZS_BLDYJLEntity { ZYID00 = 60, WSID00 = 300, WSMC00 = "入院记录", SFHBDY = "0", DYKS00 = 101, DYR000 = 1, DYRQ00 = "20240105", DYSJ00 = "10:00:00", DYQSY0 = 1, DYJSY0 = 2, YXBZ00 = "1" });
             h.AddZS_BLDYJL(new ZS_BLDYJLEntity { ZYID00 = 60, WSID00 = 300, WSMC00 = "入院记录", SFHBDY = "0", DYKS00 = 101, DYR000 = 1, DYRQ00 = "20240106", DYSJ00 = "09:00:00", YXBZ00 = "1" });
 
-            Assert.Equal("2", Query("select WSZT00 from ZS_BLWS00 where WSID00=300").Rows[0][0]);
+            Assert.Equal("2", TestDb.Query("select WSZT00 from ZS_BLWS00 where WSID00=300").Rows[0][0]);
             Assert.Equal(new System.DateTime(2024, 1, 6), h.GetZS_BLDYJLByID(300, "0").Rows[0]["DYRQ00"]);
             Assert.Equal(2, h.GetZS_BLDYJLByZyidAndSfHB(60, "0").Rows.Count);
             Assert.Single(h.GetZS_BLDYJLByDistinctAndIncorporate(60, "0", 300, "入院记录").Rows);
@@ -59,14 +55,14 @@ namespace Medical.Common.Tests.TopLevel
             h.AddBLWSRZ(Writ(300), "2");
             h.AddBLWSRZByDeleteWrite(Writ(301), "3");
 
-            DataTable log = Query("select WSID00, LSWJMC, CZLX00, BZ0000, CZY000, IP0000 from ZS_BLWSRZ order by ID0000");
+            DataTable log = TestDb.Query("select WSID00, LSWJMC, CZLX00, BZ0000, CZY000, IP0000 from ZS_BLWSRZ order by ID0000");
             Assert.Equal(3, log.Rows.Count);
             Assert.Equal("60_300.odt", log.Rows[0]["LSWJMC"]);
             Assert.Equal("主诉不全", log.Rows[0]["BZ0000"]);
             Assert.Equal(System.DBNull.Value, log.Rows[1]["BZ0000"]);
             Assert.Equal(SystemUtil.IPAddress, log.Rows[2]["IP0000"]);
-            Assert.Equal("3", Query("select WSZT00 from ZS_BLWS00 where WSID00=301").Rows[0][0]);
-            Assert.Equal("0", Query("select ZT0000 from ZS_BLWSGL").Rows[0][0]);
+            Assert.Equal("3", TestDb.Query("select WSZT00 from ZS_BLWS00 where WSID00=301").Rows[0][0]);
+            Assert.Equal("0", TestDb.Query("select ZT0000 from ZS_BLWSGL").Rows[0][0]);
 
             Assert.Equal(new[] { "退回", "修改" }, new ZS_BLDYJLHandler().GetZs_blwsrz("300").Rows.Cast<DataRow>().Select(r => (string)r["CZLX00"]));
             Assert.Single(h.GetZS_BLWSRZAll("", "", "张", "3").Rows);
@@ -84,11 +80,11 @@ namespace Medical.Common.Tests.TopLevel
             writ.XMLNR0 = "<DocObjContent><Region Reserve2=\"主诉\"/></DocObjContent>";
             new ZS_BLWSRZHandler().AddBLWSRZByUpdateWrite(writ, "2");
 
-            DataRow doc = Query("select WSMC00, XMLNR0 from ZS_BLWS00 where WSID00=300").Rows[0];
+            DataRow doc = TestDb.Query("select WSMC00, XMLNR0 from ZS_BLWS00 where WSID00=300").Rows[0];
             Assert.Equal("入院记录(修订)", doc["WSMC00"]);
             Assert.Equal(writ.XMLNR0, doc["XMLNR0"]);
-            Assert.Equal("2", Query("select CZLX00 from ZS_BLWSRZ").Rows[0][0]);
-            Assert.Empty(Query("select * from ZS_XMLLSB").Rows);
+            Assert.Equal("2", TestDb.Query("select CZLX00 from ZS_BLWSRZ").Rows[0][0]);
+            Assert.Empty(TestDb.Query("select * from ZS_XMLLSB").Rows);
         }
 
         [Fact]
@@ -101,11 +97,11 @@ namespace Medical.Common.Tests.TopLevel
             ZS_BLWSRZHandler h = new ZS_BLWSRZHandler();
 
             Assert.Throws<System.Exception>(() => h.AddBLWSRZByDeleteWrite(Writ(301), "3"));
-            Assert.Equal("1", Query("select WSZT00 from ZS_BLWS00 where WSID00=301").Rows[0][0]);
+            Assert.Equal("1", TestDb.Query("select WSZT00 from ZS_BLWS00 where WSID00=301").Rows[0][0]);
             TestDb.Run("insert into ZS_BLWSGL (WSID00, ZT0000) values (301, '1')");
             OracleDataAccess.connection.Close();
             OracleDataAccess.connection.Open();
-            Assert.Single(Query("select * from ZS_BLWSGL").Rows);
+            Assert.Single(TestDb.Query("select * from ZS_BLWSGL").Rows);
         }
 
         [Fact]
@@ -127,7 +123,7 @@ namespace Medical.Common.Tests.TopLevel
             Assert.Equal(2, h.GetZS_BLWSSQEntity(300, 2).SQYSBH);
 
             h.UpdateZS_BLWS00_ZHZBH0("300");
-            Assert.Equal(1m, Query("select ZHZBH0 from ZS_BLWS00").Rows[0][0]);
+            Assert.Equal(1m, TestDb.Query("select ZHZBH0 from ZS_BLWS00").Rows[0][0]);
             Assert.Equal(1, h.DeleteZS_BLWSSQEntity(h.GetZS_BLWSSQEntity(300, 2).ID0000));
         }
     }

@@ -10,10 +10,6 @@ namespace Medical.Common.Tests.TopLevel
     /// <summary>TOP-1, TOP-16, TOP-17, TOP-18: past history, record elements, element categories, request-form elements.</summary>
     public class ElementsTests
     {
-        private static DataTable Query(string sql)
-        {
-            return OracleDataAccess.ExecuteDataSet(sql).Tables[0];
-        }
 
         [Fact]
         public void PastHistoryEditsAreSavedThroughTheFilledTables()

@@ -9,10 +9,6 @@ namespace Medical.Common.Tests.TopLevel
     /// <summary>TOP-29, TOP-30: hospital-infection reports and the infection case register.</summary>
     public class InfectionTests
     {
-        private static DataTable Query(string sql)
-        {
-            return OracleDataAccess.ExecuteDataSet(sql).Tables[0];
-        }
 
         [Fact]
         public void InfectionReportIsAddedEditedAndReadBackWithItsIdsAndDoctors()
@@ -52,7 +48,7 @@ namespace Medical.Common.Tests.TopLevel
             Assert.Equal(1, h.AddYG_YNGRDJ(c));
             c.GRKYCD = "高";
             Assert.Equal(1, h.UpdateYG_YNGRDJ(c));
-            Assert.Equal("高", Query("select GRKYCD from YG_YNGRDJ").Rows[0][0]);
+            Assert.Equal("高", TestDb.Query("select GRKYCD from YG_YNGRDJ").Rows[0][0]);
 
             TestDb.Run("insert into VW_YG_BRXXLL (ZYID00, BRID00, XM0000, RYRQ00, DQKS00, DQKSMC, SSRQ01, SFDJ00) values (60, 6, '赵六', '20240105', 101, '普通外科', '20240106', '1')");
             TestDb.Run("insert into VW_YG_BRXXLL (ZYID00, XM0000, RYRQ00) values (61, '钱七', '20240201')");

@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using Medical.Common.Data;
 using Medical.Entity.Common;
 using Xunit;
@@ -13,10 +15,6 @@ namespace Medical.Common.Tests.TopLevel
     /// folder-backed queues.</summary>
     public class InterfaceTests
     {
-        private static DataTable Query(string sql)
-        {
-            return OracleDataAccess.ExecuteDataSet(sql).Tables[0];
-        }
 
         private static void Setting(string dictionary, string code, string value)
         {
@@ -27,9 +25,9 @@ namespace Medical.Common.Tests.TopLevel
         public void PlatformMessagesCarryThePatientAndGoOnePerInvitee()
         {
             TestDb.SignIn();
-            using (Loopback platform = new Loopback((t, b) => "OK"))
+            using (Loopback platform = new Loopback(r => "OK"))
             {
-                TestDb.Parameter("ZS_JCPTURL", platform.Url + "esb");
+                TestDb.Parameter("ZS_JCPTURL", platform.Url + "/esb");
                 TestDb.Run("insert into YJ_YW0000 (YJDJH0, BRID00, BRXM00, ZLXMID, ZLXMJC, CH0000, KDKSBH) values ('J1', 6, '赵六', 9, '血钾', '12', '101')");
                 TestDb.Run("insert into JY_WJZTX0 (ID0000, YJDJH0, MZZYBZ, XMLX00, ZYGHID, BJRQ00, ZDCLR0, ANJSR0) values (5, 'J1', '1', '0', 60, '20240105', '1', '1')");
                 TestDb.Run("insert into ZY_BRXXB0 (ZYID00, XM0000, DQBQ00, DQKS00) values (60, '赵六', 201, 101)");
@@ -42,16 +40,17 @@ namespace Medical.Common.Tests.TopLevel
                 h.SendmessageQYWX_HZ("8", "2", "4");
                 h.SendmessageQYWX_HZ("8", "2", "1");
 
-                Assert.Equal(4, platform.Bodies.Count);
-                Assert.StartsWith("MSH|^~\\&|EMR||WLPT||", platform.Bodies[0]);
-                Assert.Contains("|Test_Critical_Send_WLPT-", platform.Bodies[0]);
-                Assert.Contains("PID|||6^^||赵六\nPV1||^60^|^^12^^101^\n", platform.Bodies[0]);
-                Assert.Contains("OBR||||9^血钾^^^||||||||^^^", platform.Bodies[0]);
-                Assert.EndsWith("2^1^张医生^^1^张医生", platform.Bodies[0]);
-                Assert.Contains("^4^1^张医生^^2^\nOBX|||1^普通会诊", platform.Bodies[1]);
-                Assert.Contains("PRB|||8|1|", platform.Bodies[2]);
-                Assert.Contains("PRB|||8|2|", platform.Bodies[3]);
-                Assert.All(platform.Requests, r => Assert.Equal("POST /esb", r));
+                List<Loopback.Request> sent = platform.Requests;
+                Assert.Equal(4, sent.Count);
+                Assert.StartsWith("MSH|^~\\&|EMR||WLPT||", sent[0].Body);
+                Assert.Contains("|Test_Critical_Send_WLPT-", sent[0].Body);
+                Assert.Contains("PID|||6^^||赵六\nPV1||^60^|^^12^^101^\n", sent[0].Body);
+                Assert.Contains("OBR||||9^血钾^^^||||||||^^^", sent[0].Body);
+                Assert.EndsWith("2^1^张医生^^1^张医生", sent[0].Body);
+                Assert.Contains("^4^1^张医生^^2^\nOBX|||1^普通会诊", sent[1].Body);
+                Assert.Contains("PRB|||8|1|", sent[2].Body);
+                Assert.Contains("PRB|||8|2|", sent[3].Body);
+                Assert.All(sent, r => Assert.Equal("POST /esb", r.ToString()));
             }
         }
 
@@ -63,10 +62,10 @@ namespace Medical.Common.Tests.TopLevel
                 + "<types><s:schema targetNamespace='http://tcm/' elementFormDefault='qualified'><s:element name='GetStock'><s:complexType><s:sequence><s:element name='xml' type='s:string'/></s:sequence></s:complexType></s:element></s:schema></types>"
                 + "<binding name='b'><operation name='GetStock'><soap:operation soapAction='http://tcm/GetStock'/></operation></binding></definitions>";
             string reply = System.Security.SecurityElement.Escape("<body><response><ret_code>0</ret_code><drugs><storage>12.5</storage><storage_id>S1</storage_id><price>0.8</price></drugs></response></body>");
-            using (Loopback pharmacy = new Loopback((t, b) => t.EndsWith("?wsdl") ? wsdl
+            using (Loopback pharmacy = new Loopback(r => r.Query == "?wsdl" ? wsdl
                 : "<soap:Envelope xmlns:soap='http://schemas.xmlsoap.org/soap/envelope/'><soap:Body><GetStockResponse><GetStockResult>" + reply + "</GetStockResult></GetStockResponse></soap:Body></soap:Envelope>"))
             {
-                Setting("共享中药房接口", "webservice_url", pharmacy.Url + "Drug");
+                Setting("共享中药房接口", "webservice_url", pharmacy.Url + "/Drug");
                 Setting("共享中药房接口", "webservice_kcjkmc", "GetStock");
                 Setting("共享中药房接口", "userid", "his");
                 Setting("共享中药房接口", "yfbmbh", "301");
@@ -80,9 +79,9 @@ namespace Medical.Common.Tests.TopLevel
                 Assert.Equal("S1", stockId);
                 Assert.Equal(0.8, price);
                 Assert.Equal("301", GxzyfHandler.gxYfbmbh);
-                Assert.Equal(new[] { "GET /Drug?wsdl", "POST /Drug" }, pharmacy.Requests);
-                Assert.Contains("&lt;userid&gt;his&lt;/userid&gt;", pharmacy.Bodies[1]);
-                Assert.Contains("&lt;ypid&gt;123&lt;/ypid&gt;", pharmacy.Bodies[1]);
+                Assert.Equal(new[] { "GET /Drug?wsdl", "POST /Drug" }, pharmacy.Requests.Select(r => r.ToString()));
+                Assert.Contains("&lt;userid&gt;his&lt;/userid&gt;", pharmacy.Requests[1].Body);
+                Assert.Contains("&lt;ypid&gt;123&lt;/ypid&gt;", pharmacy.Requests[1].Body);
             }
         }
 
@@ -141,18 +140,18 @@ namespace Medical.Common.Tests.TopLevel
         {
             TestDb.SignIn();
             string code = "1";
-            using (Loopback service = new Loopback((t, b) => "<?xml version=\"1.0\" encoding=\"utf-8\"?><string>{\"Code\":\"" + code + "\",\"Msg\":\"超限\",\"Url\":\"\"}</string>"))
+            using (Loopback service = new Loopback(r => "<?xml version=\"1.0\" encoding=\"utf-8\"?><string>{\"Code\":\"" + code + "\",\"Msg\":\"超限\",\"Url\":\"\"}</string>"))
             {
                 TestDb.Run("insert into BM_TYZD00 (ZDMC00, BH0000, MC0000) values ('医保智能监管', 'open_zy', '5,101')");
-                TestDb.Run("insert into BM_TYZD00 (ZDMC00, BH0000, MC0000) values ('医保智能监管', 'url', :u)", ":u", service.Url + "Jg");
+                TestDb.Run("insert into BM_TYZD00 (ZDMC00, BH0000, MC0000) values ('医保智能监管', 'url', :u)", ":u", service.Url + "/Jg");
                 TestDb.Run("insert into ZY_BRXXB0 (ZYID00, YBKH00) values (90, '3201001')");
                 TestDb.Run("insert into ZY_BRXXB0 (ZYID00, YBKH00) values (91, '')");
                 Assert.True(Ybjgjk.Init());
                 Assert.Equal("Y", Ybjgjk.open);
 
                 Assert.True(Ybjgjk.ZNJGJK_3101(90, "700", "1"));
-                Assert.Equal("POST /Jg/RequestService", service.Requests.Single());
-                Assert.StartsWith("json={\"jkbh00\":\"3101\",\"ygbh00\":\"1\",\"bmbh00\":\"101\",\"zyid00\":\"90\",\"yzid00\":\"700\"", service.Bodies[0]);
+                Assert.Equal("POST /Jg/RequestService", service.Requests.Single().ToString());
+                Assert.StartsWith("json={\"jkbh00\":\"3101\",\"ygbh00\":\"1\",\"bmbh00\":\"101\",\"zyid00\":\"90\",\"yzid00\":\"700\"", service.Requests[0].Body);
 
                 code = "0";
                 Assert.False(Ybjgjk.ZNJGJK_3101(90, "700", "1"));
@@ -175,13 +174,13 @@ namespace Medical.Common.Tests.TopLevel
             Assert.False(CDSSHandler.isHasQX("KEY_TIPS"));
             Assert.Equal(2, CDSSHandler.CdssRightZD().Rows.Count);
 
-            using (Loopback cdss = new Loopback((t, b) => "<cdss><result>ok</result></cdss>"))
+            using (Loopback cdss = new Loopback(r => "<cdss><result>ok</result></cdss>"))
             {
-                TestDb.Run("insert into BM_TYZD00 (ZDMC00, MC0000, YXBZ00) values ('医惠CDSS请求地址配置', :u, '1')", ":u", cdss.Url + "cdss");
+                TestDb.Run("insert into BM_TYZD00 (ZDMC00, MC0000, YXBZ00) values ('医惠CDSS请求地址配置', :u, '1')", ":u", cdss.Url + "/cdss");
                 CDSSHandler.XMURL = "";
                 Assert.Equal("<cdss><result>ok</result></cdss>", CDSSHandler.PostCDSS("<cdss><body>诊断</body></cdss>", "DIAGNOSIS"));
-                Assert.Equal("POST /cdss?funcCode=DIAGNOSIS&bcType=BS&filterFlag=false", cdss.Requests.Single());
-                Assert.Equal("<cdss><body>诊断</body></cdss>", cdss.Bodies.Single());
+                Assert.Equal("POST /cdss?funcCode=DIAGNOSIS&bcType=BS&filterFlag=false", cdss.Requests.Single().ToString());
+                Assert.Equal("<cdss><body>诊断</body></cdss>", cdss.Requests.Single().Body);
             }
         }
 
@@ -189,8 +188,8 @@ namespace Medical.Common.Tests.TopLevel
         {
             TestDb.SignIn();
             TestDb.Run("insert into BM_TYZD00 (ZDMC00, BH0000, MC0000) values ('食源性疾病直报接口', 'open', 'Y')");
-            TestDb.Run("insert into BM_TYZD00 (ZDMC00, BH0000, MC0000) values ('食源性疾病直报接口', 'url_bcjbxx', :u)", ":u", server.Url + "save");
-            TestDb.Run("insert into BM_TYZD00 (ZDMC00, BH0000, MC0000) values ('食源性疾病直报接口', 'url_zbwy', :u)", ":u", server.Url + "report");
+            TestDb.Run("insert into BM_TYZD00 (ZDMC00, BH0000, MC0000) values ('食源性疾病直报接口', 'url_bcjbxx', :u)", ":u", server.Url + "/save");
+            TestDb.Run("insert into BM_TYZD00 (ZDMC00, BH0000, MC0000) values ('食源性疾病直报接口', 'url_zbwy', :u)", ":u", server.Url + "/report");
             TestDb.Run("insert into BM_TYZD00 (ZDMC00, BH0000, MC0000) values ('食源性疾病直报接口', 'token', 'T-1')");
             TestDb.Run("insert into BM_BRXXB0 (BRID00, BRXM00, BRXB00, BRCSRQ, BRZJBH, FBBH00, CZY000) values (6, '赵六', '女', '19900102', '320101199001020021', '1', '1')");
             TestDb.Run("insert into ZY_BRXXB0 (ZYID00, BRID00, ZYH000, RYRQ00, RYSJ00, FBBH00, RYCZY0, RYBQ00, RZKS00, DQKS00, BRRYCS) values (60, 6, 'Z60', '20240105', '08:30', '1', '1', '201', 101, 101, 1)");
@@ -200,29 +199,31 @@ namespace Medical.Common.Tests.TopLevel
         [Fact]
         public void FoodborneReportPostsThePatientOnceAndKeepsTheServersToken()
         {
-            using (Loopback server = new Loopback((t, b) => "{\"Status\":true,\"Data\":\"abc\"}"))
+            using (Loopback server = new Loopback(r => "{\"Status\":true,\"Data\":\"abc\"}"))
             {
                 FoodborneFixture(server);
-                Dialogs.Answer(() => SyxjbsbJk.Shangbao(new InpatientEntity { InHospitalId = 60 }));
-                Dialogs.Answer(() => SyxjbsbJk.Shangbao(new InpatientEntity { InHospitalId = 60 }));
+                Dialogs.Closing<Form>(() => SyxjbsbJk.Shangbao(new InpatientEntity { InHospitalId = 60 }));
+                Dialogs.Closing<Form>(() => SyxjbsbJk.Shangbao(new InpatientEntity { InHospitalId = 60 }));
 
-                Assert.Equal("POST /save", server.Requests.Single());
-                Assert.Contains("\"sickTime\":\"2024-01-05 08:30\"", server.Bodies[0]);
-                Assert.Contains("\"patientName\":\"赵六\",", server.Bodies[0]);
-                Assert.Contains("\"gender\":\"0\"", server.Bodies[0]);
-                Assert.Equal("abc", Query("select DATA00 from ZS_SYZBJK where ZYID00=60").Rows[0][0]);
+                Loopback.Request sent = server.Requests.Single();
+                Assert.Equal("POST /save", sent.ToString());
+                Assert.Contains("\"sickTime\":\"2024-01-05 08:30\"", sent.Body);
+                Assert.Contains("\"patientName\":\"赵六\",", sent.Body);
+                Assert.Contains("\"gender\":\"0\"", sent.Body);
+                Assert.Equal("abc", TestDb.Query("select DATA00 from ZS_SYZBJK where ZYID00=60").Rows[0][0]);
             }
         }
 
         [Fact]
         public void FoodborneReportShowsTheServersMessageWhenItRefuses()
         {
-            using (Loopback server = new Loopback((t, b) => "{\"Status\":false,\"Message\":\"身份证号不正确\"}"))
+            using (Loopback server = new Loopback(r => "{\"Status\":false,\"Message\":\"身份证号不正确\"}"))
             {
                 FoodborneFixture(server);
-                string shown = Dialogs.Answer(() => SyxjbsbJk.Shangbao(new InpatientEntity { InHospitalId = 60 })).Single();
+                string shown = null;
+                Assert.Equal(1, Dialogs.Closing<Form>(() => SyxjbsbJk.Shangbao(new InpatientEntity { InHospitalId = 60 }), f => shown = Dialogs.Texts(f)));
                 Assert.True(shown.Contains("身份证号不正确"), shown);
-                Assert.Empty(Query("select * from ZS_SYZBJK").Rows);
+                Assert.Empty(TestDb.Query("select * from ZS_SYZBJK").Rows);
             }
         }
     }

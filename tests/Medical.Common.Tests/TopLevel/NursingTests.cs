@@ -13,10 +13,6 @@ namespace Medical.Common.Tests.TopLevel
     /// <summary>TOP-19..TOP-23: nursing-QC catalogue, score sheet, automatic evaluation, print log, reminders.</summary>
     public class NursingTests
     {
-        private static DataTable Query(string sql)
-        {
-            return OracleDataAccess.ExecuteDataSet(sql).Tables[0];
-        }
 
         private static void Item(NursingQualityEvaluateHandler h, string code, string name, decimal score, string qc = null)
         {
@@ -99,7 +95,7 @@ namespace Medical.Common.Tests.TopLevel
             AutoEvaluateFixture(22, "0204", "020401", 1);
             List<NursingRecordFlawEntity> flaws = new NursingQualityEvaluateHandler().AutoEvaluate(60, true, true, true);
             Assert.Equal(6, flaws.Count);
-            Assert.Equal(6m, Query("select KF0000 from ZS_HLPG00 where ZYID00=60 and XMBH00='020401'").Rows[0][0]);
+            Assert.Equal(6m, TestDb.Query("select KF0000 from ZS_HLPG00 where ZYID00=60 and XMBH00='020401'").Rows[0][0]);
         }
 
         [Fact]
@@ -113,7 +109,7 @@ namespace Medical.Common.Tests.TopLevel
 
             List<NursingRecordFlawEntity> flaws = new NursingQualityEvaluateHandler().AutoEvaluate(60, true, true, true);
             Assert.Empty(flaws);
-            Assert.Equal(0m, Query("select KF0000 from ZS_HLPG00 where ZYID00=60").Rows[0][0]);
+            Assert.Equal(0m, TestDb.Query("select KF0000 from ZS_HLPG00 where ZYID00=60").Rows[0][0]);
         }
 
         [Fact]

@@ -10,10 +10,6 @@ namespace Medical.Common.Tests.TopLevel
     /// <summary>TOP-2, TOP-3, TOP-6, TOP-8: archiving, the review queue, request/order links, ultrasound fee rows.</summary>
     public class RecordsTests
     {
-        private static DataTable Query(string sql)
-        {
-            return OracleDataAccess.ExecuteDataSet(sql).Tables[0];
-        }
 
         [Fact]
         public void AutoArchiveClosesOnlyRecordsDischargedLongerAgoThanTheGivenDays()
@@ -26,7 +22,7 @@ namespace Medical.Common.Tests.TopLevel
             List<NameValueEntity> errors = new List<NameValueEntity>();
 
             Assert.Equal(1, new AutomaticArchivingHandler().AutomoticArchiving("30", errors));
-            DataTable t = Query("select ZYID00, BLZT00, GDRQ00 from ZS_BLXX01 order by ZYID00");
+            DataTable t = TestDb.Query("select ZYID00, BLZT00, GDRQ00 from ZS_BLXX01 order by ZYID00");
             Assert.Equal("3", t.Rows[0]["BLZT00"]);
             Assert.Equal(System.DateTime.Now.ToString("yyyyMMdd"), t.Rows[0]["GDRQ00"]);
             Assert.Equal("1", t.Rows[1]["BLZT00"]);
@@ -34,7 +30,7 @@ namespace Medical.Common.Tests.TopLevel
 
             Assert.Equal(0, new AutomaticArchivingHandler().AutomoticArchiving("30 or 1=1", errors));
             Assert.Single(errors);
-            Assert.Equal("1", Query("select BLZT00 from ZS_BLXX01 where ZYID00=2").Rows[0][0]);
+            Assert.Equal("1", TestDb.Query("select BLZT00 from ZS_BLXX01 where ZYID00=2").Rows[0][0]);
         }
 
         [Fact]
@@ -44,14 +40,14 @@ namespace Medical.Common.Tests.TopLevel
             InpatientEntity p = new InpatientEntity { InHospitalId = 77, Name = "王五", InHospitalNumber = "Z77", OutDate = "20240105", CurrentDeptName = "普通外科" };
             BA_LJSHB0Handler h = new BA_LJSHB0Handler();
             h.InsertToBA_LJSHB0(p, "首页缺诊断");
-            DataTable t = Query("select ID0000, LSH000, BRXM00, ZYH000, CYRQ00, CYKBMC, WTSZ00 from BA_LJSHB0");
+            DataTable t = TestDb.Query("select ID0000, LSH000, BRXM00, ZYH000, CYRQ00, CYKBMC, WTSZ00 from BA_LJSHB0");
             Assert.Equal(1, t.Rows.Count);
             Assert.Equal(77m, t.Rows[0]["LSH000"]);
             Assert.Equal("Z77", t.Rows[0]["ZYH000"]);
             Assert.Equal("首页缺诊断", t.Rows[0]["WTSZ00"]);
 
             h.DeleteBA_LJSHB0(77);
-            Assert.Equal(0, Query("select * from BA_LJSHB0").Rows.Count);
+            Assert.Equal(0, TestDb.Query("select * from BA_LJSHB0").Rows.Count);
         }
 
         [Fact]
@@ -65,7 +61,7 @@ namespace Medical.Common.Tests.TopLevel
             BrsqglHandler.InsrtYZMX(order);
             BrsqglHandler.InsrtYZMX(order);
 
-            DataTable t = Query("select SQKS00, SQKSMC, YZMXID, ZLXMJC from ZS_SQYZMX order by SQKS00");
+            DataTable t = TestDb.Query("select SQKS00, SQKSMC, YZMXID, ZLXMJC from ZS_SQYZMX order by SQKS00");
             Assert.Equal(2, t.Rows.Count);
             Assert.Equal("101", t.Rows[0]["SQKS00"]);
             Assert.Equal("普通外科", t.Rows[0]["SQKSMC"]);

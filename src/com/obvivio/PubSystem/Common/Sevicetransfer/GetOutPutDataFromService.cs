@@ -31,7 +31,7 @@ namespace Com.Obvivio.PubSystem.Common.Sevicetransfer
             }
             pfInputData.setInputData(inputData);
             // The result may be null. Callers check for null before reading BeanMap or Describe.
-            outPutData = framservice.ServiceGetMethodInfo.ServiceHessianMethodCall(new object[] { pfInputData });
+            outPutData = framservice.ServiceGetMethodInfo.ServiceHessianMethodCall(pfInputData);
             return outPutData;
 
         }
@@ -63,7 +63,7 @@ namespace Com.Obvivio.PubSystem.Common.Sevicetransfer
                 }
             }
             pfInputData.setInputData(inputData);
-            outPutData = framservice.ServiceGetMethodInfo.ServiceHessianMethodCall(new object[] { pfInputData });
+            outPutData = framservice.ServiceGetMethodInfo.ServiceHessianMethodCall(pfInputData);
             if (outPutData == null)
             {
                 return null;
@@ -96,7 +96,7 @@ namespace Com.Obvivio.PubSystem.Common.Sevicetransfer
                 }
             }
             pfInputData.setInputData(inputData);
-            outPutData = framservice.ServiceGetMethodInfo.ServiceHessianMethodCall(new object[] { pfInputData });
+            outPutData = framservice.ServiceGetMethodInfo.ServiceHessianMethodCall(pfInputData);
             if (outPutData == null)
             {
                 return null;

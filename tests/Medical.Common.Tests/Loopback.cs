@@ -6,7 +6,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 
-namespace Medical.Common.Tests.Services
+namespace Medical.Common.Tests
 {
     /// <summary>
     /// A loopback HTTP server on 127.0.0.1 standing in for a remote service: each request is kept
@@ -16,7 +16,13 @@ namespace Medical.Common.Tests.Services
     {
         internal sealed class Request
         {
-            public string Path, Query, Action, ContentType, Body;
+            public string Method, Path, Query, Action, ContentType, Body;
+
+            /// <summary>"METHOD /path?query".</summary>
+            public override string ToString()
+            {
+                return Method + " " + Path + Query;
+            }
         }
 
         private readonly HttpListener listener = new HttpListener();
@@ -54,6 +60,7 @@ namespace Medical.Common.Tests.Services
                 catch (Exception) { return; }
                 Request r = new Request
                 {
+                    Method = ctx.Request.HttpMethod,
                     Path = ctx.Request.Url.AbsolutePath,
                     Query = Uri.UnescapeDataString(ctx.Request.Url.Query),
                     Action = ctx.Request.Headers["SOAPAction"],
@@ -61,7 +68,7 @@ namespace Medical.Common.Tests.Services
                     Body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd()
                 };
                 lock (requests) { requests.Add(r); }
-                string text = answer(r);
+                string text = answer(r) ?? "";
                 byte[] bytes = Encoding.UTF8.GetBytes(text);
                 ctx.Response.ContentType = text.StartsWith("<html") ? "text/html; charset=utf-8"
                     : text.StartsWith("{") ? "application/json; charset=utf-8" : "text/xml; charset=utf-8";
