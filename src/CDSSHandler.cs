@@ -158,6 +158,7 @@ namespace Medical.Common
                     XmlNode mainNode = node.SelectSingleNode("token");
                     tokeninfo = mainNode.InnerText;
                 }
+                token = tokeninfo;
                 if (File.Exists(IniPath))
                 {
                     OtherTool.WriteValueIntoIniFile("CDSS", "token", tokeninfo, IniPath);

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.IO;
@@ -97,6 +98,33 @@ namespace Medical.Common.Tests.Handlers
                 SystemUtil.BlnDigitalCertificate = false;
                 File.Delete(Path.Combine(Application.StartupPath, "CertificateDept.ini"));
             }
+        }
+
+        [Fact]
+        public void CaReauthenticationOfABoundUserFindsNoKey()
+        {
+            TestDb.SignIn();
+            CertificateUserHandler certs = new CertificateUserHandler();
+            certs.Bind("S1", "H1", "张医生", "1", "BJCA", "张医生", "20240101", Tomorrow, "0", "");
+            List<string> boxes = new List<string>();
+            bool passed = true;
+            int asked = 0;
+            Dialogs.MessageBoxes(() => asked = Dialogs.Closing<FrmInputPassword>(() => passed = certs.ChkCaAuth(),
+                f => Forms.Ui.Field<Button>(f, "btn_OK").PerformClick()), boxes.Add);
+            Assert.False(passed);
+            Assert.Equal(1, asked);
+            Assert.Contains("没有检测到证书，请检查您是否插入。", Assert.Single(boxes));
+        }
+
+        [Fact]
+        public void SigningThroughTheCaClientFindsNoKey()
+        {
+            TestDb.SignIn();
+            CertificateUserHandler certs = new CertificateUserHandler();
+            string id = "";
+            Assert.Equal(0, Dialogs.MessageBoxes(() => id = certs.GetUniqueIDByCA(), m => { }));
+            Assert.Null(id);
+            Assert.Equal("", certs.GetSign("", "record"));
         }
     }
 }

@@ -184,6 +184,41 @@ namespace Medical.Common.Tests.TopLevel
             }
         }
 
+        [Fact]
+        public void CdssLoginKeepsTheTokenItIsGivenAndThePatientAnalysisSendsIt()
+        {
+            TestDb.SignIn();
+            TestDb.Parameter("ZS_YHCDSSKS", "Y");
+            TestDb.Run("insert into BM_TYZD00 (ZDMC00, MC0000, YXBZ00) values ('CDSS-权限', 'LOGIN', '1')");
+            TestDb.Run("insert into BM_TYZD00 (ZDMC00, MC0000, YXBZ00) values ('CDSS-权限', 'PATIENT', '1')");
+            TestDb.Run("insert into ZY_BRXXB0 (ZYID00, BRID00, BRZT00, XB0000, CSRQ00, BRRYCS, SJRYRQ, SJRYSJ) values (60, 6, '1', '男', '19900102', 1, '20240105', '08:30')");
+            // The host program's folder holds the client and its ini (under the test runner it is the runner's folder).
+            string client = Path.Combine(Application.StartupPath, "CDSS_UI.dll"), ini = Path.Combine(Application.StartupPath, "CDSS_UI.ini");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CDSS_UI.dll"), client, true);
+            File.WriteAllText(ini, "[CDSS]\ntoken=old\n");
+            try
+            {
+                using (Loopback cdss = new Loopback(r => "{}"))
+                {
+                    TestDb.Run("insert into BM_TYZD00 (ZDMC00, MC0000, YXBZ00) values ('医惠CDSS请求地址配置', :u, '1')", ":u", cdss.Url + "/cdss");
+                    CDSSHandler.XMURL = "";
+                    System.Xml.XmlDocument reply = new System.Xml.XmlDocument();
+                    reply.LoadXml(CDSSHandler.CdssLogin());
+                    string token = reply.SelectSingleNode("cdss/body/token").InnerText;
+                    Assert.NotEqual("", token);
+                    Assert.Equal(token, Util.OtherTool.ReadValueFromIniFile("CDSS", "token", ini));
+
+                    CDSSHandler.CdssPatient(new InpatientEntity { InHospitalId = 60 });
+                    Assert.Contains("<token><![CDATA[" + token + "]]></token>", cdss.Requests.Single().Body);
+                }
+            }
+            finally
+            {
+                File.Delete(client);
+                File.Delete(ini);
+            }
+        }
+
         private static void FoodborneFixture(Loopback server)
         {
             TestDb.SignIn();
