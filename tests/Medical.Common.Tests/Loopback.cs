@@ -17,6 +17,8 @@ namespace Medical.Common.Tests
         internal sealed class Request
         {
             public string Method, Path, Query, Action, ContentType, Body;
+            /// <summary>The body's bytes as sent (for binary bodies).</summary>
+            public byte[] Bytes;
 
             /// <summary>"METHOD /path?query".</summary>
             public override string ToString()
@@ -27,14 +29,25 @@ namespace Medical.Common.Tests
 
         private readonly HttpListener listener = new HttpListener();
         private readonly Func<Request, string> answer;
+        private readonly Func<Request, byte[]> binary;
         private readonly List<Request> requests = new List<Request>();
 
         /// <summary>"http://127.0.0.1:port", no trailing slash.</summary>
         public readonly string Url;
 
-        public Loopback(Func<Request, string> answer)
+        public Loopback(Func<Request, string> answer) : this(answer, null)
+        {
+        }
+
+        /// <summary>Answers each request with the bytes binary returns for it (application/octet-stream).</summary>
+        public Loopback(Func<Request, byte[]> binary) : this(null, binary)
+        {
+        }
+
+        private Loopback(Func<Request, string> answer, Func<Request, byte[]> binary)
         {
             this.answer = answer;
+            this.binary = binary;
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -58,6 +71,8 @@ namespace Medical.Common.Tests
                 HttpListenerContext ctx;
                 try { ctx = listener.GetContext(); }
                 catch (Exception) { return; }
+                MemoryStream raw = new MemoryStream();
+                ctx.Request.InputStream.CopyTo(raw);
                 Request r = new Request
                 {
                     Method = ctx.Request.HttpMethod,
@@ -65,13 +80,23 @@ namespace Medical.Common.Tests
                     Query = Uri.UnescapeDataString(ctx.Request.Url.Query),
                     Action = ctx.Request.Headers["SOAPAction"],
                     ContentType = ctx.Request.ContentType,
-                    Body = new StreamReader(ctx.Request.InputStream, Encoding.UTF8).ReadToEnd()
+                    Bytes = raw.ToArray(),
+                    Body = new StreamReader(new MemoryStream(raw.ToArray()), Encoding.UTF8).ReadToEnd()
                 };
                 lock (requests) { requests.Add(r); }
-                string text = answer(r) ?? "";
-                byte[] bytes = Encoding.UTF8.GetBytes(text);
-                ctx.Response.ContentType = text.StartsWith("<html") ? "text/html; charset=utf-8"
-                    : text.StartsWith("{") ? "application/json; charset=utf-8" : "text/xml; charset=utf-8";
+                byte[] bytes;
+                if (binary != null)
+                {
+                    bytes = binary(r);
+                    ctx.Response.ContentType = "application/octet-stream";
+                }
+                else
+                {
+                    string text = answer(r) ?? "";
+                    bytes = Encoding.UTF8.GetBytes(text);
+                    ctx.Response.ContentType = text.StartsWith("<html") ? "text/html; charset=utf-8"
+                        : text.StartsWith("{") ? "application/json; charset=utf-8" : "text/xml; charset=utf-8";
+                }
                 ctx.Response.ContentLength64 = bytes.Length;
                 ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 ctx.Response.Close();
