@@ -151,7 +151,7 @@ namespace Medical.Common
             //病历文书保存
             foreach (DataGridViewRow dgvr in dgvWS.Rows)
             {
-                if (dgvr.Cells["clm_checkbox"].Value != null && dgvr.Cells["clm_checkbox"].Value.ToString() == "1")
+                if (dgvr.Cells["clm_checkbox"].Value != null && (dgvr.Cells["clm_checkbox"].Value.ToString() == "1" || dgvr.Cells["clm_checkbox"].Value.ToString() == "True"))
                 {
                     wse = new WSEntity();
                     wse.QXBH00 = cmbBRLB.SelectedValue.ToString();

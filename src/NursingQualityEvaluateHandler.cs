@@ -441,7 +441,7 @@ namespace Medical.Common
                             length = 6;break;
                     }
 
-                    selectSql.Append(" and length(XMBH00)=").Append(length);
+                    selectSql.Append(" and length(a.XMBH00)=").Append(length);
                 }
                 selectSql.Append(" order by a.XMBH00");
 

@@ -150,9 +150,10 @@ namespace Medical.Common
 
             // Uses the selected node's parent, so a root node throws here. After the move,
             // position sour holds the sibling that was swapped.
-            if (Tree_MoveNodeOnly(sour + direction, sour, trvTemplate.SelectedNode.Parent))
+            TreeNode parent = trvTemplate.SelectedNode.Parent;
+            if (Tree_MoveNodeOnly(sour + direction, sour, parent))
             {
-                trvTemplate.SelectedNode = trvTemplate.SelectedNode.Parent.Nodes[sour + direction];
+                trvTemplate.SelectedNode = parent.Nodes[sour + direction];
                
                 // A string Tag is a category key and maps to type 0 or 1; an entity Tag maps to
                 // type 2 or 3 according to the entity's own Type. Any other combination leaves

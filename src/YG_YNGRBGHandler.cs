@@ -187,7 +187,7 @@ namespace Medical.Common
                // so the condition is still added, with an empty literal from EscapeLiteral.
                if (dqksh != "")
                {
-                   sql = sql + " and a.zyid00='" + EscapeLiteral(dqksh) + "'";
+                   sql = sql + " and a.DQKS00='" + EscapeLiteral(dqksh) + "'";
                }
                if (startDate != "")
                {

@@ -136,13 +136,11 @@ namespace Medical.Common.Handler
                         #region 检查、治疗
                         else if (item.LB0000 == "1")
                         {
-                            // The filter is YZMXID, but the value passed to it is item.YZID00, not
-                            // item.YZMXID as in the drug branch.
                             strSql = string.Format(@"select a.YZMXID,b.YJDJH0,c.MXID00,nvl(c.JZDH00,0) JZDH00,a.ZLXMJC
                                         from BQ_YJYZ00 a
                                         left join YJ_YW0000 b on a.ZYID00=b.ZYGHID and a.YZMXID=b.YZCFID
                                         left join ZY_FYMX00 c on b.ZYGHID=c.ZYID00 and b.YJDJH0=c.DJID00
-                                        where a.YZMXID={0} ", item.YZID00);
+                                        where a.YZMXID={0} ", item.YZMXID);
                             DataTable dtYJ = OracleDataAccess.ExecuteDataSet(strSql).Tables[0];
                             //查找计费的流水号
 

@@ -229,8 +229,8 @@ namespace Medical.Common.Handler
                     if (ds.Tables[0].Columns.Contains("MRN000")) remindDto.CaseId = Convert.ToString(dr["MRN000"]).Trim();
                     if (ds.Tables[0].Columns.Contains("RYRQ00")) remindDto.InDate = Convert.ToString(dr["RYRQ00"]).Trim();
                     if (ds.Tables[0].Columns.Contains("RYSJ00")) remindDto.InTime = Convert.ToString(dr["RYSJ00"]).Trim();
-                    if (ds.Tables[0].Columns.Contains("YSZMC0")) remindDto.DeptName = Convert.ToString(dr["YSZMC0"]).Trim();
-                    if (ds.Tables[0].Columns.Contains("BMMC00")) remindDto.DoctorGroupName = Convert.ToString(dr["BMMC00"]).Trim();
+                    if (ds.Tables[0].Columns.Contains("BMMC00")) remindDto.DeptName = Convert.ToString(dr["BMMC00"]).Trim();
+                    if (ds.Tables[0].Columns.Contains("YSZMC0")) remindDto.DoctorGroupName = Convert.ToString(dr["YSZMC0"]).Trim();
 
                     if (remindDto.FinishState =="0") //未完成的不会出现写时间过长的
                     {

@@ -520,6 +520,7 @@ namespace Medical.Common.Handler
             System.Drawing.Image im = ZoomPicture(img, 0, Height);
 
             System.Drawing.Bitmap m_t = new System.Drawing.Bitmap(im); // 缩小
+            if (m_t.VerticalResolution == 0) m_t.SetResolution(96, 96); // Mono leaves a new bitmap at 0 dpi, Windows gives the screen's
             // The size is measured on the scaled bitmap, so H follows the requested Height and not
             // the source height.
             H = Convert.ToInt32(m_t.Height * 2.54 / m_t.VerticalResolution);

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Medical.Common.Data;
@@ -30,9 +31,12 @@ namespace Medical.Common.Tests.Forms
                 string message = null;
                 Ui.ShowDialog(form, delegate
                 {
-                    Ui.Field<DataGridView>(form, "dgvWS").Rows[0].Cells["clm_checkbox"].Value = "1";
+                    DataGridView ws = Ui.Field<DataGridView>(form, "dgvWS");
+                    Rectangle cell = ws.GetCellDisplayRectangle(ws.Columns["clm_checkbox"].Index, 0, false);
+                    Ui.Click(ws, new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
                     Ui.Field<CheckBox>(form, "ctabXY").Checked = true;
                     Ui.Field<CheckBox>(form, "ltabJCXM").Checked = true;
+                    Ui.Field<Button>(form, "btnSave").Focus();
                     Dialogs.MessageBoxes(() => Ui.Field<Button>(form, "btnSave").PerformClick(), m => message = m);
                     form.Close();
                 });

@@ -38,6 +38,14 @@ namespace Medical.Common.Tests.Forms
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new KeyEventArgs(k) });
         }
 
+        /// <summary>A left click at a point of the control as the user gives it: focus, mouse down, up, click.</summary>
+        public static void Click(Control c, Point p)
+        {
+            c.Focus();
+            foreach (string m in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                typeof(Control).GetMethod(m, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(c, new object[] { new MouseEventArgs(MouseButtons.Left, 1, p.X, p.Y, 0) });
+        }
+
         /// <summary>A member the designer keeps private.</summary>
         public static T Field<T>(object o, string name)
         {

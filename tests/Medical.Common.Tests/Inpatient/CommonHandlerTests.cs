@@ -8,6 +8,7 @@ using Medical.Common.Data;
 using Medical.Common.Handler;
 using Medical.Common.Util;
 using Medical.Entity.Common;
+using Medical.Entity.DoctorAdvice;
 using Medical.Entity.Resident;
 using Xunit;
 
@@ -119,6 +120,20 @@ namespace Medical.Common.Tests.Inpatient
             var stay = new InpatientEntity { InHospitalId = 70 };
             Assert.Equal("医嘱时间不允许早于病人收治入院时间!", CommonHandler.GetLimitSZSJ(stay, new DateTime(2024, 1, 1, 8, 0, 0)));
             Assert.Equal("", CommonHandler.GetLimitSZSJ(stay, new DateTime(2024, 1, 1, 9, 0, 0)));
+        }
+
+        [Fact]
+        public void AnExamOrderIsMovedIntoSelfPayByItsDetailId()
+        {
+            TestDb.SignIn();
+            TestDb.Parameter("ZS_SFKQYZFYZFTZ", "Y");
+            TestDb.Run("insert into BQ_YJYZ00 (ZYID00, YZMXID, ZLXMJC, ZFFSBZ) values (70, 22, '胸片', 'N')");
+            TestDb.Run("insert into YJ_YW0000 (ZYGHID, YZCFID, YJDJH0, SFZF00) values (70, 22, '501', '0')");
+            string message = null;
+            Dialogs.MessageBoxes(() => CommonHandler.SetYzzftz("Y", new VW_ZS_YZLL00Collection { new VW_ZS_YZLL00 { LB0000 = "1", YZID00 = 21, YZMXID = 22 } }), m => message = m);
+            Assert.Contains("转入自费成功", message);
+            Assert.Equal("Y", Scalar("select ZFFSBZ from BQ_YJYZ00"));
+            Assert.Equal("1", Scalar("select SFZF00 from YJ_YW0000"));
         }
 
         [Fact]

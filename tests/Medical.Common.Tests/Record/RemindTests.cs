@@ -35,6 +35,10 @@ namespace Medical.Common.Tests.Record
             Assert.Equal(new[] { "首次病程记录", "入院记录", "上级医师查房记录", "阶段小结" }, list.Select(r => r.Name));
             Assert.Equal(new[] { 1, 1, 3, 7 }, list.Select(r => r.RemindLevel));
             Assert.Equal("一组", list[0].DoctorGroupName);
+
+            TestDb.Run("update ZS_BLXX01 set YSZMC0='一组' where ZYID00=7");
+            MedicalRecordRemindEntity byGroup = new MedicalRecordRemindHandler().GetRemindList(5, 1, 3)[0];
+            Assert.Equal(new[] { "普通外科", "一组" }, new[] { byGroup.DeptName, byGroup.DoctorGroupName });
         }
 
         private static string State(int zyid, string name)

@@ -191,6 +191,9 @@ namespace Medical.Common.Tests.Record
                     Assert.Equal(System.Drawing.Imaging.ImageFormat.Gif.Guid, img.RawFormat.Guid);
                     Assert.Equal(new System.Drawing.Size(120, 40), img.Size);
                 }
+                int w, h;
+                new MedicalRecordWritHandler().Base64ToStream(System.Convert.ToBase64String(ms.ToArray()), 40, out w, out h);
+                Assert.Equal(new[] { 3, 1 }, new[] { w, h });
             }
         }
     }

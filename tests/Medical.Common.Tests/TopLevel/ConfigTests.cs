@@ -21,14 +21,15 @@ namespace Medical.Common.Tests.TopLevel
             TestDb.SignIn();
             TestDb.Run("insert into ZS_PDMB00 (MBID00, PLXH00) values (11, 1)");
             TestDb.Run("insert into ZS_PDMB00 (MBID00, PLXH00) values (12, 2)");
-            TreeNode root = new TreeNode("模板");
-            root.Nodes.Add("甲");
-            root.Nodes.Add("乙");
+            TreeView tree = new TreeView();
+            TreeNode root = tree.Nodes.Add("模板");
+            root.Nodes.Add(new TreeNode("甲") { Tag = new MedicalRecordTemplateEntity { Id = 11, Type = MedicalRecordTemplateType.个人模板 } });
+            root.Nodes.Add(new TreeNode("乙") { Tag = new MedicalRecordTemplateEntity { Id = 12, Type = MedicalRecordTemplateType.个人模板 } });
+            tree.SelectedNode = root.Nodes[1];
             TemplateMoveHandler h = new TemplateMoveHandler();
 
-            Assert.True(h.Tree_MoveNodeOnly(0, 1, root));
+            Assert.True(h.Tree_MoveNode(-1, ref tree, null));
             Assert.Equal(new[] { "乙", "甲" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text));
-            Assert.True(h.ExchangeSequenceNumber(2, new[] { "12", "11" }));
             Assert.Equal(new[] { 2m, 1m }, TestDb.Query("select PLXH00 from ZS_PDMB00 order by MBID00").Rows.Cast<DataRow>().Select(r => (decimal)r[0]));
             Assert.False(h.ExchangeSequenceNumber(2, new[] { "11", "x" }));
         }

@@ -37,6 +37,10 @@ namespace Medical.Common.Tests.TopLevel
             Assert.Equal(2, h.GetYG_YNGRBGById(4).Tables[0].Rows.Count);
             h.DeleteYG_BGYGYS(4);
             Assert.Empty(h.GetYG_YNGRBGById(4).Tables[0].Rows);
+
+            foreach (int zyid in new[] { 60, 61, 62 })
+                TestDb.Run("insert into VW_YG_BGBRXX_ZYDZBL (ID0000, ZYID00, DQKS00, RYRQ00) values (:z, :z, :k, '20240105')", ":z", zyid, ":k", zyid == 62 ? 102 : 101);
+            Assert.Equal(new[] { 60m, 61m }, h.GetBaoGaoByKshAndZyh("101", "", "").Tables[0].Rows.Cast<DataRow>().Select(r => (decimal)r["ZYID00"]));
         }
 
         [Fact]

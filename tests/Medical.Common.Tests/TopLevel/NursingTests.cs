@@ -66,6 +66,7 @@ namespace Medical.Common.Tests.TopLevel
             Dictionary<string, decimal> scores = h.GetNursingEvaluateList(50).ToDictionary(e => e.Code, e => e.TotalScore);
             Assert.Equal(2m, scores["0101"]);
             Assert.Equal(7m, scores["01"]);
+            Assert.Equal(new[] { "0101" }, h.GetNursingEvaluateList(50, 1, 2).Select(e => e.Code));
             Assert.Equal(7m, records.GetNursingRecordByInpatient(50).EvaluateScore);
             Assert.Equal("李四", records.GetNursingRecordByInpatient(50).InpatientName);
             records.UpdateEvaluateLevel(50, "乙");
