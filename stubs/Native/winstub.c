@@ -10,6 +10,8 @@
  *               stripped of a pair of enclosing quotes, default when absent (trailing blanks cut), section or
  *               key names as a list of null-terminated names ending in a second null, cut to the buffer size.
  *               Files are UTF-8 (a BOM is kept); '\' in a path is a separator, as on Windows.
+ *               GetModuleHandle, LoadLibrary, FreeLibrary: over dlopen/dlclose; the running program (no name,
+ *               or an .exe, as Windows holds only one) is the main program's handle.
  *  EncryptText  Encrypt/Decrypt: the real algorithm is unknown. Plain stand-in: upper-case hex of the UTF-8
  *               bytes, and back. The result is malloc'd: Mono frees returned strings with free.
  *  wininet      InternetGetConnectedState: connected when a non-loopback interface is up and running.
@@ -22,6 +24,7 @@
 #include <ifaddrs.h>
 #include <net/if.h>
 #include <sys/socket.h>
+#include <dlfcn.h>
 
 typedef struct { char *p; size_t n, cap; } buf_t;
 
@@ -404,6 +407,35 @@ long WritePrivateProfileStringW(const uint16_t *section, const uint16_t *key, co
     long r = p == NULL ? 0 : profile_write(s, k, v, p);
     free(s); free(k); free(v); free(p);
     return r;
+}
+
+void *GetModuleHandle(const char *name)
+{
+    size_t n = name ? strlen(name) : 0;
+    char *up;
+    void *h;
+    if (n == 0 || (n > 4 && strcasecmp(name + n - 4, ".exe") == 0)) return dlopen(NULL, RTLD_LAZY);
+    up = unix_path(name);
+    h = dlopen(up, RTLD_LAZY | RTLD_NOLOAD); /* only a module already loaded, without holding it */
+    free(up);
+    if (h) dlclose(h);
+    return h;
+}
+
+void *LoadLibrary(const char *path)
+{
+    char *up;
+    void *h;
+    if (path == NULL) return NULL;
+    up = unix_path(path);
+    h = dlopen(up, RTLD_LAZY);
+    free(up);
+    return h;
+}
+
+int FreeLibrary(void *h)
+{
+    return h != NULL && dlclose(h) == 0;
 }
 
 /* ---------- EncryptText.dll ---------- */

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -101,6 +102,33 @@ namespace Medical.Common.Tests.Forms
                 Assert.Equal(before + 1, tabs.Tabs.Count);
                 Assert.Equal("科研管理", tabs.SelectedTab.Text);
                 Assert.Same(tabs.ControlBox, tabs.Tabs[tabs.Tabs.Count - 1]);
+            }
+        }
+
+        [Fact]
+        public void TheResearchBrowserOpensItsTabOnceShownWithNoErrorBox()
+        {
+            TestDb.SignIn();
+            TestDb.Parameter("ZS_KYGLDZ", "http://127.0.0.1/ky?ys=当前医生编号&ks=当前科室编码&MZZYBZ=1");
+            List<string> boxes = new List<string>();
+            using (FrmBrower form = new FrmBrower())
+            {
+                SuperTabControl tabs = Ui.Field<SuperTabControl>(form, "tabControl");
+                int before = tabs.Tabs.Count;
+                Dialogs.MessageBoxes(() =>
+                {
+                    form.Show("1");
+                    for (int i = 0; i < 100 && tabs.Tabs.Count == before; i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(20);
+                    }
+                }, boxes.Add);
+
+                Assert.Empty(boxes);
+                Assert.Equal("科研管理", form.Text);
+                Assert.Equal("科研管理", tabs.SelectedTab.Text);
+                Assert.IsType<NbBlowserCon>(tabs.SelectedTab.AttachedControl.Controls[0]);
             }
         }
 

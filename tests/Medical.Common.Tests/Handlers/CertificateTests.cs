@@ -98,5 +98,28 @@ namespace Medical.Common.Tests.Handlers
                 File.Delete(Path.Combine(Application.StartupPath, "CertificateDept.ini"));
             }
         }
+
+        [Fact]
+        public void WithNoKeyPluggedInNothingIsSignedTimestampedOrFoundComplete()
+        {
+            TestDb.SignIn();
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "<record/>");
+            CertificateUserHandler certs = new CertificateUserHandler();
+            string signed = "x", serial = "", tsSign = "", tsCert = "", tsTime = "";
+            try
+            {
+                Assert.False(certs.SignDataOnUsbKey(file, ref signed));
+                Assert.Equal("", signed);
+                Assert.False(certs.IsComplete(file, ""));
+                Assert.False(CALibrary.GetCertSerialNumber(ref serial));
+                Assert.False(CALibrary.TimeStampWithEncryptTimeOnMultiServer(DateTime.Now.ToString("yyyyMMdd HH:mm:ss"), ref tsSign, ref tsCert, ref tsTime));
+                Assert.False(CALibrary.IsKeyOpen);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
     }
 }

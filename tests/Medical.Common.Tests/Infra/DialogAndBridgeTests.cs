@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -6,15 +7,17 @@ using System.Text;
 using System.Windows.Forms;
 using Medical.Common.Data;
 using Medical.Common.MessageShow;
+using Medical.Common.NbBlowerUtil;
 using Medical.Common.ObservationInput;
 using Medical.Common.PassHandler;
 using Medical.Common.Util;
+using Medical.Entity.Common;
 using Xunit;
 
 namespace Medical.Common.Tests.Infra
 {
     /// <summary>The ICD picker, prompts and message log, the treatment-item viewer, the drug-check bridges
-    /// (what runs without the vendor DLLs) (INF-14, 15, 18, 19, 20).</summary>
+    /// and the browser window (INF-14, 15, 16, 18, 19, 20).</summary>
     public class DialogAndBridgeTests
     {
         private static string AtStartup(string name)
@@ -137,6 +140,79 @@ namespace Medical.Common.Tests.Infra
             Pass4Mehod.InitPass();
 
             Assert.Null(Pass4Mehod.GetUsepass());
+        }
+
+        [Fact]
+        public void PassV3CheckWritesTheOrdersWarningState()
+        {
+            TestDb.SignIn();
+            TestDb.Run("insert into BQ_YPYZ00 (YZID00, TSYS00) values (50, '3')");
+            TestDb.Run("insert into BQ_YPYZMX (YZID00, YPNM00, YPMC00, MCSL00, JLDW00) values (50, 'Y1', '阿莫西林', 0.5, 'g')");
+            TestDb.Run("insert into VW_BQ_YPYZXG_ZYDZBL (YZID00, CLBZ00, PCID00, YPYFMC) values (50, '1', 3, '口服')");
+            TestDb.Run("insert into BM_PC0000 (PCID00, ZQCS00, HSZQCD) values (3, 0.5, 'd')");
+            // installed beside the program, as the build puts it beside the library
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DIFPassDll.dll"), AtStartup("DIFPassDll.dll"), true);
+            List<string> boxes = new List<string>();
+            int level = -1;
+            try
+            {
+                Dialogs.MessageBoxes(() =>
+                {
+                    PassMehod.InitPass();
+                    PassMehod.SetpatientInfo("1001", "1", "张三", "男", "1980-01-01", "60", "170", "内科", "张医生", "");
+                    PassMehod.HaveSaveYZMXSet("50", 1);
+                    level = PassMehod.HaveSaveYZMXGet("50", 1);
+                    PassMehod.passquit();
+                }, boxes.Add);
+            }
+            finally
+            {
+                File.Delete(AtStartup("DIFPassDll.dll"));
+            }
+
+            Assert.Empty(boxes);
+            Assert.Equal(0, level);
+            Assert.Equal("0", TestDb.Query("select TSYS00 from BQ_YPYZ00 where YZID00=50").Rows[0][0]);
+        }
+
+        [Fact]
+        public void Pass4TakesTheDrugWithItsLatestSkinTest()
+        {
+            TestDb.SignIn();
+            TestDb.Run("insert into YJ_BRGMJL (BRID00, YPNM00, JLRQ00, JLSJ00, ZCBZ00) values (6, 'Y1', '20240101', '08:00:00', 'Y')");
+            TestDb.Run("insert into YJ_BRGMJL (BRID00, YPNM00, JLRQ00, JLSJ00, ZCBZ00) values (6, 'Y1', '20240102', '08:00:00', 'N')");
+            List<string> boxes = new List<string>();
+            int taken = 0;
+
+            var events = Log.During(() => Dialogs.MessageBoxes(() =>
+            {
+                taken = Pass4Mehod.DrugCheck("Y1", "阿莫西林");
+                Pass4Mehod.AddDruginfoJson(new InpatientEntity { Id = 6 }, "1", "Y1", "101", "P1", "西药房", "", "");
+            }, boxes.Add));
+
+            Assert.Empty(boxes);
+            Assert.Equal(1, taken);
+            Assert.Contains(events, e => e.RenderedMessage.StartsWith("补充药品信息druginfo:") && e.RenderedMessage.Contains("\"skintest\": \"1\""));
+            Assert.DoesNotContain(events, e => e.RenderedMessage.Contains("Exception"));
+        }
+
+        [Fact]
+        public void TheBrowserWindowOpensWithItsTitleAndNoErrorBox()
+        {
+            List<string> boxes = new List<string>();
+            using (FrmNbBrower form = new FrmNbBrower { Url = "http://127.0.0.1/report", Titel = "检查报告" })
+            {
+                Dialogs.MessageBoxes(() =>
+                {
+                    form.Show();
+                    form.Width += 20;
+                    Application.DoEvents();
+                }, boxes.Add);
+
+                Assert.Empty(boxes);
+                Assert.Equal("检查报告", form.Text);
+                Assert.IsType<NbBlowserCon>(Assert.Single(form.Controls.Cast<Control>()));
+            }
         }
     }
 }

@@ -16,7 +16,7 @@ using Xunit;
 namespace Medical.Common.Tests.Infra
 {
     /// <summary>Logging, the SQL Server side channel, DataSet-to-entity and reflective SQL, INI files, host identity,
-    /// text and SQL helpers, browser launch (INF-1..5, 7..11).</summary>
+    /// text and SQL helpers, browser launch, the updater (INF-1..5, 7..11, 13).</summary>
     public class UtilityTests
     {
         private static string AtStartup(string name)
@@ -241,6 +241,12 @@ namespace Medical.Common.Tests.Infra
             TestDb.Run("insert into BM_TYZD00 (ZDMC00, MC0000, BH0000, YXBZ00) values ('医嘱外部链接调用地址', '合理用药', 'http://127.0.0.1/rational', '1')");
 
             Assert.Equal("http://127.0.0.1/rational", OtherTool.GetAdviceBrowserPath("合理用药"));
+        }
+
+        [Fact]
+        public void TheUpdaterFindsNothingToUpdate()
+        {
+            Assert.False(OtherTool.AutoUpdate());
         }
     }
 }

@@ -11,8 +11,8 @@ using Xunit;
 
 namespace Medical.Common.Tests.TopLevel
 {
-    /// <summary>TOP-7, TOP-12, TOP-13, TOP-15, TOP-26, TOP-32: the outside services, played by loopback servers and the
-    /// folder-backed queues.</summary>
+    /// <summary>TOP-7, TOP-12, TOP-13, TOP-14, TOP-15, TOP-26, TOP-28, TOP-32: the outside services, played by loopback servers and the
+    /// folder-backed queues, and the report windows and laboratory client (native stand-ins).</summary>
     public class InterfaceTests
     {
 
@@ -225,6 +225,38 @@ namespace Medical.Common.Tests.TopLevel
                 Assert.True(shown.Contains("身份证号不正确"), shown);
                 Assert.Empty(TestDb.Query("select * from ZS_SYZBJK").Rows);
             }
+        }
+
+        [Fact]
+        public void TheReportWindowsReturnOnceClosed()
+        {
+            TestDb.SignIn();
+            JcbbHandler reports = new JcbbHandler();
+
+            var events = Log.During(() =>
+            {
+                reports.ShowMyJCBB("1001");
+                reports.ShowMyJCBBHS5("1001");
+                reports.ShowMyXTXX("1001");
+            });
+
+            Assert.DoesNotContain(events, e => e.Level >= log4net.Core.Level.Error);
+        }
+
+        [Fact]
+        public void LaboratoryStatusCallsAreAccepted()
+        {
+            TestDb.SignIn();
+            TestDb.Parameter("XT_LISSERVER", "127.0.0.1");
+            XhLisHandler lis = new XhLisHandler();
+
+            var events = Log.During(() =>
+            {
+                lis.LisSetReqStatus("T1", "1", "101", "1");
+                lis.LisWjzSetReqStatus("J1", "血钾", "已电话通知,复查");
+            });
+
+            Assert.DoesNotContain(events, e => e.Level >= log4net.Core.Level.Error);
         }
     }
 }
