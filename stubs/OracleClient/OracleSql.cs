@@ -313,6 +313,7 @@ namespace System.Data.OracleClient
             for (int k = 0; k < parts.Count; k++)
             {
                 if (k > 0) r.AddRange(seps[k - 1]);
+                if (U(parts[k], 0) == "(" && U(parts[k], 1) == "SELECT") r.AddRange(new[] { "SELECT", "*", "FROM" });   // "union all (select …)"
                 r.AddRange(Rownum(OuterJoins(parts[k]), parts.Count > 1));
             }
             return r;

@@ -40,6 +40,7 @@ namespace Medical.Common.Tests.Handlers
 
             Assert.Equal(new[] { "体温", "血压" }, handler.GetSortList("0", "70", "2024-01-01", "2024-01-07").Select(s => s.SortName));
             Assert.Equal(new[] { "体温" }, handler.GetSortList("0", "70", "2024-01-08", "2024-01-14").Select(s => s.SortName));
+            Assert.Equal(new[] { "体温", "血压", "身高", "体重", "入量", "出量" }, handler.NewGetSortList("0").Select(s => s.SortName));
             Assert.Equal("体温(℃),血压(mmHg)", handler.GetSignLableConfig("70", "2024-01-01", "2024-01-07", ""));
             Assert.Equal(new System.DateTime(2024, 1, 9), handler.GetMaxDateTimeByInpatient(70));
 

@@ -15,7 +15,6 @@ namespace Medical.Common.Tests.Handlers
             TestDb.SignIn();
             TestDb.Run("insert into XT_CDBM00 (MKDM00, XTDM00) values ('0102', 'V ')");
             TestDb.Run("insert into XT_XTMK00 (MKDM00, MKNBMC, XTDM00) values ('0102', 'ZS_V_QC', 'V ')");
-            CommonHandler.NextSequenceNumber("SQ_XT_XTZB00_ZBDM00");
             RoleHandler roles = new RoleHandler();
             RoleEntity role = roles.AddRole("质控员");
             Assert.Equal("0002", role.RoleId);

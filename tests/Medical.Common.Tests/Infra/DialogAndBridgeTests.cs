@@ -31,10 +31,10 @@ namespace Medical.Common.Tests.Infra
         public void DiagnosisPickerSearchesByPinyinAndReturnsThePickedRow()
         {
             TestDb.SignIn();
-            TestDb.Run("insert into VW_BM_ICD100_DZBLTREE (ID0000, BH0000, ICD000, JBLBSM) values (1, '001', 'A00-B99', '某些传染病和寄生虫病')");
-            string sql = "insert into VW_ZS_JBZDZD_DZBL (ICD900, JBMC00, PYSM00, WBSM00, CRBMC0) values (:icd, :mc, :py, 'X', :crb)";
-            TestDb.Run(sql, ":icd", "A01.000", ":mc", "伤寒", ":py", "SH", ":crb", "伤寒");
-            TestDb.Run(sql, ":icd", "K35.900", ":mc", "急性阑尾炎", ":py", "JXLWY", ":crb", null);
+            TestDb.Run("insert into BM_ICD000 (ID0000, BH0000, ICD000, JBLBSM) values (1, '001', 'A00-B99', '某些传染病和寄生虫病')");
+            string sql = "insert into XT_ICD900 (ICD900, JBMC00, PYSM00, WBSM00, SFCRB0) values (:icd, :mc, :py, 'X', :crb)";
+            TestDb.Run(sql, ":icd", "A01.000", ":mc", "伤寒", ":py", "SH", ":crb", "1");
+            TestDb.Run(sql, ":icd", "K35.900", ":mc", "急性阑尾炎", ":py", "JXLWY", ":crb", "0");
 
             using (var picker = new FrmDiagnoses_Category { TextValue = "JX" })
             {

@@ -32,8 +32,8 @@ namespace Medical.Common.Tests.Infra
                 TestDb.Query("select MBLBBH from ZS_BLYSLB order by MBLBID").Rows.Cast<DataRow>().Select(r => (string)r[0]));
 
             TestDb.Parameter("ZS_XYZDTCXZ", "Y");
-            TestDb.Run("insert into VW_ZS_JBZDZD_DZBL (ICD900, JBMC00, PYSM00) values ('A01.001', '伤寒', 'SH')");
-            TestDb.Run("insert into VW_ZS_JBZDZD_DZBL (ICD900, JBMC00, PYSM00) values ('X59.901', '意外损伤', 'SH')");
+            TestDb.Run("insert into XT_ICD900 (ICD900, JBMC00, PYSM00) values ('A01.001', '伤寒', 'SH')");
+            TestDb.Run("insert into XT_ICD900 (ICD900, JBMC00, PYSM00) values ('X59.901', '意外损伤', 'SH')");
             DataTable dt = new DiagnosesCategoryHandler().GetJbzdList("S", 2, 0, "100", "", null);
             Assert.Equal(new[] { "A01.001" }, dt.Rows.Cast<DataRow>().Select(r => (string)r["ICD900"]));
         }

@@ -62,7 +62,7 @@ namespace Medical.Common.Tests.Infra
         public void WithoutTheCacheFileQueriesFallBackToOracle()
         {
             TestDb.SignIn();
-            TestDb.Run("insert into VW_ZS_JBZDZD_DZBL (ICD900, JBMC00, PYSM00) values ('K35.900', '急性阑尾炎', 'JXLWY')");
+            TestDb.Run("insert into XT_ICD900 (ICD900, JBMC00, PYSM00) values ('K35.900', '急性阑尾炎', 'JXLWY')");
             SystemUtil.localdb = true;
             SystemUtil.sqliteflag = true;
 

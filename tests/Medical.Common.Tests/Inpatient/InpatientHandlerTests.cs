@@ -141,6 +141,18 @@ namespace Medical.Common.Tests.Inpatient
         }
 
         [Fact]
+        public void NurseNotesComeBackWithTheirIllnessStateText()
+        {
+            TestDb.SignIn();
+            TestDb.Run("insert into BQ_HLD000 (HLDID0, LB0000) values (1, '2')");
+            string sql = "insert into BQ_HLJLMX (HLDID0, ZYID00, RQ0000, SJ0000, TW0000, MB0000, HX0000, XY0000, RYSL00, PCSL00, BQCS00) values (1, 70, '20240105', :sj, '37', '80', '20', '120', 0, 0, :bq)";
+            TestDb.Run(sql, ":sj", "08:00", ":bq", "平稳");
+            TestDb.Run(sql, ":sj", "14:00", ":bq", "发热");
+            var notes = new InpatientHandler().GetNurseNoteContentListByHospitalId(70, 2);
+            Assert.Equal(new[] { "平稳", "发热" }, notes.Select(n => n.IllnessStateAndMeasure));
+        }
+
+        [Fact]
         public void IllnessStatesComeInStartDateOrder()
         {
             TestDb.SignIn();

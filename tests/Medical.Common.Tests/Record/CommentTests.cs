@@ -28,6 +28,10 @@ namespace Medical.Common.Tests.Record
             int c2 = h.InsertComment(Comment(7, "查房记录未签名"));
             int doc = h.AddFeedbackDocDetail(7, c1, "1", 0);
             Assert.Equal(doc, h.AddFeedbackDocDetail(7, c2, "1", 0));
+            string today = System.DateTime.Now.ToString("yyyyMMdd");
+            MedicalRecordCommentFeedbackDocEntity created = Assert.Single(h.GetFeedbackDocListByDept(101, "1", 0, today, today));
+            Assert.Equal(doc, created.Id);
+            Assert.Matches(@"^\d\d:\d\d:\d\d$", created.CreateTime);
 
             h.UpdateFeedbackDocState(doc, "1", 1, "张医生");
             MedicalRecordCommentFeedbackDocEntity d = h.GetFeedbackDoc(doc);

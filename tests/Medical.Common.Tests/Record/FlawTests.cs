@@ -21,9 +21,19 @@ namespace Medical.Common.Tests.Record
             TestDb.SignIn();
             Seed.Stay(7);
             TestDb.Run("insert into BQ_BRZDXX (ZYID00, ZDLB00, ZDMC00) values (7, '2', '急性阑尾炎')");
-            new MedicalRecordFlawHandler().QualityControl_Submitted(7);
+            TestDb.Run("insert into ZS_ZKXM00 (XMBH00, XMMC00) values ('1', '首页')");
+            TestDb.Run("insert into ZS_ZKXM00 (XMBH00, XMMC00) values ('43', '出院记录')");
+            Seed.Item(MedicalRecordItemCode.出院记录, "出院记录");
+            MedicalRecordFlawHandler h = new MedicalRecordFlawHandler();
+            h.QualityControl_Submitted(7);
             Assert.Equal(new[] { "首页未填写：出院诊断\\药物过敏\\病理诊断\\血型", "缺出院（或死亡）记录" }, Flaws(7));
             Assert.Equal("2", OracleDataAccess.ExecuteDataSet("select LX0000 from ZS_WSQX00 where ZYID00=7").Tables[0].Rows[0][0]);
+
+            var listed = h.GetWritFlawListByPatient(7, false, null);
+            Assert.Equal(new[] { "1", "43" }, listed.Select(f => f.ItemCode));
+            Assert.Equal(new[] { "缺出科（或死亡）记录", "李四", "普通外科", "出院记录" }, new[] { listed[1].Content, listed[1].PatientName, listed[1].DeptName, listed[1].ItemName });
+            Assert.Equal(2, h.GetWritFlawListByGroup(5, false, null).Count);
+            Assert.Equal(2, h.GetWritFlawListByDept(101, false, null).Count);
         }
 
         [Fact]

@@ -37,10 +37,10 @@ namespace Medical.Common.Tests.Record
         {
             TestDb.SignIn();
             string until = System.DateTime.Now.AddDays(3).ToString("yyyyMMdd");
-            TestDb.Run("insert into VW_HT_XTTSXX_DZBL (XH0000, XTDM00, XXXZ00, FSDX00, JSKSBH, XXNR00, YXQ000) values (1, 'V ', '0', 0, '101,102', '病历已退回', :d)", ":d", until);
-            TestDb.Run("insert into VW_HT_XTTSXX_DZBL (XH0000, XTDM00, XXXZ00, FSDX00, JSKSBH, XXNR00, YXQ000) values (2, 'V ', '0', 0, '103', '他科通知', :d)", ":d", until);
-            TestDb.Run("insert into VW_HT_XTTSXX_DZBL (XH0000, XTDM00, XXXZ00, FSDX00, JSKSBH, XXNR00, YXQ000) values (3, 'V ', '0', 0, '101', '过期通知', '20200101')");
-            TestDb.Run("insert into XT_XTTSXX (XH0000, XTDM00, ZT0000) values (1, 'V ', '0')");
+            string sql = "insert into XT_XTTSXX (XH0000, XTDM00, XXXZ00, FSDX00, JSRBH0, XXNR00, YXQ000, ZT0000) values (:xh, 'V ', '0', '0', :js, :nr, :d, '0')";
+            TestDb.Run(sql, ":xh", 1, ":js", "101,102", ":nr", "病历已退回", ":d", until);
+            TestDb.Run(sql, ":xh", 2, ":js", "103", ":nr", "他科通知", ":d", until);
+            TestDb.Run(sql, ":xh", 3, ":js", "101", ":nr", "过期通知", ":d", "20200101");
             MenuHandler h = new MenuHandler();
             DataTable t = h.GetMessage("101", 1, null);
             Assert.Equal(new[] { "病历已退回" }, t.Rows.Cast<DataRow>().Select(r => r["XXNR00"].ToString()));

@@ -74,19 +74,19 @@ namespace Medical.Common.Tests.TopLevel
         public void CategoryTreeListsTopLevelAndDirectChildren()
         {
             TestDb.SignIn();
-            TestDb.Run("insert into VW_BM_ICD100_DZBLTREE (ID0000, BH0000, ICD000, JBLBSM) values (1, '001', 'A00-B99', ' 传染病 ')");
-            TestDb.Run("insert into VW_BM_ICD100_DZBLTREE (ID0000, BH0000, ICD000, JBLBSM) values (2, '0010001', 'A00-A09', '肠道传染病')");
-            TestDb.Run("insert into VW_BM_ICD100_DZBLTREE (ID0000, BH0000, ICD000, JBLBSM) values (3, '00100010001', 'A00', '霍乱')");
+            TestDb.Run("insert into BM_ICD000 (ID0000, BH0000, ICD000, JBLBSM) values (1, '001', 'A00-B99', ' 传染病 ')");
             DiagnosesCategoryHandler h = new DiagnosesCategoryHandler();
+            h.Add(new DiagnosesCategoryEntity { Number = "A00-A09", Code = "0010001", Info = "肠道传染病" });
+            h.Add(new DiagnosesCategoryEntity { Number = "A00", Code = "00100010001", Info = "霍乱" });
             Assert.Equal("传染病", h.GetCatoryList("").Rows.Cast<DataRow>().Single()["JBLBSM"]);
             Assert.Equal("0010001", h.GetCatoryList("001").Rows.Cast<DataRow>().Single()["BH0000"]);
         }
 
         private static void SeedIcd()
         {
-            TestDb.Run("insert into VW_ZS_JBZDZD_DZBL (ICD900, JBMC00, PYSM00, WBSM00, SFYX00) values ('A01.0', '伤寒', 'SH', 'WB', '1')");
-            TestDb.Run("insert into VW_ZS_JBZDZD_DZBL (ICD900, JBMC00, PYSM00, WBSM00, SFYX00) values ('A02.0', '沙门菌肠炎', 'SMJCY', 'IU', '1')");
-            TestDb.Run("insert into VW_ZS_JBZDZD_DZBL (ICD900, JBMC00, PYSM00, WBSM00, SFYX00) values ('X59.9', '意外暴露', 'SWBL', 'UQ', '1')");
+            TestDb.Run("insert into XT_ICD900 (ICD900, JBMC00, PYSM00, WBSM00, SFYX00) values ('A01.0', '伤寒', 'SH', 'WB', '1')");
+            TestDb.Run("insert into XT_ICD900 (ICD900, JBMC00, PYSM00, WBSM00, SFYX00) values ('A02.0', '沙门菌肠炎', 'SMJCY', 'IU', '1')");
+            TestDb.Run("insert into XT_ICD900 (ICD900, JBMC00, PYSM00, WBSM00, SFYX00) values ('X59.9', '意外暴露', 'SWBL', 'UQ', '1')");
         }
 
         [Fact]
@@ -150,8 +150,9 @@ namespace Medical.Common.Tests.TopLevel
             h.Add(new VW_ZS_JBZDZD_DZBLEntity { ICD900 = "B01.9", JBMC00 = "水痘", PYSM00 = "SD", SFYX00 = "1" });
             h.Update(new VW_ZS_JBZDZD_DZBLEntity { ICD900 = "B01.9", JBMC00 = "水痘不伴并发症", PYSM00 = "SD", SFYX00 = "1" });
             Assert.Equal("水痘不伴并发症", h.GetTableList("B01").Single().JBMC00);
+            Assert.Equal("水痘不伴并发症", h.GetList("SD", 2, 0, "10").Single().JBMC00);
             h.Delete("B01.9");
-            Assert.Empty(h.GetTableList("all"));
+            Assert.Empty(h.GetTableList("B01"));
         }
 
         [Fact]

@@ -44,19 +44,18 @@ namespace Medical.Common.Tests.TopLevel
         {
             TestDb.SignIn();
             YG_YNGRDJHandler h = new YG_YNGRDJHandler();
-            YG_YNGRDJEntity c = new YG_YNGRDJEntity { ZYID00 = 60, BRID00 = 6, ZYH000 = "Z60", RYRQ00 = "20240105", DJKS00 = 101, DQKS00 = 101, GRBWMC = "下呼吸道" };
+            YG_YNGRDJEntity c = new YG_YNGRDJEntity { ZYID00 = 60, BRID00 = 6, ZYH000 = "Z60", RYRQ00 = "20240105", DJKS00 = 101, DQKS00 = 101, GRBWMC = "下呼吸道", SSRQ00 = "20240106" };
             Assert.Equal(1, h.AddYG_YNGRDJ(c));
             c.GRKYCD = "高";
             Assert.Equal(1, h.UpdateYG_YNGRDJ(c));
             Assert.Equal("高", TestDb.Query("select GRKYCD from YG_YNGRDJ").Rows[0][0]);
 
-            TestDb.Run("insert into VW_YG_BRXXLL (ZYID00, BRID00, XM0000, RYRQ00, DQKS00, DQKSMC, SSRQ01, SFDJ00) values (60, 6, '赵六', '20240105', 101, '普通外科', '20240106', '1')");
-            TestDb.Run("insert into VW_YG_BRXXLL (ZYID00, XM0000, RYRQ00) values (61, '钱七', '20240201')");
-            Assert.Equal(new[] { 60m }, h.GetYG_YNGRDJ(0, "20240101", "20240131").Tables[0].Rows.Cast<DataRow>().Select(r => (decimal)r["ZYID00"]));
-            Assert.Single(h.GetYG_YNGRDJ(61, "", "20240228").Tables[0].Rows);
+            TestDb.Run("insert into ZY_BRXXB0 (ZYID00, BRID00, XM0000, RYRQ00, DQKS00) values (60, 6, '赵六', '20240105', 101)");
+            TestDb.Run("insert into ZY_BRXXB0 (ZYID00, XM0000, RYRQ00) values (61, '钱七', '20240201')");
+            Assert.Equal(new[] { "60:1" }, h.GetYG_YNGRDJ(0, "20240101", "20240131").Tables[0].Rows.Cast<DataRow>().Select(r => r["ZYID00"] + ":" + r["SFDJ00"]));
+            Assert.Equal("0", h.GetYG_YNGRDJ(61, "", "20240228").Tables[0].Rows[0]["SFDJ00"]);
             YG_YNGRDJEntity read = h.GetYG_YNGRDJByZyid(60);
-            Assert.Equal("普通外科", read.CurrentDeptName);
-            Assert.Equal("20240106", read.SSRQ00);
+            Assert.Equal(new[] { "普通外科", "20240106", "高", "下呼吸道" }, new[] { read.CurrentDeptName, read.SSRQ00, read.GRKYCD, read.GRBWMC });
 
             h.AddYG_GRBW00(new YG_GRBW00Entity { ZYID00 = 60, GRBWBM = "01", GRBWMC = "下呼吸道", GRRQ00 = "20240108" });
             h.AddYG_BRYGYS(new YG_BRYGYSEntity { ZYID00 = 60, YGYSBH = "3", YGYSMC = "机械通气" });
