@@ -692,7 +692,7 @@ namespace Medical.Common.Handler
                 // The report definitions are loaded from the FrxReport folder under the program
                 // directory. Show displays a preview, and Dispose in finally frees the report once
                 // the preview returns.
-                newReport.Load(Application.StartupPath + @".\FrxReport\MRFeedbackDoc.frx");
+                newReport.Load(Application.StartupPath + @"\FrxReport\MRFeedbackDoc.frx");
                 newReport.RegisterData(dtA, "A");
                 newReport.RegisterData(dtB, "B");
                 newReport.RegisterData(dtC, "C");
@@ -834,7 +834,7 @@ namespace Medical.Common.Handler
             try
             {
                 newReport = new Report();
-                newReport.Load(Application.StartupPath + @".\FrxReport\LSCF.frx");
+                newReport.Load(Application.StartupPath + @"\FrxReport\LSCF.frx");
                 newReport.RegisterData(cfxxdt, "A");
                 newReport.RegisterData(cfmxdt, "C");
                 newReport.Show();
@@ -859,7 +859,7 @@ namespace Medical.Common.Handler
                 dt1.Columns.Add("BRZYH0", typeof(string));
                 dt1.Rows.Add(new object[] { inpatiententity.Name, inpatiententity.CurrentDeptName, inpatiententity.BedNumber, inpatiententity.InHospitalNumber });
                 newReport = new Report();
-                newReport.Load(Application.StartupPath + @".\FrxReport\CtrlCriticalCare.frx");
+                newReport.Load(Application.StartupPath + @"\FrxReport\CtrlCriticalCare.frx");
                 newReport.RegisterData(dt1, "A");
                 newReport.RegisterData(dt, "C");
                 newReport.Show();
@@ -1602,7 +1602,7 @@ namespace Medical.Common.Handler
         public void PrintMRFeedbackDoc(string deptName, string content, string content2, string sendTime, string correct)
         {
             Report newReport = null;
-            string reportPath = Application.StartupPath + @".\FrxReport\MRFeedback.frx";
+            string reportPath = Application.StartupPath + @"\FrxReport\MRFeedback.frx";
             try
             {
                 // A missing report file shows a message and returns without throwing.
@@ -1646,7 +1646,7 @@ namespace Medical.Common.Handler
             try
             {
                 newReport = new Report();
-                newReport.Load(Application.StartupPath + @".\FrxReport\MRScoreDoc.frx");
+                newReport.Load(Application.StartupPath + @"\FrxReport\MRScoreDoc.frx");
                 newReport.RegisterData(dtA, "A");
                 newReport.Show();
             }
