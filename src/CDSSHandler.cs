@@ -180,6 +180,7 @@ namespace Medical.Common
         //系统退出
         public string CdssLoginOut()
         {
+            string message = string.Empty;
             try
             {
                 StringBuilder Xml = new StringBuilder();
@@ -195,6 +196,11 @@ namespace Medical.Common
                 Xml.Append("<username>").Append("<![CDATA[").Append(SystemUtil.LoginUser.UserId).Append("]]>").Append("</username>");
                 Xml.Append("</body>");
                 Xml.Append("</cdss>");
+                paras = new object[] { "LOGINOUT", Xml.ToString().Trim() };
+                cdss_logs(SystemUtil.LoginUser.CardNumber, "CDSS_UI.dll", "LOGINOUT", Xml.ToString(), string.Empty);
+                message = ReflectionFunction("CDSS_UI.dll", " Ewell.CDSS.COM.ComClient", "CDSS_UI", paras);
+                cdss_logs(SystemUtil.LoginUser.CardNumber, "CDSS_UI.dll", "LOGINOUT", message, Xml.ToString().Trim());
+                token = string.Empty;
                 if (File.Exists(IniPath))
                 {
                     OtherTool.WriteValueIntoIniFile("CDSS", "token", "", IniPath);
@@ -205,7 +211,7 @@ namespace Medical.Common
             {
                 cdss_logs(SystemUtil.LoginUser.CardNumber, "CDSS_UI.dll", "LOGINOUT", ex.ToString(), string.Empty);
             }
-            return "";
+            return message;
         }
 
 

@@ -102,7 +102,16 @@ namespace Medical.Common
         /// <param name="id">数据元编码</param>
         public void DeleteZS_SJYHX0(string id)
         {
-            
+            try
+            {
+                sqlStr = "DELETE FROM ZS_SJYHX0 WHERE BLXZ00=:BLXZ00";
+                OracleDataAccess.ExecuteNoneQuery(sqlStr, new OracleParameter(":BLXZ00", id));
+            }
+            catch (Exception e)
+            {
+                SystemUtil.LogError(e, "");
+                throw e;
+            }
         }
 
         private static string EscapeSql(string value)

@@ -41,9 +41,9 @@ namespace Medical.Common
                 }
                 else
                 {
-                    // On start-up with no row for this address there is nothing to reset, so it
-                    // returns without writing.
-                    if (Flag == "2")  
+                    // On login or start-up with no row for this address there is no count to lower
+                    // or reset, so it returns without writing.
+                    if (Flag == "2" || Flag == "0")  
                     {
                         return;
                     }
@@ -79,8 +79,6 @@ namespace Medical.Common
                 }
                 else
                 {
-                    // When there are no rows for this address and the insert branch was not taken,
-                    // Rows[0] throws; with flag "0" and no rows this is the path taken.
                     int id =  Convert.ToInt32(ds.Tables[0].Rows[0]["ID0000"].ToString());
                     UpdaTJIP(ipStr, dkCs, hostStr, id, Flag);
                 }

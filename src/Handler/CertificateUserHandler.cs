@@ -36,8 +36,9 @@ namespace Medical.Common.Handler
         /// </summary>
         /// <returns></returns>
         public string GetXKH(string serial)
-        {            
-            return null;
+        {
+            UserInfoCA userInfoCAEntity = GetUserInfo(serial);
+            return userInfoCAEntity == null ? null : userInfoCAEntity.XKH000;
         }
         /// <summary>
         /// 返回所绑定的用户的序列号  YGBH00,XKH000 

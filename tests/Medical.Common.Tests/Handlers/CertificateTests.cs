@@ -23,6 +23,7 @@ namespace Medical.Common.Tests.Handlers
             Assert.True(certs.ChkCaAuth());
             Assert.True(certs.Bind("S1", "H1", "张医生", "1", "BJCA", "张医生", "20240101", Tomorrow, "0", "13800000000"));
             Assert.Equal("1001", certs.GetUserInfo("S1").XKH000);
+            Assert.Equal("1001", certs.GetXKH("S1"));
             Assert.Equal(1, certs.GetUserId("S1"));
             Assert.True(certs.GetUserIdByCA("H1", 1));
             Assert.False(certs.GetUserIdByCA("H2", 1));
@@ -30,6 +31,7 @@ namespace Medical.Common.Tests.Handlers
 
             Assert.True(certs.UnBind("1"));
             Assert.Null(certs.GetUserInfo("S1"));
+            Assert.Null(certs.GetXKH("S1"));
             Assert.Equal(0, certs.GetUserId("S1"));
             Assert.False(certs.SerialExist(1));
 

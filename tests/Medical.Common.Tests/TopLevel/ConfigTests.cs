@@ -108,6 +108,18 @@ namespace Medical.Common.Tests.TopLevel
         }
 
         [Fact]
+        public void DeletingADataElementCodeRemovesOnlyItsMappings()
+        {
+            TestDb.SignIn();
+            TestDb.Run("insert into ZS_SJYHX0 (BLXZ00, SJYMC0, HXBMC0, HXZD00, SFYX00) values ('21', '患者姓名', 'ZY_BRXXB0', 'XM0000', '1')");
+            TestDb.Run("insert into ZS_SJYHX0 (BLXZ00, SJYMC0, HXBMC0, HXZD00, SFYX00) values ('22', '住院号', 'ZY_BRXXB0', 'ZYH000', '1')");
+            ZS_SJYHX0Handler h = new ZS_SJYHX0Handler();
+            h.DeleteZS_SJYHX0("21");
+            Assert.Empty(h.GetZS_SJYHX0ByItemCode("21").Rows);
+            Assert.Single(h.GetZS_SJYHX0ByItemCode("22").Rows);
+        }
+
+        [Fact]
         public void AdverseDrugReactionRowsAreAddedUpdatedAndFoundByDocument()
         {
             TestDb.SignIn();
@@ -157,6 +169,14 @@ namespace Medical.Common.Tests.TopLevel
             Assert.Empty(h.GetShenChen("101").Rows);
             h.DeleteShenChen("2");
             Assert.Single(h.GetChenChenByWhere("", "0", "").Rows);
+        }
+
+        [Fact]
+        public void AFirstLoginFromANewAddressHasNoCountToLower()
+        {
+            TestDb.SignIn();
+            new ZS_TJIP00Handler().AddOrUpdate("10.0.0.9", "0");
+            Assert.Empty(TestDb.Query("select * from ZS_TJIP00").Rows);
         }
 
         [Fact]

@@ -219,6 +219,30 @@ namespace Medical.Common.Tests.TopLevel
             }
         }
 
+        [Fact]
+        public void CdssLogoutIsSentToTheClientAndDropsTheToken()
+        {
+            TestDb.SignIn();
+            TestDb.Parameter("ZS_YHCDSSKS", "Y");
+            TestDb.Run("insert into BM_TYZD00 (ZDMC00, MC0000, YXBZ00) values ('CDSS-权限', 'LOGIN', '1')");
+            string client = Path.Combine(Application.StartupPath, "CDSS_UI.dll"), log = Path.Combine(Application.StartupPath, "CdssLogs", Util.SystemUtil.BeginDate + ".txt");
+            if (File.Exists(log))
+                File.Delete(log);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CDSS_UI.dll"), client, true);
+            try
+            {
+                CDSSHandler.CdssLogin();
+                Assert.NotEqual("", CDSSHandler.token);
+                Assert.Contains("\"success\":\"true\"", new CDSSHandler().CdssLoginOut());
+                Assert.Equal("", CDSSHandler.token);
+                Assert.Contains("FuntionCode:LOGINOUT", File.ReadAllText(log));
+            }
+            finally
+            {
+                File.Delete(client);
+            }
+        }
+
         private static void FoodborneFixture(Loopback server)
         {
             TestDb.SignIn();
