@@ -232,25 +232,38 @@ namespace Medical.Common
             IntPtr encryptTimePtr = Marshal.AllocHGlobal(256);
             if (!TimeStampWithEncryptTimeOnMultiServer(timeStampServerList, original, timeStampSignDataPtr, timeStampCertDataPtr, encryptTimePtr))
             {
+                Marshal.FreeHGlobal(timeStampSignDataPtr);
+                Marshal.FreeHGlobal(timeStampCertDataPtr);
+                Marshal.FreeHGlobal(encryptTimePtr);
                 IsKeyOpen = false;
                 return false;
             }
             else
             {
                 // The full buffers are copied out whatever the native side wrote, and each is then
-                // decoded with the system default code page.
+                // decoded with the system default code page up to its first NUL.
                 Byte[] certData = new Byte[4096];
                 Byte[] signData = new Byte[1024];
                 Byte[] s = new Byte[256];
                 Marshal.Copy(timeStampCertDataPtr, certData, 0, 4096);
                 Marshal.Copy(timeStampSignDataPtr, signData, 0, 1024);
                 Marshal.Copy(encryptTimePtr, s, 0, 256);
-                timeStampCertData = System.Text.Encoding.Default.GetString(certData).Trim();
-                timeStampSignData = System.Text.Encoding.Default.GetString(signData).Trim();
-                encryptTime = System.Text.Encoding.Default.GetString(s).Trim();
+                Marshal.FreeHGlobal(timeStampSignDataPtr);
+                Marshal.FreeHGlobal(timeStampCertDataPtr);
+                Marshal.FreeHGlobal(encryptTimePtr);
+                timeStampCertData = DecodeUntilNul(certData);
+                timeStampSignData = DecodeUntilNul(signData);
+                encryptTime = DecodeUntilNul(s);
                 IsKeyOpen = true;
                 return true;
             }
+        }
+        private static string DecodeUntilNul(byte[] data)
+        {
+            int len = Array.IndexOf(data, (byte)0);
+            if (len < 0)
+                len = data.Length;
+            return System.Text.Encoding.Default.GetString(data, 0, len).Trim();
         }
         /// <summary>
         /// Reads the login server address and port from [LoginServer] in Certificate.ini next to
@@ -260,9 +273,9 @@ namespace Medical.Common
         {
             string ipPath = Application.StartupPath + "\\Certificate.ini";
             StringBuilder ipAddress = new StringBuilder(20);
-            StringBuilder ipPort = new StringBuilder(4);
+            StringBuilder ipPort = new StringBuilder(6);
             GetPrivateProfileString("LoginServer", "IPAddress", "", ipAddress, 20, ipPath);
-            GetPrivateProfileString("LoginServer", "IPPort", "", ipPort, 5, ipPath);
+            GetPrivateProfileString("LoginServer", "IPPort", "", ipPort, 6, ipPath);
 
             if (ipAddress == null || ipPort == null)
                 return false;
