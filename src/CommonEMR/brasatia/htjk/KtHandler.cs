@@ -55,8 +55,8 @@ namespace CommonEMR.brasatia.htjk
             try
             {
                 // isInit is set before any check, so Sign never calls Init again even when this
-                // attempt returns false; a failed or disabled setup stays that way for the life of
-                // the process.
+                // attempt returns false; a disabled or incomplete setup stays that way for the life
+                // of the process. An exception clears isInit so that the next call tries again.
                 isInit = true;
                 string sql = "select BH0000,MC0000 from BM_TYZD00 where ZDMC00='凯特CA接口'";
                 System.Data.DataTable dt = Medical.Common.sqlite.SqliteQueryMgr.getInstance().queryDataServiceOracle(sql);
@@ -112,6 +112,7 @@ namespace CommonEMR.brasatia.htjk
             }
             catch (Exception myExp)
             {
+                isInit = false;
                 Com.Obvivio.Common.Exceptions.MessageBoxX.Show(myExp.Message, myExp.ToString(), "凯特CA接口_初始化", Medical.Common.MessageBoxIconX.Error);
                 return false;
             }
@@ -222,12 +223,13 @@ namespace CommonEMR.brasatia.htjk
         /// <returns></returns>
         public static bool Sign(string dataOrFile,string flag, int? ygbh00)
         {
-            // Init's return value is ignored; the open check below is what decides whether to
-            // continue.
+            // Init's return value is ignored; an initialisation that threw fails the call, otherwise
+            // the open check below is what decides whether to continue.
             if (!isInit)
             {
                 Init();
             }
+            if (!isInit) { return false; }
             // When the CA interface is disabled, signing counts as successful without touching the
             // key.
             if (open != "Y") { return true; }
