@@ -127,6 +127,7 @@ namespace Medical.Common.Data
                 {
                     connection.Close();
                     connection.Dispose();
+                    connection = null;
                 }
             }
             catch (Exception ex)
@@ -223,6 +224,10 @@ namespace Medical.Common.Data
         {
             // Uses the shared command, so OpenConnection or GetDbCommand must have run first, and
             // concurrent callers overwrite each other's text.
+            if (connection == null)
+            {
+                OpenConnection();
+            }
             command.CommandText = queryString;
             command.CommandType = CommandType.Text;
             command.Parameters.Clear();
@@ -230,8 +235,7 @@ namespace Medical.Common.Data
             DataSet ds = new DataSet();
             try
             {
-                // Reopens the shared connection if it was closed, but does not rebuild it if it
-                // was disposed or never created.
+                // Reopens the shared connection if it was closed; a released one is rebuilt above.
                 if (connection.State == ConnectionState.Closed)
                 {
                     connection.Open();
