@@ -88,7 +88,8 @@ namespace Medical.Common
 
                 if (isCount)
                 {
-                    sb = sb.Replace(Columns, "count(1)");
+                    int columnsIndex = sb.ToString().IndexOf(Columns);
+                    sb = columnsIndex >= 0 ? sb.Replace(Columns, "count(1)", columnsIndex, Columns.Length) : sb;
                     DataSet tempds = OracleDataAccess.ExecuteDataSet(sb.ToString());
                     if (tempds != null && tempds.Tables[0].Rows.Count > 0)
                     {
