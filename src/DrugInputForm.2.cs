@@ -21,6 +21,7 @@ namespace Medical.Common
             // A fresh table is made on every call, so any early return below hands back an empty
             // table rather than values left over from an earlier pick.
             this.ht = new Hashtable();
+            isself = chkSelfDrug.Checked;
             if (grdList.CurrentRow == null)
                 return;
             int tempindex = grdList.CurrentRow.Index;
@@ -32,8 +33,8 @@ namespace Medical.Common
                 if (ZBYfrm.ShowDialog(this) == DialogResult.OK)
                 {
                     grdList["YPMC00", tempindex].Value = ZBYfrm.strYpmc;
-                    // This flag is only ever set here, never cleared. Once set, later calls on
-                    // this form skip the stock checks as well.
+                    // This flag is reset from the self-drug box at the start of each call, so only
+                    // this pick (or a ticked box) skips the stock checks.
                     isself = true;
                 }
                 else
