@@ -486,6 +486,10 @@ namespace Medical.Common
                     ReName(ftpFilePath + "/" + tmpFileName, ftpFileName);
 
                 }
+                else if (new FileInfo(localFile).Length > 0)
+                {
+                    throw new Exception("无法取得上传文件大小：" + ftpFilePath + "/" + tmpFileName);
+                }
             } catch (Exception ex) {
                 SystemUtil.LogError(ex, "");
                 throw ex;
