@@ -107,10 +107,10 @@ namespace Medical.Common
                         // The pattern matches the fragment anywhere in a name, so any file whose
                         // name merely contains it, such as one for a longer id, is listed too.
                         FileInfo[] fileInfos = fileDir.GetFiles("*" + this.writerId + "*");
-                        // Falls back to the same "_31" fragment that item "31" uses above.
+                        // Falls back to stay id plus this record's own item code.
                         if (fileInfos.Length == 0)
                         {
-                            this.writerId = this.InHospitalId + "_31";
+                            this.writerId = this.InHospitalId + "_" + this.itemCode;
                         }
 
                     } 
