@@ -99,9 +99,9 @@ namespace Medical.Common
         /// </summary>
         public static double GetGxzykc(string ypnm00, ref string gxykid, ref double gxyfdj)
         {
-            // The return value is not checked, so the request is sent whether the switch is on or
-            // off.
-            GetGxzyOpen();
+            // When the switch is off, no request is sent and 0 is returned.
+            if (!GetGxzyOpen())
+                return 0;
             double d = 0;
           
 
