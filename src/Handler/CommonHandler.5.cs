@@ -115,7 +115,8 @@ namespace Medical.Common.Handler
                     }
                     root.Nodes.Clear();
                     // Walks rows from last to first and attaches each one under the nearest
-                    // earlier row whose Name (id0000) is a prefix of its own, so parents must come
+                    // earlier group row whose number (mblbbh, kept in Tag) is a shorter prefix of
+                    // its own, so parents must come
                     // before their children in the result set. Row 0 is never attached and always
                     // ends up at the top. A row that finds no such earlier row stays unparented
                     // and is added to root later.
@@ -128,12 +129,12 @@ namespace Medical.Common.Handler
                             TreeNode parentNode = null;
                             dict.TryGetValue(n, out parentNode);
                       
-                            // A template node's Tag is a MedicalRecordTemplateEntity, so templates
-                            // are never chosen as parents, and only group rows can take children.
-                            // Tag must not be null here, because GetType on it would throw.
-                            // StartsWith is a plain string prefix test, so an id of "1" will also
-                            // take "12" and "100" as children.
-                            if (tempNode.Name.StartsWith(parentNode.Name) && parentNode.Tag.GetType() != typeof(MedicalRecordTemplateEntity))
+                            // A template node's Tag is a MedicalRecordTemplateEntity rather than a
+                            // group number, so templates are never linked, and only group rows can
+                            // take children. Group numbers grow by five characters per level.
+                            string tempBH = tempNode.Tag as string;
+                            string parentBH = parentNode.Tag as string;
+                            if (tempBH != null && parentBH != null && tempBH.Length > parentBH.Length && tempBH.StartsWith(parentBH))
                             {
                                 // The break keeps each node under a single parent, the closest
                                 // earlier match. Adding a node that already has a parent would
@@ -314,9 +315,9 @@ namespace Medical.Common.Handler
                         dict.Add(i, childNode);
                     }
                     root.Nodes.Clear();
-                    // The same prefix linking as in the TreeNode overload, with DotNetBar Node: a
-                    // parent must precede its child in row order, and template nodes never take
-                    // children.
+                    // The same linking by group number as in the TreeNode overload, with DotNetBar
+                    // Node: a parent must precede its child in row order, and template nodes are
+                    // never linked.
                     for (int i = ncount - 1; i > 0; i--)
                     {
                         Node tempNode = null;
@@ -325,7 +326,9 @@ namespace Medical.Common.Handler
                         {
                             Node parentNode = null;
                             dict.TryGetValue(n, out parentNode);
-                            if (tempNode.Name.StartsWith(parentNode.Name) && parentNode.Tag.GetType() != typeof(MedicalRecordTemplateEntity))
+                            string tempBH = tempNode.Tag as string;
+                            string parentBH = parentNode.Tag as string;
+                            if (tempBH != null && parentBH != null && tempBH.Length > parentBH.Length && tempBH.StartsWith(parentBH))
                             {
                                 parentNode.Nodes.Add(tempNode);
                                 break;
