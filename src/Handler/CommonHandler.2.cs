@@ -461,7 +461,7 @@ namespace Medical.Common.Handler
                             }
                             else
                             {
-                                if (node.Nodes.Count > 1)
+                                if (node.Nodes.Count > 0)
                                 {
                                     node.ContextMenuStrip = notLeafMenu;
                                 }

@@ -625,7 +625,7 @@ namespace Medical.Common.Handler
                         foreach (KeyValuePair<int, Node> kp in allNodes)
                         {
                             Node tempNode = kp.Value;
-                            if (tempNode.Nodes.Count > 1)
+                            if (tempNode.Nodes.Count > 0)
                             {
                                 tempNode.ContextMenu = notLeafMenu;
                             }

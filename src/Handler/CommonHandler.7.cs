@@ -331,7 +331,7 @@ namespace Medical.Common.Handler
                         foreach (KeyValuePair<int, TreeNode> item in dictNode)
                         {
                             nn = item.Value;
-                            if (nn.Nodes.Count > 1)
+                            if (nn.Nodes.Count > 0)
                             {
                                 nn.ContextMenuStrip = notLeafMenu;
                             }
