@@ -446,11 +446,11 @@ namespace Medical.Common.Handler
                 {
                     if (value.GetType() == typeof(DateTime) && (DateTime)value == DateTime.MinValue)
                     {
-                        setValue.Append((first ? "" : ", ") + "\"" + item.Name + "\" = sysdate");
+                        setValue.Append((first ? "" : ", ") + "\"" + item.Name.ToUpper() + "\" = sysdate");
                     }
                     else
                     {
-                        setValue.Append((first ? "" : ", ") + "\"" + item.Name + "\" = :" + item.Name);
+                        setValue.Append((first ? "" : ", ") + "\"" + item.Name.ToUpper() + "\" = :" + item.Name);
                         oracleParameters.Add(new OracleParameter(":" + item.Name, value));
                     }
                     if (first) first = false;
