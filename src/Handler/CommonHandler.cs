@@ -716,9 +716,10 @@ namespace Medical.Common.Handler
                 });
                 return id;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                return 0;
+                SystemUtil.LogError(ex, "");
+                throw ex;
             }
         }
 
