@@ -445,12 +445,13 @@ namespace Medical.Common.Handler
                 parameters[0].Value = deptId;
 
                 // 执行查询
-                IDataReader dr = OracleDataAccess.ExecuteReader(sql, parameters);
-
-                // Only the first row is read. When the id is not found, the method returns "".
-                if (dr.Read())
+                using (IDataReader dr = OracleDataAccess.ExecuteReader(sql, parameters))
                 {
-                    deptCode = dr.GetString(0);
+                    // Only the first row is read. When the id is not found, the method returns "".
+                    if (dr.Read())
+                    {
+                        deptCode = dr.GetString(0);
+                    }
                 }
             }
             catch (Exception ex)

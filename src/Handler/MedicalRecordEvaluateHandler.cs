@@ -702,11 +702,13 @@ namespace Medical.Common.Handler
                     sql = "select PDDJ00 from ZS_BLXX01 where ZYID00=" + inHospitalId;
                 else
                     sql = "select KSPDDJ from ZS_BLXX01 where ZYID00=" + inHospitalId;
-                IDataReader dr = OracleDataAccess.ExecuteReader(sql);
-                // When the patient has no ZS_BLXX01 row, the grade stays "甲".
-                if (dr.Read())
+                using (IDataReader dr = OracleDataAccess.ExecuteReader(sql))
                 {
-                    level = dr.GetString(0);
+                    // When the patient has no ZS_BLXX01 row, the grade stays "甲".
+                    if (dr.Read())
+                    {
+                        level = dr.GetString(0);
+                    }
                 }
             }
             catch (Exception e)

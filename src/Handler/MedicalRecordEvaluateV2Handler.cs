@@ -722,12 +722,13 @@ namespace Medical.Common.Handler
                     sql = "select PDDJ00 from ZS_BLXX01 where ZYID00=" + inHospitalId;
                 else
                     sql = "select KSPDDJ from ZS_BLXX01 where ZYID00=" + inHospitalId;
-                IDataReader reader = OracleDataAccess.ExecuteReader( sql );
-
-                // When the record has no row, the default "甲" is returned.
-                if( reader.Read( ) )
+                using( IDataReader reader = OracleDataAccess.ExecuteReader( sql ) )
                 {
-                    result = reader.GetString( 0 );
+                    // When the record has no row, the default "甲" is returned.
+                    if( reader.Read( ) )
+                    {
+                        result = reader.GetString( 0 );
+                    }
                 }
                 return result;
             }
