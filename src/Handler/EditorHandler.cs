@@ -179,9 +179,9 @@ namespace Medical.Common.Handler
                     {
                         for (int i = 0; i < diagnoseList.Count; i++)
                         {
-                            // ICD9.Name is assigned as InnerXml, so a name containing '<' or '&'
-                            // throws or becomes markup.
-                            diagnoseInputNode[i].InnerXml = diagnoseList[i].ICD9.Name;
+                            // ICD9.Name is assigned as InnerText, so '<' or '&' in a name is kept
+                            // as plain text.
+                            diagnoseInputNode[i].InnerText = diagnoseList[i].ICD9.Name;
                         }
                         for (int i = diagnoseList.Count; i < diagnoseInputNode.Count; i++)
                         {
@@ -208,7 +208,7 @@ namespace Medical.Common.Handler
                     {                        
                         for (int i = 0; i < diagnoseInputNode.Count; i++)
                         {
-                            diagnoseInputNode[i].InnerXml = diagnoseList[i].ICD9.Name;
+                            diagnoseInputNode[i].InnerText = diagnoseList[i].ICD9.Name;
                         }
                         // Finds the separator before the last slot so its copy can go between the
                         // added diagnoses.
@@ -225,7 +225,7 @@ namespace Medical.Common.Handler
                         {
                             // Copies slot 0, including its attributes, for each extra diagnosis.
                             XmlNode newNode = xmlDoc.ImportNode(diagnoseInputNode[0], true);
-                            newNode.InnerXml = diagnoseList[i].ICD9.Name;
+                            newNode.InnerText = diagnoseList[i].ICD9.Name;
                             lastNode = lastNode.Clone();
                             // Example: at i=3 the first "3" in the separator text becomes "4",
                             // keeping numbered separators in sequence. Every "3" is replaced, not
