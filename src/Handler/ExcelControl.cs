@@ -750,7 +750,7 @@ namespace Medical.Common.Handler
         }
         /// <summary>
         /// Suggests the last export folder stored in resident.ini, or "D:" if none is stored, and
-        /// creates that folder if it is missing. It returns "" on cancel and saves the chosen
+        /// creates that folder if it is missing and can be created. It returns "" on cancel and saves the chosen
         /// folder back as the next default.
         /// </summary>
         public string CreateExcelFile(string title)
@@ -761,7 +761,14 @@ namespace Medical.Common.Handler
                 if (exportPath == null || exportPath == "") exportPath = "D:";
                 if (!Directory.Exists(exportPath))
                 {
-                    Directory.CreateDirectory(exportPath);
+                    try
+                    {
+                        Directory.CreateDirectory(exportPath);
+                    }
+                    catch (IOException)
+                    {
+                        // The drive is not available; the dialog still lets the user pick a folder.
+                    }
                 }
                 string filename = title + ".xls";
                 SaveFileDialog saveDialog = new SaveFileDialog();

@@ -878,12 +878,19 @@ namespace Medical.Common.Handler
             try
             {
                 // The last export folder is remembered in resident.ini. When that value is empty
-                // the D: root is used, and the folder is created if it is missing.
+                // the D: root is used, and the folder is created if it is missing and can be created.
                 string exportPath = OtherTool.ReadValueFromIniFile("main", "exportpath", System.Windows.Forms.Application.StartupPath + "\\resident.ini");
                 if (exportPath == null || exportPath == "") exportPath = "D:";
                 if (!Directory.Exists(exportPath))
                 {
-                    Directory.CreateDirectory(exportPath);
+                    try
+                    {
+                        Directory.CreateDirectory(exportPath);
+                    }
+                    catch (IOException)
+                    {
+                        // The drive is not available; the dialog still lets the user pick a folder.
+                    }
                 }
 
                 string fileName = title + ".xls";
