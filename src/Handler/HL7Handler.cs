@@ -52,9 +52,8 @@ namespace Medical.Common.Handler
 
                 XmlElement rootNode;
                 rootNode = hl7Doc.CreateElement("ClinicalDocument");
-                // Elements are created with no namespace URI. These xmlns attributes appear in the
-                // serialized output, but they do not change the namespace of the elements in this
-                // DOM.
+                // Elements are created with no namespace URI. The whole tree is moved into the
+                // HL7 namespace when the root is attached to the document below.
                 rootNode.SetAttribute("xmlns", "urn:hl7-org:v3");
                 rootNode.SetAttribute("xmlns:voc", "urn:hl7-org:v3/voc");
                 rootNode.SetAttribute("xmlns:mif", "urn:hl7-org:v3/mif");
@@ -593,7 +592,7 @@ namespace Medical.Common.Handler
                 // The root element is attached to hl7Doc only after every step has succeeded. Any
                 // exception before this point replaces hl7Doc, so a half-built CDA is never
                 // returned.
-                hl7Doc.AppendChild(rootNode);
+                hl7Doc.AppendChild(MoveToNamespace(hl7Doc, rootNode, "urn:hl7-org:v3"));
             }
             catch (Exception)
             {
@@ -695,6 +694,19 @@ namespace Medical.Common.Handler
             else
                 node14.InnerText = oldBlockNode.ChildNodes[0].InnerText;
             node.AppendChild(node14);
+        }
+
+        /// <summary>
+        /// 将元素及其子元素复制到指定命名空间
+        /// </summary>
+        private XmlElement MoveToNamespace(XmlDocument xmlDoc, XmlElement element, string ns)
+        {
+            XmlElement result = xmlDoc.CreateElement(element.LocalName, ns);
+            foreach (XmlAttribute attr in element.Attributes)
+                result.Attributes.Append((XmlAttribute)attr.CloneNode(true));
+            foreach (XmlNode child in element.ChildNodes)
+                result.AppendChild(child is XmlElement ? MoveToNamespace(xmlDoc, (XmlElement)child, ns) : child.CloneNode(true));
+            return result;
         }
     }
 
