@@ -34,11 +34,13 @@ namespace Medical.Common.Handler
                 // Looks up the department's hierarchy code. The LIKE filter below matches this
                 // code and every code under it. If no row is found, bh stays empty and LIKE '%'
                 // matches any code, so only c.ssksbh=deptid restricts the department.
-                var ks=OracleDataAccess.ExecuteReader("select BH0000 from BM_BMBM00 where BMBH00=:DeptId",new System.Data.OracleClient.OracleParameter("DeptId",deptid));
                 string bh = "";
-                if(ks.Read())
+                using (var ks=OracleDataAccess.ExecuteReader("select BH0000 from BM_BMBM00 where BMBH00=:DeptId",new System.Data.OracleClient.OracleParameter("DeptId",deptid)))
                 {
-                    bh=ks.GetString(0);
+                    if(ks.Read())
+                    {
+                        bh=ks.GetString(0);
+                    }
                 }
                 // HospitalState 1 means still in hospital, 2 means discharged within the date
                 // range, and any other value (3 in the XML doc) applies no admission-state filter.
@@ -220,7 +222,14 @@ namespace Medical.Common.Handler
 
             if (str.Contains("|1|"))
             {
-                condition = condition + " szys00 = " + userId.ToString();
+                if (string.IsNullOrEmpty(condition))
+                {
+                    condition = condition + " szys00 = " + userId.ToString();
+                }
+                else
+                {
+                    condition = condition + " or szys00 = " + userId.ToString();
+                }
             }
             if (str.Contains("|2|"))
             {
