@@ -133,10 +133,8 @@ namespace Medical.Common.Handler
                             else if (Convert.ToInt32(row["SSTS00"]) < 0) { patientEntity.Sstsms = "术前" + Convert.ToString(-temp) + "天"; }
                         }
                         patientEntity.Sfljbr = Convert.ToString(row["SFLJBR"]);
-                        // The DataRow indexer yields DBNull rather than null for a NULL column,
-                        // and Convert.ToString(DBNull) is "". Any text other than "0" therefore
-                        // sets BlnClinicalPath.
-                        if (row["DQLJID"] != null && Convert.ToString(row["DQLJID"]) != "0")
+                        // A null DQLJID (DBNull) or "0" means the patient is not on a clinical path.
+                        if (row["DQLJID"] != DBNull.Value && Convert.ToString(row["DQLJID"]) != "0")
                         {
                             patientEntity.BlnClinicalPath = true;
                         }
@@ -441,7 +439,7 @@ namespace Medical.Common.Handler
                         patientEntity.AcceptDoctorName = Convert.ToString(row["SZYSXM"]);
                     }
                     patientEntity.Sfljbr = Convert.ToString(row["SFLJBR"]);
-                    if (row["DQLJID"] != null && Convert.ToString(row["DQLJID"]) != "0")
+                    if (row["DQLJID"] != DBNull.Value && Convert.ToString(row["DQLJID"]) != "0")
                     {
                         patientEntity.BlnClinicalPath = true;
                     }

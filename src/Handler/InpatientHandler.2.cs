@@ -494,9 +494,8 @@ namespace Medical.Common.Handler
                     
                     curInpatient.Sfljbr = Convert.ToString(row["SFLJBR"]);
                     // DQLJID counts as a clinical-pathway flag only when it is not the string "0".
-                    // A DBNull value converts to an empty string, which is not "0", so a null
-                    // DQLJID sets BlnClinicalPath to true.
-                    if(row["DQLJID"]!= null && Convert.ToString(row["DQLJID"]) != "0")
+                    // A null DQLJID sets BlnClinicalPath to false.
+                    if(row["DQLJID"]!= null && row["DQLJID"] != DBNull.Value && Convert.ToString(row["DQLJID"]) != "0")
                     {
                         curInpatient.BlnClinicalPath = true;
                     }

@@ -237,9 +237,8 @@ namespace Medical.Common.Handler
 
                     entity.Sfljbr = Convert.ToString(row["SFLJBR"]);
 
-                    // A DataRow cell is DBNull, never null, so a null DQLJID becomes "" and counts
-                    // as being on a clinical path. Only "0" counts as not on one.
-                    if (row["DQLJID"] != null && Convert.ToString(row["DQLJID"]) != "0")
+                    // A null DQLJID (DBNull) or "0" means the patient is not on a clinical path.
+                    if (row["DQLJID"] != DBNull.Value && Convert.ToString(row["DQLJID"]) != "0")
                     {
                         entity.BlnClinicalPath = true;
                     }
@@ -518,7 +517,7 @@ namespace Medical.Common.Handler
 
                     entity.Sfljbr = Convert.ToString(row["SFLJBR"]);
 
-                    if (row["DQLJID"] != null && Convert.ToString(row["DQLJID"]) != "0")
+                    if (row["DQLJID"] != DBNull.Value && Convert.ToString(row["DQLJID"]) != "0")
                     {
                         entity.BlnClinicalPath = true;
                     }
