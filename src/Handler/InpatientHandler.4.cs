@@ -276,7 +276,7 @@ namespace Medical.Common.Handler
 
                     model.Sfljbr = Convert.ToString(row["SFLJBR"]);
                     //是否有路径
-                    if (row["DQLJID"] != null && Convert.ToString(row["DQLJID"]) != "0")
+                    if (row["DQLJID"] != DBNull.Value && Convert.ToString(row["DQLJID"]) != "0")
                         model.BlnClinicalPath = true;
                     else model.BlnClinicalPath = false;
 
@@ -601,7 +601,7 @@ namespace Medical.Common.Handler
 
                     model.Sfljbr = Convert.ToString(row["SFLJBR"]);
                     //是否有路径
-                    if (row["DQLJID"] != null && Convert.ToString(row["DQLJID"]) != "0")
+                    if (row["DQLJID"] != DBNull.Value && Convert.ToString(row["DQLJID"]) != "0")
                         model.BlnClinicalPath = true;
                     else model.BlnClinicalPath = false;
                     model.SFJZFP = Convert.ToString(row["SFJZFP"]);
