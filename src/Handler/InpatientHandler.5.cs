@@ -70,9 +70,9 @@ namespace Medical.Common.Handler
                     Append(" where a.DQKSBH = b.bmbh00  and c.zyghid=a.ZYID00  ");
                 }
 
-                // This clause is added only when strGlsss is not the empty string. It excludes
+                // This clause is added only when strGlsss is neither null nor empty. It excludes
                 // surgical registrations whose ssjh00 equals that value.
-                if (strGlsss != "")
+                if (!string.IsNullOrEmpty(strGlsss))
                 {
                     sbSql.Append("and c.ssjh00<>'" + (strGlsss ?? "").Replace("'", "''") + "' ");
                 }
