@@ -258,23 +258,23 @@ namespace Medical.Common.Handler
                     {
                         case "住院号":
                             sql.Append(" and ZYH000 like :TXTVALUE || '%'");
-                            parms.Add(new OracleParameter(":TXTVALUE", txtValue));
+                            if (!parms.Exists(p => p.ParameterName == ":TXTVALUE")) parms.Add(new OracleParameter(":TXTVALUE", txtValue));
                             break;
                         case "病案号":
                             sql.Append(" and MRN000 like :TXTVALUE || '%'");
-                            parms.Add(new OracleParameter(":TXTVALUE", txtValue));
+                            if (!parms.Exists(p => p.ParameterName == ":TXTVALUE")) parms.Add(new OracleParameter(":TXTVALUE", txtValue));
                             break;
                         case "姓名":
                             sql.Append(" and XM0000 like '%' || :TXTVALUE || '%'");
-                            parms.Add(new OracleParameter(":TXTVALUE", txtValue));
+                            if (!parms.Exists(p => p.ParameterName == ":TXTVALUE")) parms.Add(new OracleParameter(":TXTVALUE", txtValue));
                             break;
                         case "床号":
                             sql.Append(" and RYCWH0 like '%' || :TXTVALUE || '%'");
-                            parms.Add(new OracleParameter(":TXTVALUE", txtValue));
+                            if (!parms.Exists(p => p.ParameterName == ":TXTVALUE")) parms.Add(new OracleParameter(":TXTVALUE", txtValue));
                             break;
                         case "经治医生":
                             sql.Append(" and SXYSXM like '%' || :TXTVALUE || '%'");
-                            parms.Add(new OracleParameter(":TXTVALUE", txtValue));
+                            if (!parms.Exists(p => p.ParameterName == ":TXTVALUE")) parms.Add(new OracleParameter(":TXTVALUE", txtValue));
                             break;
                     }
                 }
