@@ -278,7 +278,7 @@ namespace Medical.Common.Handler
                     inpatient.Sfljbr = Convert.ToString(reader["SFLJBR"]);
 
                     //是否在用临床路径
-                    if (reader["DQLJID"] != null && Convert.ToString(reader["DQLJID"]) != "0")
+                    if (reader["DQLJID"] != System.DBNull.Value && Convert.ToString(reader["DQLJID"]) != "0")
                     {
                         inpatient.BlnClinicalPath = true;
                     }
