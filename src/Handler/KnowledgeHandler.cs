@@ -435,6 +435,7 @@ namespace Medical.Common.Handler
                 parms[6] = new OracleParameter(":CJSJ00", entity.Cjsj00);
                 parms[7] = new OracleParameter(":CJRY00", entity.Cjry00);
                 parms[8] = new OracleParameter(":ZSKWB0", entity.ZSKWB0);
+                ((OracleParameter)parms[8]).OracleType = OracleType.Clob;
 
                 OracleDataAccess.ExecuteNoneQuery(sb.ToString(), parms);
             }
@@ -596,6 +597,7 @@ namespace Medical.Common.Handler
                 parms[6] = new OracleParameter(":CJRQ00", knowledgeEntity.Cjrq00);
                 parms[7] = new OracleParameter(":CJSJ00", knowledgeEntity.Cjsj00);
                 parms[8] = new OracleParameter(":ZSKWB0", knowledgeEntity.ZSKWB0);
+                ((OracleParameter)parms[8]).OracleType = OracleType.Clob;
 
                 OracleDataAccess.ExecuteNoneQuery(sb.ToString(), parms);
                 return nextId;
@@ -749,11 +751,15 @@ namespace Medical.Common.Handler
                 // the same DZBLBH. For example, max "0000300012" under parent "00003" gives
                 // "0000300013".
                 sb.Append("select max(LBBH00) as LBBH00 from zs_wbpdlb where 1=1 ");
-                // With an empty parent code there is no code filter, so the maximum code is taken
-                // over every category of that DZBLBH, and an empty table gives "00001".
+                // With an empty parent code only five-character (top-level) codes of that DZBLBH
+                // are compared, and when there are none the result is "00001".
                 if (parentSortCode != "")
                 {
                     sb.Append(" and LBBH00 like '" + EscapeSql(parentSortCode) + "_____'");
+                }
+                else
+                {
+                    sb.Append(" and LBBH00 like '_____'");
                 }
                 sb.Append(" and dzblbh='" + EscapeSql(sort.DZBLBH) + "' ");
                 ds = OracleDataAccess.ExecuteDataSet(sb.ToString());
@@ -862,6 +868,10 @@ namespace Medical.Common.Handler
                 if (parentSortCode != "")
                 {
                     sb.Append(" and LBBH00 like '" + EscapeSql(parentSortCode) + "_____'");
+                }
+                else
+                {
+                    sb.Append(" and LBBH00 like '_____'");
                 }
                 sb.Append(" and YSBH00='" + sort.DoctorId.ToString() + "' ");
                 ds = OracleDataAccess.ExecuteDataSet(sb.ToString());
@@ -1058,6 +1068,7 @@ namespace Medical.Common.Handler
                 parms[5] = new OracleParameter(":CJRQ00", TextSegmentEntity.Cjrq00);
                 parms[6] = new OracleParameter(":CJSJ00", TextSegmentEntity.Cjsj00);
                 parms[7] = new OracleParameter(":PDWB00", TextSegmentEntity.PDWB00);
+                ((OracleParameter)parms[7]).OracleType = OracleType.Clob;
 
                 // The snippet display order is counted per category. The first snippet gets 1, and
                 // after a max of 4 the next one gets 5.
