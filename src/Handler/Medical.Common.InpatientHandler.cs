@@ -305,7 +305,7 @@ namespace Medical.Common.Handler
 					}
                     inpatientEntity.Sfljbr = Convert.ToString(inpatientDataRow["SFLJBR"]);
 					//是否临床路径
-					if (inpatientDataRow["DQLJID"] != null && Convert.ToString(inpatientDataRow["DQLJID"]) != "0")
+					if (inpatientDataRow["DQLJID"] != DBNull.Value && Convert.ToString(inpatientDataRow["DQLJID"]) != "0")
 					{
 						inpatientEntity.BlnClinicalPath = true;
 					}
@@ -615,7 +615,7 @@ namespace Medical.Common.Handler
 					}
                     inpatientEntity.Sfljbr = Convert.ToString(inpatientDataRow["SFLJBR"]);
 					//是否临床路径
-					if (inpatientDataRow["DQLJID"] != null && Convert.ToString(inpatientDataRow["DQLJID"]) != "0")
+					if (inpatientDataRow["DQLJID"] != DBNull.Value && Convert.ToString(inpatientDataRow["DQLJID"]) != "0")
 					{
 						inpatientEntity.BlnClinicalPath = true;
 					}
