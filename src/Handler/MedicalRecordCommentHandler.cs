@@ -1116,9 +1116,12 @@ namespace Medical.Common.Handler
                     sql = sql + " and d.BMBH00=" + deptId;
 
                 // The dates are compared as strings, so the bounds must use the same format as
-                // CJRQ00 (YYYYMMDD, as written elsewhere in this class). Both bounds are always
-                // applied, and an empty bound compares as an empty string.
-                sql = sql + " and a.CJRQ00>='" + EscapeSqlValue(strDtStart) + "' and a.CJRQ00<='" + EscapeSqlValue(strDtEnd) + "'";
+                // CJRQ00 (YYYYMMDD, as written elsewhere in this class). Each bound is applied
+                // only when it is given.
+                if (!string.IsNullOrEmpty(strDtStart))
+                    sql = sql + " and a.CJRQ00>='" + EscapeSqlValue(strDtStart) + "'";
+                if (!string.IsNullOrEmpty(strDtEnd))
+                    sql = sql + " and a.CJRQ00<='" + EscapeSqlValue(strDtEnd) + "'";
 
                 sql = sql + " order by a.ZT0000";
                 DataSet ds = OracleDataAccess.ExecuteDataSet(sql);
