@@ -79,11 +79,13 @@ namespace Medical.Common.Handler
                 catch(Exception)
                 {
                     MessageBox.Show(iii.ToString());
+                    iii++;
+                    continue;
                 }
                 // With no configured type "5" items, a name holding the literal critical-notice
                 // text is used instead; otherwise the item name must appear in the joined list.
-                // That test is a substring test, so an empty or partial item name also matches.
-                if ((listDWJZ.Count == 0 && itemName.Contains("病危通知")) || itemNameList1.Contains(itemName))
+                // That test matches only a whole entry between separators.
+                if ((listDWJZ.Count == 0 && itemName.Contains("病危通知")) || (";" + itemNameList1).Contains(";" + itemName + ";"))
                 {
                     newIllnessState = new IllnessStateEntity();
                     newIllnessState.IllnessState = "1";
@@ -91,7 +93,7 @@ namespace Medical.Common.Handler
                     newIllnessState.DtEndDate = dtEnd;
                     retList.Add(newIllnessState);
                 }
-                else if ((listBZJZ.Count == 0 && itemName.Contains("病重通知")||itemNameList2.Contains(itemName)))
+                else if ((listBZJZ.Count == 0 && itemName.Contains("病重通知")||(";" + itemNameList2).Contains(";" + itemName + ";")))
                 {
                     newIllnessState = new IllnessStateEntity();
                     newIllnessState.IllnessState = "2";
