@@ -1956,6 +1956,7 @@ namespace Medical.Common
                 catch (Exception ex0)
                 {
                     MessageBox.Show(ex0.Message);
+                    continue;
                 }
 
                 if (temp.Contains("病危通知"))

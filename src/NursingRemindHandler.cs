@@ -819,10 +819,9 @@ namespace Medical.Common
                 }
                 catch (Exception)
                 {
-                    // When a row cannot be parsed, dtStartDate, dtEndDate and strOperaeteType
-                    // still hold the previous row's values. The code below then treats this row as
-                    // a copy of the previous one.
+                    // A row that cannot be parsed is skipped.
                     System.Windows.Forms.MessageBox.Show(i.ToString());
+                    continue;
                 }
                 IllnessStateEntity entity;
 

@@ -79,12 +79,13 @@ namespace Medical.Common.Handler
                 catch (Exception ex)
                 {
                     MessageBox.Show(i.ToString());
+                    SystemUtil.LogError(ex, "");
+                    continue;
                 }
                 // An empty configured list falls back to matching the literal notice name. When
-                // the list is set, the order's name is searched inside the ";"-joined names, so a
-                // name that is a substring of a configured one also matches. Critical (state "1")
-                // is tested before serious (state "2").
-                if ((bwzlEntitylist.Count == 0 && strZLXMJC.Contains("病危通知")) || bwzltzStr.Contains(strZLXMJC))
+                // the list is set, the order's name must be a whole entry of the ";"-joined names.
+                // Critical (state "1") is tested before serious (state "2").
+                if ((bwzlEntitylist.Count == 0 && strZLXMJC.Contains("病危通知")) || (";" + bwzltzStr).Contains(";" + strZLXMJC + ";"))
                 {
                     IllnessStateEntity is00 = new IllnessStateEntity();
                     is00.IllnessState = "1";
@@ -92,7 +93,7 @@ namespace Medical.Common.Handler
                     is00.DtEndDate = dtDGE;
                     list.Add(is00);
                 }
-                else if ((bzzlEntitylist.Count == 0 && strZLXMJC.Contains("病重通知")) || bzzltzStr.Contains(strZLXMJC))
+                else if ((bzzlEntitylist.Count == 0 && strZLXMJC.Contains("病重通知")) || (";" + bzzltzStr).Contains(";" + strZLXMJC + ";"))
                 {
                     IllnessStateEntity is00 = new IllnessStateEntity();
                     is00.IllnessState = "2";
