@@ -114,7 +114,7 @@ namespace Medical.Common.Handler
         public ZS_GGJSJD GetMinId0000()
         {
             ZS_GGJSJD zs =  new ZS_GGJSJD();
-            DataTable dtXml = OracleDataAccess.ExecuteDataSet("select * from sd_zs.zs_ggjsjd t where ROWNum=1 order by t.id0000 asc").Tables[0];
+            DataTable dtXml = OracleDataAccess.ExecuteDataSet("select * from (select * from sd_zs.zs_ggjsjd t order by t.id0000 asc) where ROWNum=1").Tables[0];
             if (dtXml != null && dtXml.Rows.Count > 0)
             {
                 foreach (DataRow dr in dtXml.Rows)

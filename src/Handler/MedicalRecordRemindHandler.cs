@@ -2414,7 +2414,7 @@ namespace Medical.Common.Handler
             #region 手术监控
             //取最后一次手术时间
             sb = new StringBuilder();
-            sb.Append("select SSMC00,ssdjmc,jzbz00,ssqsrq,ssqssj from vw_ss_yw0000_dzbl where zyghid=").Append(inHospitalId).Append(" and mzzybz='1' and (BASYXS is null or BASYXS ='1') and rownum=1 order by ssqsrq desc");
+            sb.Append("select * from (select SSMC00,ssdjmc,jzbz00,ssqsrq,ssqssj from vw_ss_yw0000_dzbl where zyghid=").Append(inHospitalId).Append(" and mzzybz='1' and (BASYXS is null or BASYXS ='1') order by ssqsrq desc) where rownum=1");
             ds = OracleDataAccess.ExecuteDataSet(sb.ToString());
             if (ds.Tables[0].Rows.Count > 0)
             {
