@@ -279,10 +279,9 @@ namespace Medical.Common.Handler
             try
             {
 
-                // The join keeps only documents whose item has DYXS00='0', newest first. This
-                // query has no WSZT00 filter, so documents in state '3' are included here, unlike
-                // in the other queries.
-                strSql = "select WSID00,ZYID00,BLXMBH,WSMC00,CJYSBH,CJYSXM,CJRQ00,CJSJ00,YGBZ00,WSZT00,TJRQ00,TJSJ00,ZHZBH0,ZHZXM0,ZHZDJ0,GZRQ00,GZSJ00 from ZS_BLWS00,ZS_BLZCXM where ZS_BLWS00.BLXMBH=ZS_BLZCXM.BLXZ00 and ZYID00=" + inHospitalId + " and DYXS00='0' order by CJRQ00 desc,CJSJ00 desc";
+                // The join keeps only documents whose item has DYXS00='0', newest first.
+                // Documents in state '3' are excluded, as in the other queries.
+                strSql = "select WSID00,ZYID00,BLXMBH,WSMC00,CJYSBH,CJYSXM,CJRQ00,CJSJ00,YGBZ00,WSZT00,TJRQ00,TJSJ00,ZHZBH0,ZHZXM0,ZHZDJ0,GZRQ00,GZSJ00 from ZS_BLWS00,ZS_BLZCXM where ZS_BLWS00.BLXMBH=ZS_BLZCXM.BLXZ00 and ZYID00=" + inHospitalId + " and DYXS00='0' and ZS_BLWS00.WSZT00<>'3' order by CJRQ00 desc,CJSJ00 desc";
                 ds = OracleDataAccess.ExecuteDataSet(strSql);
                 foreach (DataRow dataRow in ds.Tables[0].Rows)
                 {
