@@ -392,7 +392,7 @@ namespace Medical.Common.Handler
                 // against BLXMBH.
                 string sql = @" SELECT C.ZYID00,D.BLXMMC,D.BLXZ00,C.BRID00 FROM ZS_BLZCXM D INNER JOIN
                                 (SELECT BLXMBH,A.ZYID00,B.BRID00 FROM ZS_BLWS00 A INNER JOIN  
-                                 (SELECT  ZYID00,BRID00 FROM ZS_BLXX01 WHERE BRID00=:BRID00  AND ROWNUM=1 ORDER BY CJRQ00 DESC
+                                 (SELECT ZYID00,BRID00 FROM (SELECT  ZYID00,BRID00 FROM ZS_BLXX01 WHERE BRID00=:BRID00 ORDER BY CJRQ00 DESC) WHERE ROWNUM=1
                                  ) B
                                 ON A.ZYID00=B.ZYID00 AND A.WSZT00<>'3'
                                 GROUP BY BLXMBH,A.ZYID00,B.BRID00
