@@ -159,9 +159,10 @@ namespace Medical.Common.Handler
                 foreach (DataRow dr in _source.Rows)
                 {
                     NameValueEntity entity = new NameValueEntity();
-                    XMLNR = (byte[])dr["WSNR00"];
-                    // strXMLNR is declared outside the loop, so if a row's content were null it
-                    // would keep the previous row's text.
+                    XMLNR = dr["WSNR00"] as byte[];
+                    // strXMLNR is declared outside the loop, so it is cleared for each row and a
+                    // row with null content does not keep the previous row's text.
+                    strXMLNR = "";
                     if (XMLNR != null)
                     {
                         strXMLNR = System.Text.Encoding.Default.GetString(XMLNR);
