@@ -525,8 +525,8 @@ namespace Medical.Common.Handler
             if (SystemUtil.MedicalRecordList == null || SystemUtil.MedicalRecordList.Count <= 0)
             {
                 // The shared list is assigned before the query runs. If the query or a row
-                // conversion throws, the list stays partly filled, and because it is then
-                // non-empty, the next call returns that partial list instead of reloading.
+                // conversion throws, the shared list is reset to null, so the next call
+                // reloads it instead of returning a partial list.
                 SystemUtil.MedicalRecordList = new List<MedicalRecordItemEntity>();
                 string sql = "";
                 DataSet ds = null;
@@ -595,8 +595,9 @@ namespace Medical.Common.Handler
                 catch (Exception ex)
                 {
                     SystemUtil.LogError(ex, "");
-                    // The exception is rethrown after logging. Whatever rows were added before the
-                    // failure stay in the cache.
+                    // The exception is rethrown after logging. Rows added before the failure are
+                    // dropped from the cache.
+                    SystemUtil.MedicalRecordList = null;
                     throw ex;
                 }
             }
