@@ -146,7 +146,7 @@ namespace Medical.Common.Handler
             List<MenuItemEntity> itemList = null;
 
             // 加入空格，否则在比较时会把substring( '系统bianma ',1, 2)用trim去掉空格后，就会是'系统'，导致数据查询不出来
-            if (ssxtdm.Length == 1)
+            if (ssxtdm != null && ssxtdm.Length == 1)
                 ssxtdm = ssxtdm + " ";
 
             try
