@@ -320,19 +320,18 @@ namespace Medical.Common.Handler
                 // without a second query. A failed insert leaves a gap in the sequence.
                 patientId = CommonHandler.NextSequenceNumber("SQ_BM_BRXXB0_BRID00");
 
-                // TYDWID, YBLB01-style extras and BRZTQK are not written here, so WorkUnitId and
-                // OccupationExit are not saved by this method; RYCS00, YBID00 and YBKH00 are
+                // YBLB01-style extras are not written here; RYCS00, YBID00 and YBKH00 are
                 // written even though GetPatientInfoById does not read them back.
                 str.Append("insert into BM_BRXXB0(BRID00,MRN000,YBID00,YBKH00,YBLB00,BRXM00,BRXB00,BRXX00,RH0000,BRCSRQ,BRHYZK,BRZY00,BRMZ00,BRGJ00,BRZJLX");
-                str.Append(",BRZJBH,FBBH00,BRJTDZ,BRYB00,BRDH00,TYDWMC,TYDWYB,BRLXGX,BRLXXM,BRLXDZ,BRLXDH");
-                str.Append(",BRJKQK,BRLX00,CZY000,CZRQ00,CZSJ00,RYCS00,ZYZT00,SFYX00,BZ0000,BRSZSF,BRSZS0)");
+                str.Append(",BRZJBH,FBBH00,BRJTDZ,BRYB00,BRDH00,TYDWID,TYDWMC,TYDWYB,BRLXGX,BRLXXM,BRLXDZ,BRLXDH");
+                str.Append(",BRZTQK,BRJKQK,BRLX00,CZY000,CZRQ00,CZSJ00,RYCS00,ZYZT00,SFYX00,BZ0000,BRSZSF,BRSZS0)");
                 str.Append(" values(:Id,:CaseId,:MedicareId,:MedicareCardNumber,:MedicareTypeId,:Name,:Gender,:BloodType,:RH,:Birthday,:Marry,:Occupation,:Nation,:Country,:CredentialsType");
-                str.Append(",:CredentialsNumber,:FeeTypeId,:HomeAddress,:HomeZipCode,:Phone,:WorkUnitName,:WorkUnitZipCode,:LinkmanRelation,:LinkmanName,:LinkmanAddress,:LinkmanPhone");
-                str.Append(",:Health,:PatientType,:OperatorId,:OperateDate,:OperateTime,:InHospitalCount,:InState,:State,:Remark,:Province,:City)");
+                str.Append(",:CredentialsNumber,:FeeTypeId,:HomeAddress,:HomeZipCode,:Phone,:WorkUnitId,:WorkUnitName,:WorkUnitZipCode,:LinkmanRelation,:LinkmanName,:LinkmanAddress,:LinkmanPhone");
+                str.Append(",:OccupationExit,:Health,:PatientType,:OperatorId,:OperateDate,:OperateTime,:InHospitalCount,:InState,:State,:Remark,:Province,:City)");
 
-                // The count of 37 must match the 37 placeholders in the values list; adding a
+                // The count of 39 must match the 39 placeholders in the values list; adding a
                 // column means updating the array size and the indexes together.
-                DbParameter[] prams = new DbParameter[37];
+                DbParameter[] prams = new DbParameter[39];
                 prams[0] = new OracleParameter(":Id", patientId);
                 prams[1] = new OracleParameter(":CaseId", patient.CaseId);
                 prams[2] = new OracleParameter(":MedicareId", patient.MedicareId);
@@ -370,6 +369,8 @@ namespace Medical.Common.Handler
                 prams[34] = new OracleParameter(":Remark", patient.Remark);
                 prams[35] = new OracleParameter(":Province", patient.Province);
                 prams[36] = new OracleParameter(":City", patient.City);
+                prams[37] = new OracleParameter(":WorkUnitId", patient.WorkUnitId == 0 ? (object)System.DBNull.Value : patient.WorkUnitId);
+                prams[38] = new OracleParameter(":OccupationExit", patient.OccupationExit);
 
 
                 // The patient's CaseId is not checked for uniqueness here; use
