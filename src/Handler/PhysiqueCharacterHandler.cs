@@ -847,14 +847,15 @@ namespace Medical.Common.Handler
         {
             try
             {
-                // Matched by date, hour and category only, with no admission id. Every patient's
+                // Matched by date, hour, category and admission id. Only this admission's
                 // reading at that slot gets the new TZNR00.
-                string sql = @"Update BQ_BRTZXX set TZNR00=:TZNR00 where JLRQ00=:JLRQ00 AND JLSJ00=:JLSJ00 AND TZLBID=:TZLBID";
+                string sql = @"Update BQ_BRTZXX set TZNR00=:TZNR00 where JLRQ00=:JLRQ00 AND JLSJ00=:JLSJ00 AND TZLBID=:TZLBID AND ZYID00=:ZYID00";
                 System.Data.OracleClient.OracleParameter[] paras = {
                                       new System.Data.OracleClient.OracleParameter(":TZNR00",entity.TZNR00),
                                       new System.Data.OracleClient.OracleParameter(":JLRQ00",entity.LogDate),
                                       new System.Data.OracleClient.OracleParameter(":JLSJ00",entity.LogHour),
-                                      new System.Data.OracleClient.OracleParameter(":TZLBID",entity.Sort.SortId)
+                                      new System.Data.OracleClient.OracleParameter(":TZLBID",entity.Sort.SortId),
+                                      new System.Data.OracleClient.OracleParameter(":ZYID00",entity.InHospitalId)
                                   };
                 OracleDataAccess.ExecuteNoneQuery(sql, paras);
             }
@@ -899,13 +900,14 @@ namespace Medical.Common.Handler
         {
             try
             {
-                // Matched by date, hour and category only, with no admission id. Every patient's
+                // Matched by date, hour, category and admission id. Only this admission's
                 // row at that slot is removed.
-                string sql = "Delete BQ_BRTZXX where JLRQ00=:JLRQ00 AND JLSJ00=:JLSJ00 AND TZLBID=:TZLBID";
+                string sql = "Delete BQ_BRTZXX where JLRQ00=:JLRQ00 AND JLSJ00=:JLSJ00 AND TZLBID=:TZLBID AND ZYID00=:ZYID00";
                 System.Data.OracleClient.OracleParameter[] paras = {
                                       new System.Data.OracleClient.OracleParameter(":JLRQ00",entity.LogDate),
                                       new System.Data.OracleClient.OracleParameter(":JLSJ00",entity.LogHour),
-                                      new System.Data.OracleClient.OracleParameter(":TZLBID",entity.Sort.SortId)
+                                      new System.Data.OracleClient.OracleParameter(":TZLBID",entity.Sort.SortId),
+                                      new System.Data.OracleClient.OracleParameter(":ZYID00",entity.InHospitalId)
                                   };
                 OracleDataAccess.ExecuteNoneQuery(sql, paras);
             }
