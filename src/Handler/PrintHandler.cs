@@ -514,9 +514,11 @@ namespace Medical.Common.Handler
                 // printed. An empty fee list prints 0.
                 FillInWordBookMark(bm, sumTotalFee-wzfTotalFee);
                 #endregion
-                // All arguments are Missing, so Word prints the whole document once to its current
-                // default printer with no dialog.
-                newDoc.PrintOut(ref Nothing, ref Nothing, ref Nothing, ref Nothing,
+                // Background printing is turned off, so PrintOut returns only after the job is
+                // spooled. The other arguments are Missing, so Word prints the whole document once
+                // to its current default printer with no dialog.
+                object background = false;
+                newDoc.PrintOut(ref background, ref Nothing, ref Nothing, ref Nothing,
                                 ref Nothing, ref Nothing, ref Nothing, ref Nothing,
                                 ref Nothing, ref Nothing, ref Nothing, ref Nothing,
                                 ref Nothing, ref Nothing, ref Nothing, ref Nothing,
