@@ -468,7 +468,10 @@ namespace Medical.Common.Handler
             // case. Call it at most once per CloseLoading, because starting the same thread twice
             // throws.
             if (threadPub != null)
+            {
+                frmLoadingPub = null;
                 threadPub.Start();
+            }
         }
         /// <summary>
         /// 处理进度条信息
@@ -503,8 +506,10 @@ namespace Medical.Common.Handler
         /// </summary>
         public void CloseLoadingHandle()
         {
-            // Invoke needs a window handle. If the dialog has not been created yet, this call
-            // closes nothing.
+            // Invoke needs a window handle. While the loading thread is still running, this call
+            // waits until the dialog's handle exists.
+            while (threadPub != null && threadPub.IsAlive && (frmLoadingPub == null || frmLoadingPub.IsHandleCreated == false))
+                Thread.Sleep(10);
             if (frmLoadingPub != null && frmLoadingPub.IsHandleCreated == true)//控件已绘制的话 
             {
                 CloseFrm invoke = new CloseFrm(CloseLoading);
