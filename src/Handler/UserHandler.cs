@@ -132,10 +132,11 @@ namespace Medical.Common.Handler
                 {
                     return false;
                 }
-                sql = "update BM_YGBM00 set YHZMM0=:NewPwd,MMQRRQ=:Mmxgrq where YGBH00=:UserId";
+                sql = "update BM_YGBM00 set YHZMM0=:NewPwd,MMQRRQ=:Mmxgrq where YGBH00=:UserId and (YHZMM0 is null or YHZMM0=:OldPwd)";
                 os = new OracleParameter[]{ 
                 new OracleParameter(":NewPwd",Start.Common.SysLogin.SysLogin.EnPassWord(userId,newPwd)),
                 new OracleParameter(":UserId",userId), 
+                new OracleParameter(":OldPwd",OracleType.Char,40,ParameterDirection.Input,"",DataRowVersion.Default,false,Start.Common.SysLogin.SysLogin.EnPassWord(userId,oldPwd)), 
                 new OracleParameter(":Mmxgrq",DateTime.Now.ToString("yyyyMMdd"))
         };
                 int result = OracleDataAccess.ExecuteNoneQuery(sql, os);
@@ -244,10 +245,10 @@ namespace Medical.Common.Handler
                     user.State = Convert.ToString(row["CZBZ00"]).Trim();
                     user.DoctorType.TypeId = Convert.ToString(row["YSLB00"]).Trim();
                     user.DoctorType.TypeName = Convert.ToString(row["YSLBMC"]).Trim();
-                    user.DoctorType.TypeLevel = Convert.ToInt32(row["YSDJ00"]);
-                    user.Duty.DutyId = Convert.ToInt32(row["ZWID00"]);
+                    user.DoctorType.TypeLevel = row["YSDJ00"] == DBNull.Value ? 0 : Convert.ToInt32(row["YSDJ00"]);
+                    user.Duty.DutyId = row["ZWID00"] == DBNull.Value ? 0 : Convert.ToInt32(row["ZWID00"]);
                     user.Duty.DutyName = Convert.ToString(row["ZWMC00"]).Trim();
-                    user.Duty.DutyLevel = Convert.ToInt32(row["ZWDJ00"]);
+                    user.Duty.DutyLevel = row["ZWDJ00"] == DBNull.Value ? 0 : Convert.ToInt32(row["ZWDJ00"]);
                 }
             }
             catch (Exception ex)

@@ -42,6 +42,8 @@ namespace Medical.Common.Tests.Handlers
             UserHandler users = new UserHandler();
             Assert.False(users.ChangeSubPassword(1, "", "123456"));
             Assert.True(users.ChangeSubPassword(1, "", "112233"));
+            Assert.False(users.ChangeSubPassword(1, "wrong", "445566"));
+            Assert.True(users.ChangeSubPassword(1, "112233", "445566"));
         }
 
         [Fact]
