@@ -358,11 +358,11 @@ namespace Medical.Common.Handler
         {
             try
             {
-                // Not limited by hospital, so every row with this code gets the new sort value.
-                string sql = "update ZS_BLPFXM a set a.sortid=:sortid where a.XMBH00=:XMBH00";
+                string sql = "update ZS_BLPFXM a set a.sortid=:sortid where a.XMBH00=:XMBH00 and a.YYBH00=:YYBH00";
                 DbParameter[] pa = new DbParameter[] {
                     new OracleParameter (":sortid",sortid),
-                    new OracleParameter(":XMBH00",xmbh00)
+                    new OracleParameter(":XMBH00",xmbh00),
+                    new OracleParameter(":YYBH00",hospitalNum)
                 };
                 OracleDataAccess.ExecuteNoneQuery(sql, pa);
             }

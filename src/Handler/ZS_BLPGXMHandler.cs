@@ -352,10 +352,11 @@ namespace Medical.Common.Handler
         {
             try
             {
-                string sql = "update ZS_BLPGXM a set a.sortid=:sortid where a.XMMC00=:XMMC00";
+                string sql = "update ZS_BLPGXM a set a.sortid=:sortid where a.XMMC00=:XMMC00 and a.YYBH00=:YYBH00";
                 DbParameter[] paras = new OracleParameter[]{
                     new OracleParameter(":sortid",sortid),
-                    new OracleParameter(":XMMC00",xmmc00)
+                    new OracleParameter(":XMMC00",xmmc00),
+                    new OracleParameter(":YYBH00",(object)hospitalNum ?? DBNull.Value)
                 };
                 OracleDataAccess.ExecuteNoneQuery(sql, paras);
             }
