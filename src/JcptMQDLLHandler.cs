@@ -44,10 +44,11 @@ namespace Medical.Common
             // the put must succeed first.
             resultCode = tools.getMsgById(serviceId, "1", 20000, msgId, ref backMsg);
             // Result code 2033 is treated as a timeout: it is logged and an empty string is
-            // returned instead of throwing, and the disconnect below is skipped.
+            // returned instead of throwing, after disconnecting from the queue manager.
             if (resultCode == 2033)
             {
                 Data.LogHelper.Info("获取消息超时，异常代码：" + resultCode);
+                tools.disconnect();
                 return string.Empty;
             }
             if (resultCode != 1)
