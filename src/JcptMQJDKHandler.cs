@@ -3,12 +3,13 @@ using MQSDK;
 using MQSDK.Models;
 using Newtonsoft.Json;
 using System;
+using System.Runtime.CompilerServices;
 
 namespace Medical.Common
 {
     /// <summary>
     /// Static client shared by all callers. Each public call opens its own connection and closes it
-    /// in finally, so calls made at the same time use the same field.
+    /// in finally, so public calls are run one at a time on the shared field.
     /// </summary>
     public class JcptMQJDKHandler
     {
@@ -21,6 +22,7 @@ namespace Medical.Common
         /// <summary>
         /// 建立连接
         /// </summary>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static void Connect()
         {
             // Any existing connection is closed before a new client is created.
@@ -58,6 +60,7 @@ namespace Medical.Common
         /// </summary>
         /// <param name="pushMsg">消息</param>
         /// <param name="dataChannel">队列名</param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static string PutMsgWithId(string putMsgId, string pushMsg, string dataChannel)
         {
             try
@@ -94,6 +97,7 @@ namespace Medical.Common
         /// </summary>
         /// <param name="pushMsg">消息</param>
         /// <param name="dataChannel">队列名</param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static string PutMsgWithId_RurnMessageId(string putMsgId, string pushMsg, string dataChannel)
         {
             try
@@ -124,6 +128,7 @@ namespace Medical.Common
         /// 获取消息
         /// </summary>
         /// <param name="dataChannel">队列名</param>
+        [MethodImpl(MethodImplOptions.Synchronized)]
         public static string GetMsgById(string msgId, string dataChannel)
         {
             try
