@@ -540,8 +540,6 @@ namespace Medical.Common
                 FTPClient fTPClient = new FTPClient();
                 result = fTPClient.FtpUpload(sourceFilePath, s2FilePath, ftpFileName);
 
-                result = true;
-
                 return result;
             }
             catch (Exception err)
@@ -579,8 +577,6 @@ namespace Medical.Common
 
                 FTPClient fTPClient = new FTPClient();
                 result = fTPClient.FtpUpload(sourceFilePath, s2FilePath, ftpFileName);
-
-                result = true;
 
                 return result;
             }
