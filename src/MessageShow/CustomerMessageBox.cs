@@ -305,7 +305,14 @@ namespace Medical.Common.MessageShow
             workThread = Thread.CurrentThread;
             // t holds the configured Showtime in milliseconds; PanelShowtime is read but has no
             // effect in this class.
-            Thread.Sleep(t);
+            try
+            {
+                Thread.Sleep(t);
+            }
+            finally
+            {
+                Interlocked.CompareExchange(ref workThread, null, Thread.CurrentThread);
+            }
         }
 
         /// <summary>
