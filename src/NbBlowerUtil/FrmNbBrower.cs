@@ -44,10 +44,8 @@ namespace Medical.Common.NbBlowerUtil
             // No controls exist before Load, so earlier resizes are skipped.
             if (this.Controls.Count > 0)
             {
-                NbBlowserCon con = new NbBlowserCon();
-                con = (NbBlowserCon)Controls[0];
+                NbBlowserCon con = (NbBlowserCon)Controls[0];
                 con.Size = this.Size;
-                con.Bind(this.url);
             }
         }
 
