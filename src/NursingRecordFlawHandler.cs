@@ -62,10 +62,12 @@ namespace Medical.Common
                 }
                 if (name == "病人.年龄")
                 {
-                    // Age is the difference in calendar years only: someone born 20 years back
-                    // reads "20" even before this year's birthday.
+                    // Age counts completed years: one less than the calendar-year difference
+                    // until this year's birthday has passed.
                     dt = CommonHandler.GetDateTime(value, "");
-                    value = Convert.ToString(DateTime.Now.Year - dt.Year);
+                    int age = DateTime.Now.Year - dt.Year;
+                    if (DateTime.Now.Date < dt.Date.AddYears(age)) age--;
+                    value = Convert.ToString(age);
                 }
                 return value;
             }

@@ -74,9 +74,11 @@ namespace Medical.Common.Handler
                 if (name == "病人.年龄")
                 {
                     DateTime birthday = CommonHandler.GetDateTime(value, "");
-                    // Age is the difference of calendar years only. For example, a person born in
-                    // December 2000 counts as 24 in January 2024 although not yet 24.
-                    value = Convert.ToString(DateTime.Now.Year - birthday.Year);
+                    // Age counts completed years: one less than the calendar-year difference
+                    // until this year's birthday has passed.
+                    int age = DateTime.Now.Year - birthday.Year;
+                    if (DateTime.Now.Date < birthday.Date.AddYears(age)) age--;
+                    value = Convert.ToString(age);
                 }
                 #endregion
 
