@@ -297,8 +297,8 @@ namespace Medical.Common
                         if (xnn.Attributes != null && xnn.Attributes.Count > 0 && xnn.Name == "NewCtrl")
                         {
                             // Attributes["Reserve2"] is null when a NewCtrl node has no such
-                            // attribute, so reading .Value throws in that case.
-                            if (xnn.Attributes["Reserve2"].Value != null)
+                            // attribute, so such nodes are skipped.
+                            if (xnn.Attributes["Reserve2"] != null)
                             {
                                 if (xnn.Attributes["Reserve2"].Value == "家庭地址")
                                 {
