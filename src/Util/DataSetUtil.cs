@@ -128,9 +128,16 @@ namespace Medical.Common.Util
                                         }
                                         else
                                         {
-                                            // Any property type not handled above is given the
-                                            // value's string form.
-                                            info.SetValue(t, Convert.ToString(val), null);
+                                            // Any property type not handled above that accepts a
+                                            // string is given the value's string form; other types
+                                            // receive the value converted to the property type.
+                                            Type target = Nullable.GetUnderlyingType(info.PropertyType) ?? info.PropertyType;
+                                            if (info.PropertyType.IsAssignableFrom(typeof(string)))
+                                                info.SetValue(t, Convert.ToString(val), null);
+                                            else if (target.IsInstanceOfType(val))
+                                                info.SetValue(t, val, null);
+                                            else
+                                                info.SetValue(t, Convert.ChangeType(val, target), null);
                                         }
 
                                     }
