@@ -21,9 +21,9 @@ namespace Medical.Common.Util
 		{
             InitializeComponent();
             System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
-            // Init runs on the worker thread, so the tree and defaults are filled without blocking
-            // the constructor.
-            this.backgroundWorker1.RunWorkerAsync();
+            // Init runs on the UI thread before the form is shown, so the tree and defaults are
+            // filled before Shown reads them.
+            Init();
 		}
 
         private void Init()
@@ -209,9 +209,9 @@ namespace Medical.Common.Util
                     , MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            // The DataTable row is taken by the grid row index. This matches only while the grid
-            // shows rows in table order.
-            DataRow dataRow = (dataGridViewX1.DataSource as DataTable).Rows[dataGridViewX1.CurrentRow.Index];
+            // The DataTable row is taken from the row bound to the current grid row, so it matches
+            // in any sort order.
+            DataRow dataRow = (dataGridViewX1.CurrentRow.DataBoundItem as DataRowView).Row;
             DataGridViewRow currentGridViewRow = dataGridViewX1.CurrentRow;
             vW_ZS_JBZDZD_DZBLEntity = new VW_ZS_JBZDZD_DZBLEntity();
             vW_ZS_JBZDZD_DZBLEntity.ICD900 = System.Convert.ToString(currentGridViewRow.Cells["clmICD900"].Value);
