@@ -461,6 +461,9 @@ namespace Medical.Common.Util
                     case '９':
                         vTran = "9";
                         break;
+                    default:
+                        vTran = vStr[i].ToString();
+                        break;
                 }
                 strContent += vTran;
             }
