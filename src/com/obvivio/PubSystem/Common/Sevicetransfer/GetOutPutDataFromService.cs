@@ -119,9 +119,9 @@ namespace Com.Obvivio.PubSystem.Common.Sevicetransfer
             hsInputData.Add(searchObjectName, searchObject);
             OutPutData outputData = GetOutPutData(functionId, hsInputData);
             Object outObject = null;
-            if (outputData != null)
+            if (outputData != null && outputData.BeanMap != null)
             {
-                // BeanMap is not null-checked here, unlike getObjectFromCall.
+                // BeanMap is null-checked here, as in getObjectFromCall.
                 outObject = outputData.BeanMap[searchObjectName];
             }
             return outObject;
@@ -142,7 +142,7 @@ namespace Com.Obvivio.PubSystem.Common.Sevicetransfer
             hsInputData.Add(searchObjectName, searchObject);
             OutPutData outputData = GetOutPutData(functionId, hsInputData);
             Object outObject = null;
-            if (outputData != null)
+            if (outputData != null && outputData.BeanMap != null)
             {
                 outObject = outputData.BeanMap[outObjectName];
             }
@@ -208,7 +208,7 @@ namespace Com.Obvivio.PubSystem.Common.Sevicetransfer
             hsInputData.Add(searchObjectName, searchObject);
             OutPutData outputData = GetOutPutData(functionId, hsInputData);
             Object outObject = null;
-            if (outputData != null)
+            if (outputData != null && outputData.BeanMap != null)
             {
                 outObject = outputData.BeanMap[searchObjectName];
                 if (outObject is ArrayList)
