@@ -38,9 +38,9 @@ namespace Com.Obvivio.PubSystem.Common.Util
             int year, nowYear;
             year = birthDay.Year;
             nowYear = DateTime.Now.Year;
-            // Counts only the difference in calendar years, e.g. a birth date of 20001231 gives 1
-            // on the following January 1.
+            // Counts full years, e.g. a birth date of 20001231 gives 0 on the following January 1.
             age = nowYear - year;
+            if (DateTime.Now.Date < birthDay.Date.AddYears(age)) age--;
             return age;
         }
 
@@ -166,9 +166,9 @@ namespace Com.Obvivio.PubSystem.Common.Util
             StringBuilder dateStr = new StringBuilder();
             if (format == null || format.Equals(""))
             {
-                // The default format uses hh, a 12-hour clock without an AM/PM marker, so 13:00
-                // and 01:00 produce the same text.
-                format = "yyyyMMdd hh:mm:ss";
+                // The default format uses HH, a 24-hour clock, so 13:00 and 01:00 produce
+                // different text.
+                format = "yyyyMMdd HH:mm:ss";
             }
 
             dateStr.Append(dateTime.ToString(format));
@@ -187,7 +187,7 @@ namespace Com.Obvivio.PubSystem.Common.Util
             DateTime dateTime = getCurrentDateTime();
             if (format == null || format.Equals(""))
             {
-                format = "yyyyMMdd hh:mm:ss";
+                format = "yyyyMMdd HH:mm:ss";
             }
 
             dateStr = dateTime.ToString(format);
