@@ -71,15 +71,17 @@ namespace com.obvivio.his.model.dto
         /// 功能描述:根据英文字段名称获取一个字段值列表
         /// </summary>
         private ArrayList fieldValueList;
+        private string fieldValueListName;
         public ArrayList GetArrayListByFieldName(string fieldName)
         {
-            // The first non-empty result is cached and returned for every later call whatever
-            // fieldName is passed, so this holds only one field's values per instance.
-            if (fieldValueList != null && fieldValueList.Count > 0) return fieldValueList;
+            // The last non-empty result is cached and returned for later calls with the same
+            // fieldName, so this holds only one field's values per instance.
+            if (fieldValueList != null && fieldValueList.Count > 0 && fieldName == fieldValueListName) return fieldValueList;
             // Returns null, not an empty list, for an empty name, no field names or no rows; a
             // null fieldName passes this test.
             if (("".Equals(fieldName)) || enfieldname == null || enfieldname.Length <= 0 || dataList == null || dataList.Count <= 0) return null;
-            if (fieldValueList==null)  fieldValueList=new ArrayList();
+            fieldValueList=new ArrayList();
+            fieldValueListName = fieldName;
             string fieldValue = "";
             foreach (Object obj in dataList)
             {
