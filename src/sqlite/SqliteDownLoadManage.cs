@@ -30,7 +30,7 @@ namespace Medical.Common.sqlite
         public string getMaxBbh000()
         {
             //数据库中最大版本
-            string sql = "SELECT MAX(BBH000) maxbhh FROM pt_bdkwjb WHERE wjm000='sqliteDB.db' order by BBH000 desc";
+            string sql = "SELECT MAX(BBH000) maxbhh FROM pt_bdkwjb WHERE wjm000='sqliteDB.db'";
             string maxbbh = "";
             DataTable sdt = OracleDataAccess.ExecuteDataSet(sql).Tables[0];
             if (sdt.Rows.Count > 0)
@@ -68,7 +68,7 @@ namespace Medical.Common.sqlite
              * 当重新启动的时候版本会一致 文件也会存在 也就不会在下载了
             */
             string path = SystemUtil.sqlitepath + SystemUtil.sqliteTemp;
-            if (File.Exists(SystemUtil.sqlitepath + SystemUtil.sqliteTemp) && _checkFileIsUse(SystemUtil.sqlitepath + SystemUtil.sqliteTemp))
+            if (File.Exists(SystemUtil.sqlitepath + SystemUtil.sqlitename) && _checkFileIsUse(SystemUtil.sqlitepath + SystemUtil.sqlitename))
             {
                 isdown = false;
             }
@@ -134,7 +134,7 @@ namespace Medical.Common.sqlite
              * 当重新启动的时候版本会一致 文件也会存在 也就不会在下载了
             */
             string path = SystemUtil.sqlitepath + SystemUtil.sqliteTemp;
-            if (File.Exists(SystemUtil.sqlitepath + SystemUtil.sqliteTemp) && _checkFileIsUse(SystemUtil.sqlitepath + SystemUtil.sqliteTemp))
+            if (File.Exists(SystemUtil.sqlitepath + SystemUtil.sqlitename) && _checkFileIsUse(SystemUtil.sqlitepath + SystemUtil.sqlitename))
             {
                 isdown = false;
             }
