@@ -21,6 +21,11 @@ namespace Medical.Common.Tests.Handlers
             Assert.Equal("病K35.9", inGroup.InnerText);
             XmlNode outGroup = xml.SelectSingleNode("//group[@name='出院诊断']");
             Assert.Equal("1.病K35.92.病K80.2", outGroup.InnerText);
+
+            TestDb.Run("update BQ_BRZDXX set ZDMC00 = ZDMC00 || ' & <急性>'");
+            xml.LoadXml(new EditorHandler().FillinDiagnoseInfo(doc, 70));
+            Assert.Equal("病K35.9 & <急性>", xml.SelectSingleNode("//group[@name='入院诊断']").InnerText);
+            Assert.Equal("1.病K35.9 & <急性>2.病K80.2 & <急性>", xml.SelectSingleNode("//group[@name='出院诊断']").InnerText);
         }
 
         [Fact]

@@ -36,6 +36,11 @@ namespace Medical.Common.Tests.Handlers
             var sections = root["component"]["structuredBody"].GetElementsByTagName("section").Cast<XmlElement>();
             Assert.Equal(new[] { "基本信息", "主诉" }, sections.Select(s => s["code"].GetAttribute("displayName")));
             Assert.Equal("腹痛2天", sections.Last()["text"].InnerText);
+            Assert.Equal("urn:hl7-org:v3", root.NamespaceURI);
+            using (XmlWriter writer = XmlWriter.Create(new System.IO.StringWriter()))
+            {
+                cda.Save(writer);
+            }
 
             Assert.Equal("<root />", new HL7Handler().GetCDADoc(70, 5, "NONE", record).OuterXml);
         }

@@ -51,6 +51,9 @@ namespace Medical.Common.Tests.Handlers
             SegmentTextSortEntity second = handler.AddSegmentTextSort("", new SegmentTextSortEntity { Name = "查体", DZBLBH = "D1", DoctorId = 1, DeptId = 101, OperatorId = 1, BelongTo = "0" });
             Assert.Equal(new[] { "00001", "00002" }, new[] { first.Code, second.Code });
             Assert.Equal(new object[] { 1m, 2m }, Plxh("ZS_WBPDLB", "LBID00", first.Id, second.Id));
+            SegmentTextSortEntity child = handler.AddSegmentTextSort(second.Code, new SegmentTextSortEntity { Name = "腹部", DZBLBH = "D1", DoctorId = 1, DeptId = 101, OperatorId = 1, BelongTo = "0" });
+            SegmentTextSortEntity third = handler.AddSegmentTextSort("", new SegmentTextSortEntity { Name = "现病史", DZBLBH = "D1", DoctorId = 1, DeptId = 101, OperatorId = 1, BelongTo = "0" });
+            Assert.Equal(new[] { "0000200001", "00003" }, new[] { child.Code, third.Code });
 
             int a = handler.Add_ZS_WBPDMB(new TextSegmentEntity { Lbid00 = first.Id, Mc0000 = "腹痛", PDWB00 = "腹痛2天", Cjry00 = 1 });
             int b = handler.Add_ZS_WBPDMB(new TextSegmentEntity { Lbid00 = first.Id, Mc0000 = "发热", PDWB00 = "发热1天", Cjry00 = 1 });

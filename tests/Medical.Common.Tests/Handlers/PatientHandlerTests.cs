@@ -24,6 +24,10 @@ namespace Medical.Common.Tests.Handlers
             Assert.Single(patients.GetPatientListByName("小", true));
             Assert.Empty(patients.GetPatientListByName("小", false));
             Assert.Null(patients.GetPatientInfoById(id + 1));
+
+            int worker = patients.AddPatient(new PatientEntity { CaseId = patients.GetPatientCaseId(), Name = "李四", Gender = "男", Birthday = "19850101", FeeTypeId = 1, OperatorId = 1, State = "Y", WorkUnitId = 7, OccupationExit = "在职" });
+            Assert.Equal(7, patients.GetPatientInfoById(worker).WorkUnitId);
+            Assert.Equal("在职", patients.GetPatientInfoById(worker).OccupationExit);
         }
     }
 }

@@ -44,6 +44,12 @@ namespace Medical.Common.Tests.Handlers
             Assert.Equal("体温(℃),血压(mmHg)", handler.GetSignLableConfig("70", "2024-01-01", "2024-01-07", ""));
             Assert.Equal(new System.DateTime(2024, 1, 9), handler.GetMaxDateTimeByInpatient(70));
 
+            PhysiqueCharacterEntity other = Reading(1, "20240109", "06", "37.5");
+            other.InHospitalId = 71;
+            handler.AddBRTZXX(other);
+            handler.UpdateBRTZXX2(Reading(1, "20240109", "06", "36.9"));
+            Assert.Equal(new[] { "36.9", "37.5" }, new[] { 70, 71 }.Select(z => Assert.Single(handler.GetPhysiqueCharacterInfoByWeek(z, "20240101", 2, "0")).TZNR00));
+
             PhysiqueCharacterEntity found = handler.GetBRTZXX(Reading(2, "20240104", "06", null));
             found.TZNR00 = "130/85";
             handler.UpdateBRTZXX(found);
@@ -52,6 +58,7 @@ namespace Medical.Common.Tests.Handlers
             handler.DeleteBRTZXX(Reading(1, "20240109", "06", null));
             Assert.Equal(new[] { "37.2" }, handler.GetPhysiqueCharacterInfoByWeek(70, "20240101", 1, "0").Select(r => r.TZNR00)
                 .Concat(handler.GetPhysiqueCharacterInfoByWeek(70, "20240101", 2, "0").Select(r => r.TZNR00)));
+            Assert.Equal("37.5", Assert.Single(handler.GetPhysiqueCharacterInfoByWeek(71, "20240101", 2, "0")).TZNR00);
         }
 
         [Fact]

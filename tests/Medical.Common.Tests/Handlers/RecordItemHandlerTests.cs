@@ -62,6 +62,9 @@ namespace Medical.Common.Tests.Handlers
             Assert.Equal("缺首页", child.XMMC00);
             Assert.Equal(new[] { "0101" }, items.GetList(2, "01").Select(i => i.XMBH00));
             Assert.Equal(2, items.GetList().Count);
+            TestDb.Run("insert into ZS_BLPGXM (XMID00, XMBH00, XMMC00, YYBH00, SORTID) values (99, '0101', '缺首页', '2', 9)");
+            items.saveSore(3, "缺首页");
+            Assert.Equal(new object[] { 3m, 9m }, TestDb.Query("select SORTID from ZS_BLPGXM where XMMC00 = '缺首页' order by YYBH00").Rows.Cast<DataRow>().Select(r => r[0]).ToArray());
 
             ZS_BLPG00Handler scores = new ZS_BLPG00Handler();
             scores.Add(new ZS_BLPG00Entity { ZYID00 = 70, ZS_BLPGXMEntity = child, KF0000 = 5, DF0000 = 15, PGCZY0 = "1", PGRQ00 = "20240105" });

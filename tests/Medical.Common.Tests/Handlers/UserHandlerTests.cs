@@ -19,6 +19,11 @@ namespace Medical.Common.Tests.Handlers
             Assert.Equal(101, SystemUtil.LoginUser.DeptRightList[0].DeptId);
             new UserHandler().Logout();
             Assert.Null(SystemUtil.LoginUser);
+
+            TestDb.Run("insert into BM_YGBM00 (YGBH00, ZWXM00, XB0000, XKH000, DLMM00, BMBH00, CZBZ00, CFJB00, MRGHLB) values (2, '李护士', '2', '1002', '313233343536', 101, '0', '1', '1')");
+            new UserHandler().Login("1002", "123456");
+            Assert.Equal("李护士", SystemUtil.LoginUser.UserName);
+            Assert.Equal(0, SystemUtil.LoginUser.Duty.DutyId);
         }
 
         [Fact]
