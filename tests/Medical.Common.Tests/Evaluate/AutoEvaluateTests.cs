@@ -71,6 +71,22 @@ namespace Medical.Common.Tests.Evaluate
             Assert.StartsWith("2024年03月05日的手术（阑尾切除术）缺术前一天病程记录", flaw.Content);
         }
 
+        /// <summary>0307: an order whose name is only part of a configured critical notice opens no critical period.</summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void AnOrderNamedPartOfACriticalNoticeIsNoCriticalPeriod(bool v2)
+        {
+            Admission.Seed("20240310 10:00:00");
+            Admission.Qc(v2, "0307", "030401", 1m);
+            TestDb.Run("insert into ZS_ZKXGYZ (ID0000,ZKLX00,MC0000) values (1,'5','病危通知')");
+            TestDb.Run("insert into BQ_YJYZ00 (ZYID00,ZLXMJC,QYRQ00,QYSJ00,TZRQ00,TZSJ00,YZZT00) values (500,'病危','20240302','08:00:00','20240309','08:00:00','1')");
+
+            var flaws = Admission.Audit(v2);
+            Assert.NotEmpty(flaws);
+            Assert.DoesNotContain(flaws, f => f.Content.StartsWith("【病危】"));
+        }
+
         [Fact]
         public void V1HandoverAuditWithoutTheLateTakeoverItemRunsThrough()
         {

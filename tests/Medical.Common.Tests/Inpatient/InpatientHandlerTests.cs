@@ -60,6 +60,7 @@ namespace Medical.Common.Tests.Inpatient
             var list = new InpatientHandler().GetInpatientListByDoctorGroup(11, 1, null, null, 0);
             Assert.Equal(new[] { 70 }, list.Select(p => p.InHospitalId));
             Assert.Equal("CP,单", list[0].HZBS00);
+            Assert.False(list[0].BlnClinicalPath);
         }
 
         [Fact]
@@ -177,6 +178,7 @@ namespace Medical.Common.Tests.Inpatient
             var p = handler.GetCurrentInpatientByInHospitalId(70);
             Assert.Equal("科研", p.HZBS00);
             Assert.True(p.JZFPBS);
+            Assert.False(p.BlnClinicalPath);
             Assert.Equal("KY1,在组", handler.GetKYZT0000(70, handler.GetScientificResearch()));
         }
 

@@ -32,6 +32,7 @@ namespace Medical.Common.Tests.Record
             MedicalRecordCommentFeedbackDocEntity created = Assert.Single(h.GetFeedbackDocListByDept(101, "1", 0, today, today));
             Assert.Equal(doc, created.Id);
             Assert.Matches(@"^\d\d:\d\d:\d\d$", created.CreateTime);
+            Assert.Equal(doc, Assert.Single(h.GetFeedbackDocListByDept(101, "1", 0, "", "")).Id);
 
             h.UpdateFeedbackDocState(doc, "1", 1, "张医生");
             MedicalRecordCommentFeedbackDocEntity d = h.GetFeedbackDoc(doc);

@@ -30,6 +30,9 @@ namespace Medical.Common.Tests.Record
             Assert.Equal("Writ.FrmWrit", item.PlugIn.InvokeClass);
             Assert.Equal("Show", item.PlugIn.InvokeMethod);
             Assert.Equal("Writ.dll", item.PlugIn.FileName);
+
+            TestDb.Run("insert into PT_JHGNHB (GNID00, JHGNID, JHGNMC, SSXTDM, SFYX00, SQSXS0, GNBM00) values (1, 1, '病历', 'V ', '1', '0', '01')");
+            Assert.Equal("病历", h.GetMenuDataByPt_jhgnhb(null, null, null, null).Single().ItemName);
         }
 
         [Fact]

@@ -68,6 +68,8 @@ namespace Medical.Common.Tests.Record
         {
             TestDb.SignIn();
             Seed.Stay(7);
+            Seed.Item(MedicalRecordItemCode.首次病程记录, "首次病程记录", 8, "0");
+            Seed.Item(MedicalRecordItemCode.日常病程记录, "日常病程记录", 24, "0");
             MedicalRecordWritHandler h = new MedicalRecordWritHandler();
             h.AddMedicalRecordWrit(Writ(7, 11, MedicalRecordItemCode.首次病程记录));
             h.AddMedicalRecordWrit(Writ(7, 12, MedicalRecordItemCode.日常病程记录, "日常病程记录"));
@@ -78,6 +80,7 @@ namespace Medical.Common.Tests.Record
             Assert.Equal(new[] { 11 }, h.GetMedicalRecordWritListByItem(7, MedicalRecordItemCode.病程记录).Select(x => x.WritId));
             Assert.Equal(1, h.GetMedicalRecordWritCountByItem(7, MedicalRecordItemCode.入院记录));
             Assert.Equal("入院记录", h.IsExitWrite(7));
+            Assert.Equal(new[] { 11 }, h.GetMedicalRecordWritListByDailyRecord(7).Select(x => x.WritId));
         }
 
         [Fact]
@@ -85,8 +88,11 @@ namespace Medical.Common.Tests.Record
         {
             TestDb.SignIn();
             Seed.Item(MedicalRecordItemCode.首次病程记录, "首次病程记录", 8, "0");
-            Seed.Item(MedicalRecordItemCode.入院记录, "入院记录", 24);
+            TestDb.Run("insert into ZS_BLZCXM (BLXMID, BLXMMC, BLXZ00, XMZT00, PLXH00) values (0, '坏项', '99', '1', 99999)");
             MedicalRecordWritHandler h = new MedicalRecordWritHandler();
+            Assert.ThrowsAny<System.Exception>(() => h.GetMedicalRecordItemList());
+            TestDb.Run("delete from ZS_BLZCXM where BLXMID = 0");
+            Seed.Item(MedicalRecordItemCode.入院记录, "入院记录", 24);
 
             Assert.Equal(new[] { "首次病程记录", "入院记录" }, h.GetMedicalRecordItemListForSystemUtil().Select(i => i.ItemName));
             TestDb.Run("delete from ZS_BLZCXM");
@@ -128,6 +134,9 @@ namespace Medical.Common.Tests.Record
             Assert.Equal(first.WJMC00, second.WJMC00);
             Assert.Equal(new[] { 11, 12 }, h.GetMergerRecordWritListByInpatient(7, item).Select(x => x.WritId));
             Assert.All(h.GetMergerRecordWritListByInpatient(7), x => Assert.Equal(first.WSHBID, x.WSHBID));
+            second.WSNR00 = "<d/>";
+            Assert.True(h.SaveWritContent(first) && h.SaveWritContent(second));
+            Assert.Equal(new[] { "首次病程记录:", "日常病程记录:<d/>" }, h.GetListWritContent(second).Select(e => e.Name + ":" + e.Value));
 
             h.UpdateLockMedicalRecord(1, 7, MedicalRecordItemCode.日常病程记录, 12);
             Assert.Null(h.GetExistOpenMergerMedicalRecordByInpatient(7, MedicalRecordItemCode.首次病程记录));

@@ -67,6 +67,8 @@ namespace Medical.Common.Tests.TopLevel
             Assert.Equal(new[] { 102m, 103m }, page.Rows.Cast<DataRow>().Select(r => (decimal)r["BMBH00"]));
             Assert.Equal(new object[] { 2m, 3m }, page.Rows.Cast<DataRow>().Select(r => r["RN"]));
             Assert.Equal(4, count);
+            new DataTableHandler().GetDataTable("BMBH00", "BM_BMBM00", " and BMBH00 > 101", false, 0, 0, true, ref count);
+            Assert.Equal(3, count);
             Assert.Single(new DataTableHandler().GetData("BM_BMBM00", " and BMBH00=104").Rows);
         }
 
