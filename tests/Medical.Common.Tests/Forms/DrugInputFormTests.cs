@@ -168,6 +168,16 @@ namespace Medical.Common.Tests.Forms
             TestDb.Run("delete from VW_ZS_YPKCXX_DZBL where YPNM00 = '2'");
             using (DrugInputForm form = NewForm())
             {
+                // A self-supplied drug picked before does not lift the stock check from the next pick.
+                Ui.ShowDialog(form, delegate
+                {
+                    form.TxtValue.Text = "zby";
+                    Dialogs.Closing<FrmZby>(() => Ui.Key(form.TxtValue, Keys.Return), f =>
+                    {
+                        Ui.Field<TextBox>(f, "txtYpmc").Text = "自带胰岛素";
+                        ((Button)f.AcceptButton).PerformClick();
+                    });
+                });
                 string message = null;
                 Ui.ShowDialog(form, delegate
                 {

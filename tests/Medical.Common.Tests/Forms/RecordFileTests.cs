@@ -78,6 +78,19 @@ namespace Medical.Common.Tests.Forms
                 Assert.Equal("首次病程_张医生_Z001_20240101_10001.odt|" + older, viewed);
                 Assert.Equal(newer, form.WritePath);
             }
+
+            // A new record whose template key finds no copy falls back to its own item's copies.
+            string own = LocalCopy("20240102080000_1_12.odt", "item 12", new DateTime(2024, 1, 2, 8, 0, 0));
+            LocalCopy("20240102080000_1_31.odt", "item 31", new DateTime(2024, 1, 3, 8, 0, 0));
+            using (FrmSelectWriteFile form = new FrmSelectWriteFile("0", "12", "1", "A1B2C3", "10001", "NEW", "病程_首次病程"))
+            {
+                Assert.Equal(DialogResult.OK, Ui.ShowDialog(form, delegate
+                {
+                    Ui.Field<DataGridView>(form, "dgvFile").Rows[0].Selected = true;
+                    Ui.Field<Button>(form, "btnSel").PerformClick();
+                }));
+                Assert.Equal(own, form.WritePath);
+            }
         }
 
         [Fact]

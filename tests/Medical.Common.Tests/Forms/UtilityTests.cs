@@ -25,8 +25,8 @@ namespace Medical.Common.Tests.Forms
             Assert.True(CALibrary.GetRadom("abc", ref local));
             Assert.InRange(int.Parse(local), 10000, 99999);
 
-            // The port is read into a 4-character buffer, so the login server listens on a 4-digit port.
-            TcpListener server = Enumerable.Range(7100, 2800).Select(p => { try { TcpListener l = new TcpListener(IPAddress.Loopback, p); l.Start(); return l; } catch (SocketException) { return null; } }).First(l => l != null);
+            // The login server listens on a 5-digit port, which the whole port value must carry.
+            TcpListener server = Enumerable.Range(17100, 2800).Select(p => { try { TcpListener l = new TcpListener(IPAddress.Loopback, p); l.Start(); return l; } catch (SocketException) { return null; } }).First(l => l != null);
             string ini = Path.Combine(Startup, "Certificate.ini");
             File.WriteAllText(ini, "[LoginServer]\nIPAddress=127.0.0.1\nIPPort=" + ((IPEndPoint)server.LocalEndpoint).Port + "\n");
             Thread answer = new Thread(() =>
@@ -42,7 +42,9 @@ namespace Medical.Common.Tests.Forms
             try
             {
                 string result = null;
-                Assert.True(CALibrary.GetRadom("RANDOM:16", ref result));
+                bool answered = false;
+                Dialogs.MessageBoxes(() => answered = CALibrary.GetRadom("RANDOM:16", ref result), m => result = "box: " + m);
+                Assert.True(answered);
                 Assert.Equal("R20240101A9F3", result);
             }
             finally

@@ -93,6 +93,15 @@ namespace Medical.Common.Tests.Handlers
                     qc.CloseLoadingHandle();
                     WaitUntil(() => Box() == null);
                 }
+
+                // Closed at once, before the box's thread has made its window: it still closes and opens again.
+                qc.StartWritOpenTipThread();
+                qc.CloseLoadingHandle();
+                WaitUntil(() => Box() == null);
+                qc.StartWritOpenTipThread();
+                WaitUntil(() => Box() != null && Box().IsHandleCreated && Box().Visible);
+                qc.CloseLoadingHandle();
+                WaitUntil(() => Box() == null);
             }
         }
 

@@ -57,6 +57,30 @@ namespace Medical.Common.Tests.Infra
                 Assert.Equal("1", picker.flage00);
                 Assert.Equal(new[] { "K35.900", "急性阑尾炎" }, new[] { picker.vW_ZS_JBZDZD_DZBLEntity.ICD900, picker.vW_ZS_JBZDZD_DZBLEntity.JBMC00 });
             }
+
+            // The insurance view: after sorting by code descending, the picked row's own ICD901 and JBMC01 come back.
+            sql = "insert into VW_BA_YBBMZD_DZBL (ICD900, JBMC00, PYSM00, ICD901, JBMC01) values (:icd, :mc, 'FY', :icd1, :mc1)";
+            TestDb.Run(sql, ":icd", "J18.000", ":mc", "支气管肺炎", ":icd1", "J18.0x00", ":mc1", "医保支气管肺炎");
+            TestDb.Run(sql, ":icd", "J18.900", ":mc", "肺炎", ":icd1", "J18.9x00", ":mc1", "医保肺炎");
+            using (var picker = new FrmDiagnoses_Category { TextValue = "FY", strTableName = "vw_ba_ybbmzd_dzbl" })
+            {
+                var field = Find<ComboBox>(picker, "comboBoxEx2");
+                for (int i = 0; i < 100 && field.SelectedIndex == -1; i++) System.Threading.Thread.Sleep(20);
+                picker.Show();
+                var grid = Find<DataGridView>(picker, "dataGridViewX1");
+                for (int i = 0; i < 100 && grid.Rows.Count != 2; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                grid.Sort(grid.Columns["clmICD900"], System.ComponentModel.ListSortDirection.Descending);
+                grid.CurrentCell = grid.Rows[0].Cells["clmICD900"];
+
+                Find<Button>(picker, "btnOk").PerformClick();
+
+                var picked = picker.vW_ZS_JBZDZD_DZBLEntity;
+                Assert.Equal(new[] { "J18.900", "J18.9x00", "医保肺炎" }, new[] { picked.ICD900, picked.ICD901, picked.JBMC01 });
+            }
         }
 
         [Fact]

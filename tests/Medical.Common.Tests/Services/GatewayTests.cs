@@ -54,8 +54,11 @@ namespace Medical.Common.Tests.Services
             };
 
             Assert.Equal(new ArrayList { "王五", "" }, rows.GetArrayListByFieldName("XM0000"));
+            Assert.Equal(new ArrayList { "5", "6" }, rows.GetArrayListByFieldName("ZYID00"));
             Assert.Equal(new DateTime(2024, 5, 6, 8, 30, 0), DateTimeUtil.DateFormatToView("2024年5月6日 8时30分"));
             Assert.Equal("2024-05-06", DateTimeUtil.dateFormatChar("20240506", ""));
+            Assert.Equal("20240506 15:30:00", DateTimeUtil.DateTimeFormat(new DateTime(2024, 5, 6, 15, 30, 0), ""));
+            Assert.Equal(27, DateTimeUtil.GetAge(DateTime.Today.AddYears(-28).AddDays(1)));   // 28th birthday tomorrow; 28 years keep 29 February in step
         }
     }
 }
