@@ -331,7 +331,7 @@ namespace Medical.Common.Handler
                         foreach (KeyValuePair<int, TreeNode> item in dictNode)
                         {
                             nn = item.Value;
-                            if (nn.Nodes.Count > 1)
+                            if (nn.Nodes.Count > 0)
                             {
                                 nn.ContextMenuStrip = notLeafMenu;
                             }
@@ -446,11 +446,11 @@ namespace Medical.Common.Handler
                 {
                     if (value.GetType() == typeof(DateTime) && (DateTime)value == DateTime.MinValue)
                     {
-                        setValue.Append((first ? "" : ", ") + "\"" + item.Name + "\" = sysdate");
+                        setValue.Append((first ? "" : ", ") + "\"" + item.Name.ToUpper() + "\" = sysdate");
                     }
                     else
                     {
-                        setValue.Append((first ? "" : ", ") + "\"" + item.Name + "\" = :" + item.Name);
+                        setValue.Append((first ? "" : ", ") + "\"" + item.Name.ToUpper() + "\" = :" + item.Name);
                         oracleParameters.Add(new OracleParameter(":" + item.Name, value));
                     }
                     if (first) first = false;

@@ -514,9 +514,11 @@ namespace Medical.Common.Handler
                 // printed. An empty fee list prints 0.
                 FillInWordBookMark(bm, sumTotalFee-wzfTotalFee);
                 #endregion
-                // All arguments are Missing, so Word prints the whole document once to its current
-                // default printer with no dialog.
-                newDoc.PrintOut(ref Nothing, ref Nothing, ref Nothing, ref Nothing,
+                // Background printing is turned off, so PrintOut returns only after the job is
+                // spooled. The other arguments are Missing, so Word prints the whole document once
+                // to its current default printer with no dialog.
+                object background = false;
+                newDoc.PrintOut(ref background, ref Nothing, ref Nothing, ref Nothing,
                                 ref Nothing, ref Nothing, ref Nothing, ref Nothing,
                                 ref Nothing, ref Nothing, ref Nothing, ref Nothing,
                                 ref Nothing, ref Nothing, ref Nothing, ref Nothing,
@@ -878,12 +880,19 @@ namespace Medical.Common.Handler
             try
             {
                 // The last export folder is remembered in resident.ini. When that value is empty
-                // the D: root is used, and the folder is created if it is missing.
+                // the D: root is used, and the folder is created if it is missing and can be created.
                 string exportPath = OtherTool.ReadValueFromIniFile("main", "exportpath", System.Windows.Forms.Application.StartupPath + "\\resident.ini");
                 if (exportPath == null || exportPath == "") exportPath = "D:";
                 if (!Directory.Exists(exportPath))
                 {
-                    Directory.CreateDirectory(exportPath);
+                    try
+                    {
+                        Directory.CreateDirectory(exportPath);
+                    }
+                    catch (IOException)
+                    {
+                        // The drive is not available; the dialog still lets the user pick a folder.
+                    }
                 }
 
                 string fileName = title + ".xls";
