@@ -1,6 +1,7 @@
-// Missing end of the wsdl.exe proxy Exam (Exam.cs ... Exam.6.cs, same pattern): the rest of the
-// ImageChangeNotifyXml operation that Exam.6.cs stops in, the blocking ScheduleRequestAsync1 that
-// ScheduleRequestAsync1Async invokes by name (Exam.3.cs), and the helper the constructor calls.
+// Missing end of the wsdl.exe proxy Exam (Exam.cs and the Exam.*Operations.cs pieces, same pattern): the
+// rest of the ImageChangeNotifyXml operation that Exam.ConsultOperations.cs stops in, the blocking
+// ScheduleRequestAsync1 that ScheduleRequestAsync1Async invokes by name (Exam.ScheduleOperations.cs), and the
+// helper the constructor calls.
 namespace Medical.Common.TeldetiaService {
 
     public partial class Exam {
