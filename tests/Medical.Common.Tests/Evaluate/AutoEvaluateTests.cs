@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Medical.Common.Tests.Evaluate
 {
-    /// <summary>EVAL-6 to EVAL-8: the automatic QC audit of one stay (AutoEvaluate1 for hospital "1", AutoEvaluate2
+    /// <summary>The automatic QC audit of one stay (AutoEvaluate1 for hospital "1", AutoEvaluate2
     /// for hospital "2"), the batch audit of a ward, and the writ-deadline check.</summary>
     public class AutoEvaluateTests
     {

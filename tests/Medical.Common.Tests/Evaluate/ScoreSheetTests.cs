@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Medical.Common.Tests.Evaluate
 {
-    /// <summary>EVAL-3 to EVAL-5: a patient's score sheet (ZS_BLPG00) set up, read, scored and graded, in V1
+    /// <summary>A patient's score sheet (ZS_BLPG00) set up, read, scored and graded, in V1
     /// (3-level items of ZS_BLPGXM) and V2 (4-level items of ZS_BLPFXM).</summary>
     public class ScoreSheetTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Medical.Common.Tests.Evaluate
 {
-    /// <summary>EVAL-1 and EVAL-2: a hospital's scoring standard, read as a tree, and copied from another hospital.</summary>
+    /// <summary>A hospital's scoring standard, read as a tree, and copied from another hospital.</summary>
     public class ScoringStandardTests
     {
         [Fact]

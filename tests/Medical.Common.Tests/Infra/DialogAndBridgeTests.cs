@@ -17,7 +17,7 @@ using Xunit;
 namespace Medical.Common.Tests.Infra
 {
     /// <summary>The ICD picker, prompts and message log, the treatment-item viewer, the drug-check bridges
-    /// and the browser window (INF-14, 15, 16, 18, 19, 20).</summary>
+    /// and the browser window.</summary>
     public class DialogAndBridgeTests
     {
         private static string AtStartup(string name)

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Medical.Common.Tests.Infra
 {
-    /// <summary>The local SQLite dictionary cache: queries routed to it, and its download over FTP (INF-21, 22).</summary>
+    /// <summary>The local SQLite dictionary cache: queries routed to it, and its download over FTP.</summary>
     public class SqliteCacheTests : IDisposable
     {
         private readonly string dir = Path.Combine(Path.GetTempPath(), "sqlite-cache-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;

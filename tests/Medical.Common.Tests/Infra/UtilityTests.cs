@@ -16,7 +16,7 @@ using Xunit;
 namespace Medical.Common.Tests.Infra
 {
     /// <summary>Logging, the SQL Server side channel, DataSet-to-entity and reflective SQL, INI files, host identity,
-    /// text and SQL helpers, browser launch, the updater (INF-1..5, 7..11, 13).</summary>
+    /// text and SQL helpers, browser launch, the updater.</summary>
     public class UtilityTests
     {
         private static string AtStartup(string name)

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Medical.Common.Tests.TopLevel
 {
-    /// <summary>TOP-27, TOP-31, TOP-36, TOP-37: tree reorder, concurrent reminders, small configuration tables, counters.</summary>
+    /// <summary>Tree reorder, concurrent reminders, small configuration tables, counters.</summary>
     public class ConfigTests
     {
 

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Medical.Common.Tests.TopLevel
 {
-    /// <summary>TOP-4, TOP-5, TOP-9, TOP-10, TOP-11: dictionary lookups, the generic reader, ICD and CM-3 search.</summary>
+    /// <summary>Dictionary lookups, the generic reader, ICD and CM-3 search.</summary>
     public class DictionaryTests
     {
         [Fact]

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Medical.Common.Tests.TopLevel
 {
-    /// <summary>TOP-33, TOP-34, TOP-35: record print log, document change log, document authorisation.</summary>
+    /// <summary>Record print log, document change log, document authorisation.</summary>
     public class DocumentTests
     {
 

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Medical.Common.Tests.TopLevel
 {
-    /// <summary>TOP-1, TOP-16, TOP-17, TOP-18: past history, record elements, element categories, request-form elements.</summary>
+    /// <summary>Past history, record elements, element categories, request-form elements.</summary>
     public class ElementsTests
     {
 

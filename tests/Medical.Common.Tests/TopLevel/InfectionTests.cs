@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Medical.Common.Tests.TopLevel
 {
-    /// <summary>TOP-29, TOP-30: hospital-infection reports and the infection case register.</summary>
+    /// <summary>Hospital-infection reports and the infection case register.</summary>
     public class InfectionTests
     {
 

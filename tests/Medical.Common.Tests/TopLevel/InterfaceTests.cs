@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Medical.Common.Tests.TopLevel
 {
-    /// <summary>TOP-7, TOP-12, TOP-13, TOP-14, TOP-15, TOP-26, TOP-28, TOP-32: the outside services, played by loopback servers and the
+    /// <summary>The outside services, played by loopback servers and the
     /// folder-backed queues, and the report windows and laboratory client (native stand-ins).</summary>
     public class InterfaceTests
     {

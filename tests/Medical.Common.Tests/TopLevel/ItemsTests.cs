@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Medical.Common.Tests.TopLevel
 {
-    /// <summary>TOP-24, TOP-25: order-entry item selector data and predefined data items.</summary>
+    /// <summary>Order-entry item selector data and predefined data items.</summary>
     public class ItemsTests
     {
         [Fact]

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Medical.Common.Tests.TopLevel
 {
-    /// <summary>TOP-19..TOP-23: nursing-QC catalogue, score sheet, automatic evaluation, print log, reminders.</summary>
+    /// <summary>Nursing-QC catalogue, score sheet, automatic evaluation, print log, reminders.</summary>
     public class NursingTests
     {
 

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Medical.Common.Tests.TopLevel
 {
-    /// <summary>TOP-2, TOP-3, TOP-6, TOP-8: archiving, the review queue, request/order links, ultrasound fee rows.</summary>
+    /// <summary>Archiving, the review queue, request/order links, ultrasound fee rows.</summary>
     public class RecordsTests
     {
 
