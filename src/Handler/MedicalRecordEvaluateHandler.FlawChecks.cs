@@ -263,7 +263,7 @@ namespace Medical.Common.Handler
             if (evaluateItem == null)
                 return null;
             bool blnExists = false;
-            bool blnNotFinish = false;
+            bool blnFinish = false;
             bool blnFind = false;
             MedicalRecordWritEntity writ = null;
             DateTime dtSubmit = DateTime.MaxValue;
@@ -348,14 +348,14 @@ namespace Medical.Common.Handler
                         // otherwise the submit time must also fall inside the window.
                         if (blnSaveToSubmit)
                         {
-                            blnNotFinish = true;
+                            blnFinish = true;
                         }
                         else
                         {
                             dtSort = dtSubmit;
                             if (DateTime.Compare(dtSort, dtStart) >= 0 && DateTime.Compare(dtSort, dtEnd) < 0)
                             {
-                                blnNotFinish = true;
+                                blnFinish = true;
                             }
                         }
                         break;
@@ -443,7 +443,7 @@ namespace Medical.Common.Handler
             }
             #endregion
 
-            if (!blnNotFinish)
+            if (!blnFinish)
             {
                 flaw = GetFlawEntityFromEvaluate(inHospitalId, evaluateItem, flawContent);
                 flaw.StartDate = dtStart.ToString("yyyyMMdd");

@@ -1253,7 +1253,7 @@ namespace Medical.Common.Handler
         {
             string itemCode = "";
             string str = "";
-            int name = 0;
+            int number = 0;
             // Codes are compared as strings in descending order, which matches numeric order only
             // while all user codes keep the fixed "U" plus three digits form.
             string sql = "select XMBH00 from (select XMBH00 from ZS_ZKXM00 where XMBH00 like 'U%' order by XMBH00 desc) where rownum=1";
@@ -1267,16 +1267,16 @@ namespace Medical.Common.Handler
             {
                 str = Convert.ToString(ds.Tables[0].Rows[0]["XMBH00"]);
                 // The code after "U" is incremented and zero-padded to three digits. For example,
-                // "U009" becomes "U010" and "U099" becomes "U100". Once "U999" exists, name is
+                // "U009" becomes "U010" and "U099" becomes "U100". Once "U999" exists, number is
                 // 1000, no branch matches, and the empty string is returned.
-                name = Convert.ToInt32(str.Substring(1));
-                name++;
-                if (name < 10)
-                    itemCode = "U00" + name.ToString();
-                else if (name < 100)
-                    itemCode = "U0" + name.ToString();
-                else if (name < 1000)
-                    itemCode = "U" + name.ToString();
+                number = Convert.ToInt32(str.Substring(1));
+                number++;
+                if (number < 10)
+                    itemCode = "U00" + number.ToString();
+                else if (number < 100)
+                    itemCode = "U0" + number.ToString();
+                else if (number < 1000)
+                    itemCode = "U" + number.ToString();
             }
             return itemCode;
         }

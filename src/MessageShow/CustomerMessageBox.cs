@@ -20,7 +20,7 @@ namespace Medical.Common.MessageShow
         /// milliseconds, and panel time.
         /// </summary>
         private static int keepday = 10;
-        private static int t = 5000;
+        private static int showtime = 5000;
         private static int PanelShowtime = 6000;//设定消息停留的时间
         private static BackgroundWorker bw;
         /// <summary>
@@ -108,7 +108,7 @@ namespace Medical.Common.MessageShow
         {
             // Runs on every call, so edits to MessageConfig.ini take effect on the next message
             // without a restart; when the file is absent the current values stay as they are.
-            ReadConfig(ref keepday,ref t,ref PanelShowtime);
+            ReadConfig(ref keepday,ref showtime,ref PanelShowtime);
             DialogResult result=System.Windows.Forms.DialogResult.None;
             // The lookbehind matches only a bare \n, so "a\nb" becomes "a\r\nb" while an existing
             // "a\r\nb" is left untouched and never doubled.
@@ -303,11 +303,11 @@ namespace Medical.Common.MessageShow
             // Stores this thread so the next Show can abort it and cut the current message's delay
             // short.
             workThread = Thread.CurrentThread;
-            // t holds the configured Showtime in milliseconds; PanelShowtime is read but has no
+            // showtime holds the configured Showtime in milliseconds; PanelShowtime is read but has no
             // effect in this class.
             try
             {
-                Thread.Sleep(t);
+                Thread.Sleep(showtime);
             }
             finally
             {

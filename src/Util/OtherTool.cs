@@ -414,8 +414,8 @@ namespace Medical.Common.Util
             {
                 return false;
             }
-            string num = @"^[+-]?\d*[.]?\d*$";
-            return Regex.IsMatch(value, num);
+            string pattern = @"^[+-]?\d*[.]?\d*$";
+            return Regex.IsMatch(value, pattern);
 
         }
 
