@@ -82,13 +82,13 @@ namespace Medical.Common.Handler
             List<DiagnosesEntity> listResult = new List<DiagnosesEntity>();
             try
             {
-                string ssss = "";
+                string sql = "";
                 DbParameter[] parameters = new DbParameter[0];
                 // Null and "" both mean no ZDFS00 filter. The empty parameter array is then passed
                 // unchanged.
                 if (zdfsStr != null && zdfsStr != "")
                 {
-                    ssss = "select * from VW_BQ_BRZDXX_DZBL where zyid00=" + inHospitalId + " and ZDFS00=:ZDFS00 order by PLXH00,ZDPLXH,ID0000";
+                    sql = "select * from VW_BQ_BRZDXX_DZBL where zyid00=" + inHospitalId + " and ZDFS00=:ZDFS00 order by PLXH00,ZDPLXH,ID0000";
                     parameters = new DbParameter[]
                     {
                         new OracleParameter(":ZDFS00", zdfsStr)
@@ -97,9 +97,9 @@ namespace Medical.Common.Handler
                 else{
                     // Both branches sort by PLXH00, then ZDPLXH, then ID0000, so the list order is
                     // the same with or without the filter.
-                    ssss ="select * from VW_BQ_BRZDXX_DZBL where zyid00=" +inHospitalId +" order by PLXH00,ZDPLXH,ID0000";
+                    sql ="select * from VW_BQ_BRZDXX_DZBL where zyid00=" +inHospitalId +" order by PLXH00,ZDPLXH,ID0000";
                 }
-                DataTable dt = OracleDataAccess.ExecuteDataSet( ssss, parameters ).Tables[0];
+                DataTable dt = OracleDataAccess.ExecuteDataSet( sql, parameters ).Tables[0];
                 foreach (DataRow dataRow in dt.Rows)
                 {
                     DiagnosesEntity diagnostics = new DiagnosesEntity();

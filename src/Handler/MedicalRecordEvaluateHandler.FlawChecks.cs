@@ -49,12 +49,12 @@ namespace Medical.Common.Handler
             {
                 itemNameList2 += listBZJZ[i].MC0000 + ";";
             }
-            int iii = 0;
-            while (iii<retDataSet.Tables[0].Rows.Count)
+            int rowIndex = 0;
+            while (rowIndex<retDataSet.Tables[0].Rows.Count)
             {
                 try
                 {
-                    DataRow dr = retDataSet.Tables[0].Rows[iii];
+                    DataRow dr = retDataSet.Tables[0].Rows[rowIndex];
                     itemName = Convert.ToString(dr["ZLXMJC"]);
                     string strStartDate = Convert.ToString(dr["QYRQ00"]);
                     string strStartTime = Convert.ToString(dr["QYSJ00"]);
@@ -78,8 +78,8 @@ namespace Medical.Common.Handler
                 }
                 catch(Exception)
                 {
-                    MessageBox.Show(iii.ToString());
-                    iii++;
+                    MessageBox.Show(rowIndex.ToString());
+                    rowIndex++;
                     continue;
                 }
                 // With no configured type "5" items, a name holding the literal critical-notice
@@ -102,7 +102,7 @@ namespace Medical.Common.Handler
                     retList.Add(newIllnessState);
                 }
 
-                iii++;
+                rowIndex++;
             }
 
             // With no critical or serious orders, the whole stay from inDate to outDate is one
