@@ -21,7 +21,7 @@ namespace Medical.Common
             this.ltabQcf.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.CheckBox;
             this.ltabQcf.CheckState = System.Windows.Forms.CheckState.Unchecked;
             this.ltabQcf.Location = new System.Drawing.Point(154, 6);
-            this.ltabQcf.Name = "ltabQcf".ToString();
+            this.ltabQcf.Name = "ltabQcf";
             this.ltabQcf.RenderMode = DevComponents.DotNetBar.eRenderMode.Office2007;
             this.ltabQcf.Size = new System.Drawing.Size(82, 23);
             this.ltabQcf.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
@@ -58,7 +58,7 @@ namespace Medical.Common
             this.ltabJCXM.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.CheckBox;
             this.ltabJCXM.CheckState = System.Windows.Forms.CheckState.Unchecked;
             this.ltabJCXM.Location = new System.Drawing.Point(393, 6);
-            this.ltabJCXM.Name = "ltabJCXM".ToString();
+            this.ltabJCXM.Name = "ltabJCXM";
             this.ltabJCXM.RenderMode = DevComponents.DotNetBar.eRenderMode.Office2007;
             this.ltabJCXM.Size = new System.Drawing.Size(77, 23);
             this.ltabJCXM.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
@@ -96,7 +96,7 @@ namespace Medical.Common
             this.ltabFYP.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.CheckBox;
             this.ltabFYP.CheckState = System.Windows.Forms.CheckState.Unchecked;
             this.ltabFYP.Location = new System.Drawing.Point(238, 6);
-            this.ltabFYP.Name = "ltabFYP".ToString();
+            this.ltabFYP.Name = "ltabFYP";
             this.ltabFYP.RenderMode = DevComponents.DotNetBar.eRenderMode.Office2007;
             this.ltabFYP.Size = new System.Drawing.Size(77, 23);
             this.ltabFYP.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
@@ -134,7 +134,7 @@ namespace Medical.Common
             this.ltabJYXM.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.CheckBox;
             this.ltabJYXM.CheckState = System.Windows.Forms.CheckState.Unchecked;
             this.ltabJYXM.Location = new System.Drawing.Point(317, 6);
-            this.ltabJYXM.Name = "ltabJYXM".ToString();
+            this.ltabJYXM.Name = "ltabJYXM";
             this.ltabJYXM.RenderMode = DevComponents.DotNetBar.eRenderMode.Office2007;
             this.ltabJYXM.Size = new System.Drawing.Size(79, 23);
             this.ltabJYXM.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
@@ -275,7 +275,7 @@ namespace Medical.Common
             this.ctabXY.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.CheckBox;
             this.ctabXY.CheckState = System.Windows.Forms.CheckState.Unchecked;
             this.ctabXY.Location = new System.Drawing.Point(8, 6);
-            this.ctabXY.Name = "ctabXY".ToString();
+            this.ctabXY.Name = "ctabXY";
             this.ctabXY.RenderMode = DevComponents.DotNetBar.eRenderMode.Office2007;
             this.ctabXY.Size = new System.Drawing.Size(69, 23);
             this.ctabXY.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
@@ -313,7 +313,7 @@ namespace Medical.Common
             this.ctabKJY.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.CheckBox;
             this.ctabKJY.CheckState = System.Windows.Forms.CheckState.Unchecked;
             this.ctabKJY.Location = new System.Drawing.Point(317, 6);
-            this.ctabKJY.Name = "ctabKJY".ToString();
+            this.ctabKJY.Name = "ctabKJY";
             this.ctabKJY.RenderMode = DevComponents.DotNetBar.eRenderMode.Office2007;
             this.ctabKJY.Size = new System.Drawing.Size(68, 23);
             this.ctabKJY.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
@@ -351,7 +351,7 @@ namespace Medical.Common
             this.ctabJCXM.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.CheckBox;
             this.ctabJCXM.CheckState = System.Windows.Forms.CheckState.Unchecked;
             this.ctabJCXM.Location = new System.Drawing.Point(238, 6);
-            this.ctabJCXM.Name = "ctabJCXM".ToString();
+            this.ctabJCXM.Name = "ctabJCXM";
             this.ctabJCXM.RenderMode = DevComponents.DotNetBar.eRenderMode.Office2007;
             this.ctabJCXM.Size = new System.Drawing.Size(77, 23);
             this.ctabJCXM.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
@@ -389,7 +389,7 @@ namespace Medical.Common
             this.ctabFYP.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.CheckBox;
             this.ctabFYP.CheckState = System.Windows.Forms.CheckState.Unchecked;
             this.ctabFYP.Location = new System.Drawing.Point(79, 6);
-            this.ctabFYP.Name = "ctabFYP".ToString();
+            this.ctabFYP.Name = "ctabFYP";
             this.ctabFYP.RenderMode = DevComponents.DotNetBar.eRenderMode.Office2007;
             this.ctabFYP.Size = new System.Drawing.Size(77, 23);
             this.ctabFYP.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;
@@ -428,7 +428,7 @@ namespace Medical.Common
             this.ctabJYXM.CheckBoxStyle = DevComponents.DotNetBar.eCheckBoxStyle.CheckBox;
             this.ctabJYXM.CheckState = System.Windows.Forms.CheckState.Unchecked;
             this.ctabJYXM.Location = new System.Drawing.Point(153, 6);
-            this.ctabJYXM.Name = "ctabJYXM".ToString();
+            this.ctabJYXM.Name = "ctabJYXM";
             this.ctabJYXM.RenderMode = DevComponents.DotNetBar.eRenderMode.Office2007;
             this.ctabJYXM.Size = new System.Drawing.Size(79, 23);
             this.ctabJYXM.Style = DevComponents.DotNetBar.eDotNetBarStyle.StyleManagerControlled;

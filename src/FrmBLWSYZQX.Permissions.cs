@@ -213,7 +213,7 @@ namespace Medical.Common
                     // rows are still written.
                     try
                     {
-                        OracleDataAccess.ExecuteNoneQuery(s.ToString());
+                        OracleDataAccess.ExecuteNoneQuery(s);
                     }
                     catch (Exception)
                     {

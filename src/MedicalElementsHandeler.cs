@@ -223,7 +223,7 @@ namespace Medical.Common
             {
                 // The diagnosis code and name list, ordered by code.
                 string sql = "select DM0000,MC0000 from XT_ZDLB00 order by DM0000";
-                ds = OracleDataAccess.ExecuteDataSet(sql.ToString());
+                ds = OracleDataAccess.ExecuteDataSet(sql);
             }
             catch (Exception errors)
             {

@@ -696,7 +696,7 @@ namespace Medical.Common
             // characters; Oracle treats start 0 as 1. An empty parent returns the whole level.
             if (fatherNumber != "")
             {
-                selectSql = selectSql + " and substr(a.XMBH00,0," + (System.Convert.ToInt32(length) - 2).ToString() + ")='" + EscapeSqlValue(fatherNumber) + "'";
+                selectSql = selectSql + " and substr(a.XMBH00,0," + (length - 2).ToString() + ")='" + EscapeSqlValue(fatherNumber) + "'";
             }
 
             // Rows are ordered by PXID00 first, so the configured order overrides code order.

@@ -284,7 +284,7 @@ namespace Medical.Common.Handler
                 //取联合型的数据
                 string doUnionSql = ybAndHznhSql + " union all  " + ybInpatientSql;
 
-                ds = OracleDataAccess.ExecuteDataSet(doUnionSql.ToString(), parms.ToArray());
+                ds = OracleDataAccess.ExecuteDataSet(doUnionSql, parms.ToArray());
 
 
             }

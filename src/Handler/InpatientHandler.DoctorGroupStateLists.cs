@@ -319,8 +319,8 @@ namespace Medical.Common.Handler
 					//医联体转入
                     inpatientEntity.SFYLJZ = inpatientDataRow["SFYLJZ"].ToString();
                     //医联体转出
-                    inpatientEntity.SFZZBR = Convert.ToString(inpatientDataRow["SFZZBR"].ToString());
-                    inpatientEntity.SFSZQR = Convert.ToString(inpatientDataRow["SFSZQR"].ToString());
+                    inpatientEntity.SFZZBR = inpatientDataRow["SFZZBR"].ToString();
+                    inpatientEntity.SFSZQR = inpatientDataRow["SFSZQR"].ToString();
                     //VTE风险 ERAS路径
                     inpatientEntity.VTEFX0 = inpatientDataRow["VTEFX0"].ToString();
                     inpatientEntity.ERAS00 = inpatientDataRow["ERAS00"].ToString();

@@ -177,7 +177,7 @@ namespace Medical.Common.Handler
 
                     inpatient.Phone = Convert.ToString(reader["BRDH00"]);
                     // RYSQK0 goes through ToString first. DBNull gives an empty string either way.
-                    inpatient.InCircs = Convert.ToString(reader["RYSQK0"].ToString()).Trim();
+                    inpatient.InCircs = reader["RYSQK0"].ToString().Trim();
                     if (reader["SXYS00"] == System.DBNull.Value)
                     {
                         inpatient.Sxysbh = "";

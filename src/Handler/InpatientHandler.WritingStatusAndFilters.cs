@@ -453,9 +453,9 @@ namespace Medical.Common.Handler
                     //是否医联体会诊病人
                     patientEntity.SFYLJZ = row["SFYLJZ"].ToString();
                     //是否主诊病人
-                    patientEntity.SFZZBR = Convert.ToString(row["SFZZBR"].ToString());
+                    patientEntity.SFZZBR = row["SFZZBR"].ToString();
                     //是否售中确认
-                    patientEntity.SFSZQR = Convert.ToString(row["SFSZQR"].ToString());
+                    patientEntity.SFSZQR = row["SFSZQR"].ToString();
 
                     patientEntity.VTEFX0 = row["VTEFX0"].ToString();
                     patientEntity.ERAS00 = row["ERAS00"].ToString();

@@ -616,7 +616,7 @@ namespace Medical.Common.Handler
 
                 if (tb != null && tb.Rows.Count > 0)
                 {
-                    return Convert.ToString(tb.Rows[0]["XMLNR0"].ToString()).Trim();
+                    return tb.Rows[0]["XMLNR0"].ToString().Trim();
                 }
             }
             catch

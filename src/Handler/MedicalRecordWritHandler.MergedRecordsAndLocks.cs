@@ -279,7 +279,7 @@ namespace Medical.Common.Handler
                 sql = "select count(*) from zs_blws00 a,zs_blzcxm b where a.blxmbh = b.BLXZ00 and B.DYXS00='0'   and ZYID00= " + ZYID00.ToString() + " and WSZT00<>'3' and  SFHBWS=:SFHBWS and blxz00 like :blxz00 ";
                 DbParameter[] parameters = {
                     new OracleParameter(":SFHBWS", (object)SFHBWS ?? ""),
-                    new OracleParameter(":blxz00", (object)(blxz00.Substring(0, 1).ToString() + "%"))
+                    new OracleParameter(":blxz00", (object)(blxz00.Substring(0, 1) + "%"))
                 };
 
                 ds = OracleDataAccess.ExecuteDataSet(sql, parameters);

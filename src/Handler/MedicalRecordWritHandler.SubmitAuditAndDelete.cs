@@ -1111,7 +1111,7 @@ namespace Medical.Common.Handler
                         entry.WSHBID = wshbid.ToString();
                         entry.HBWSMC = hbwsmc;
 
-                        OracleDataAccess.ExecuteNoneQuery(sql2.ToString(), paras);
+                        OracleDataAccess.ExecuteNoneQuery(sql2, paras);
                     }
                 }
             }

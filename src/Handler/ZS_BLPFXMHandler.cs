@@ -170,7 +170,7 @@ namespace Medical.Common.Handler
             {
                 // The parent prefix is taken as len - 2 characters, e.g. level 3 compares the
                 // first 4 characters of a 6-character code with fatherNumber.
-                sql += " and substr(a.XMBH00,0," + (Convert.ToInt32(len) - 2) + ")='" + EscapeSql(fatherNumber) + "'";
+                sql += " and substr(a.XMBH00,0," + (len - 2) + ")='" + EscapeSql(fatherNumber) + "'";
             }
 
             sql += " and a.YYBH00='" + hospitalNum + "' order by a.SORTID,a.PXID00,a.XMBH00";

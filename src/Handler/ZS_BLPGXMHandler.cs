@@ -168,7 +168,7 @@ namespace Medical.Common.Handler
                          "b.XMLX00 ZKXMLX,b.SFZDJC from ZS_BLPGXM a left join ZS_ZKXM00 b on a.ZKXMBH=b.XMBH00 where length(a.xmbh00)=" + number;
             if (fatherNumber != "")
             {
-                sql = sql + " and substr(a.XMBH00,0,"+(Convert.ToInt32(number) - 2).ToString()+")=to_number(:FATHER)";
+                sql = sql + " and substr(a.XMBH00,0,"+(number - 2).ToString()+")=to_number(:FATHER)";
                 paras.Add(new OracleParameter(":FATHER", (object)fatherNumber ?? DBNull.Value));
             }
             sql = sql + " and a.YYBH00=:YYBH00 order by a.SORTID,a.PXID00,a.XMBH00";
