@@ -2719,7 +2719,7 @@ namespace Medical.Common.Handler
                       blnIsXjs = false;
                       // A flaw is raised unless the writer or one of the two auditors has level 3
                       // or above.
-                      if (writ.WriteDoctorLevel < 3 && writ.Auditing2DoctorLevel < 3 && writ.Auditing3DoctorLevel < 3)
+                      if (writ.WriteDoctorLevel < DoctorLevel.SUBCHIEF_DOCTOR && writ.Auditing2DoctorLevel < DoctorLevel.SUBCHIEF_DOCTOR && writ.Auditing3DoctorLevel < DoctorLevel.SUBCHIEF_DOCTOR)
                       {
                           blnIsXjs = true;
                       }

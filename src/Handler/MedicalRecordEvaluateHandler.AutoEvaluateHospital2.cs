@@ -3628,9 +3628,9 @@ namespace Medical.Common.Handler
                         fFlag = false;
                         // A flaw is raised when neither the writer nor either auditor reaches
                         // level 3.
-                        if (writMedicalRecord.WriteDoctorLevel < 3
-                            && writMedicalRecord.Auditing2DoctorLevel < 3
-                            && writMedicalRecord.Auditing3DoctorLevel < 3)
+                        if (writMedicalRecord.WriteDoctorLevel < DoctorLevel.SUBCHIEF_DOCTOR
+                            && writMedicalRecord.Auditing2DoctorLevel < DoctorLevel.SUBCHIEF_DOCTOR
+                            && writMedicalRecord.Auditing3DoctorLevel < DoctorLevel.SUBCHIEF_DOCTOR)
                         {
                             fFlag = true;
                         }

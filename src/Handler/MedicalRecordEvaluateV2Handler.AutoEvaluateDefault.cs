@@ -2964,7 +2964,7 @@ namespace Medical.Common.Handler
                         blnFlag6 = false;
                         // A flaw is raised only when writer, second auditor and third auditor are
                         // all below level 3.
-                        if (writ2.WriteDoctorLevel < 3 && writ2.Auditing2DoctorLevel < 3 && writ2.Auditing3DoctorLevel < 3)
+                        if (writ2.WriteDoctorLevel < DoctorLevel.SUBCHIEF_DOCTOR && writ2.Auditing2DoctorLevel < DoctorLevel.SUBCHIEF_DOCTOR && writ2.Auditing3DoctorLevel < DoctorLevel.SUBCHIEF_DOCTOR)
                         {
                             blnFlag6 = true;
                         }

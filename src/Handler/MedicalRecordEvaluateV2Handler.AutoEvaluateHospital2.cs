@@ -3122,7 +3122,7 @@ namespace Medical.Common.Handler
                         blnCheck = false;
                         // The record fails only when the writer and both auditors are all below
                         // level 3. One signature of level 3 or more is enough.
-                        if (checkWrit.WriteDoctorLevel < 3 && checkWrit.Auditing2DoctorLevel < 3 && checkWrit.Auditing3DoctorLevel < 3)
+                        if (checkWrit.WriteDoctorLevel < DoctorLevel.SUBCHIEF_DOCTOR && checkWrit.Auditing2DoctorLevel < DoctorLevel.SUBCHIEF_DOCTOR && checkWrit.Auditing3DoctorLevel < DoctorLevel.SUBCHIEF_DOCTOR)
                         {
                             blnCheck = true;
                         }

@@ -1500,7 +1500,7 @@ namespace Medical.Common.Handler
                     {
                         yltime = itemCode;
                     }
-                    else if (list.Count == 1 && (itemCode == "21" || itemCode == "22" || itemCode == "23" || itemCode == "24" || itemCode == "31" || itemCode == "33" || itemCode == "41" || itemCode == "43" || itemCode == "4X" || itemCode == "4W"))
+                    else if (list.Count == 1 && (itemCode == MedicalRecordItemCode.入院记录 || itemCode == MedicalRecordItemCode.再次入院记录 || itemCode == MedicalRecordItemCode.二十四小时内入出院记录 || itemCode == MedicalRecordItemCode.二十四小时内入院死亡记录 || itemCode == MedicalRecordItemCode.首次病程记录 || itemCode == MedicalRecordItemCode.上级医师查房记录 || itemCode == MedicalRecordItemCode.死亡记录 || itemCode == MedicalRecordItemCode.出院记录 || itemCode == MedicalRecordItemCode.严重精神障碍患者出院信息单 || itemCode == MedicalRecordItemCode.严重精神障碍患者报告卡))
                     {
                         remindId = list[0].Id;
                         yldet = list[0].DrivenEvent;
