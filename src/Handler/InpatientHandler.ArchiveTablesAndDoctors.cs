@@ -254,27 +254,24 @@ namespace Medical.Common.Handler
                 sql.Append("");
                 if (!string.IsNullOrEmpty(selecttext) && !string.IsNullOrEmpty(txtValue))
                 {
+                    // The search above has already bound :TXTVALUE for every choice but 经治医生.
                     switch (selecttext)
                     {
                         case "住院号":
                             sql.Append(" and ZYH000 like :TXTVALUE || '%'");
-                            if (!parms.Exists(p => p.ParameterName == ":TXTVALUE")) parms.Add(new OracleParameter(":TXTVALUE", txtValue));
                             break;
                         case "病案号":
                             sql.Append(" and MRN000 like :TXTVALUE || '%'");
-                            if (!parms.Exists(p => p.ParameterName == ":TXTVALUE")) parms.Add(new OracleParameter(":TXTVALUE", txtValue));
                             break;
                         case "姓名":
                             sql.Append(" and XM0000 like '%' || :TXTVALUE || '%'");
-                            if (!parms.Exists(p => p.ParameterName == ":TXTVALUE")) parms.Add(new OracleParameter(":TXTVALUE", txtValue));
                             break;
                         case "床号":
                             sql.Append(" and RYCWH0 like '%' || :TXTVALUE || '%'");
-                            if (!parms.Exists(p => p.ParameterName == ":TXTVALUE")) parms.Add(new OracleParameter(":TXTVALUE", txtValue));
                             break;
                         case "经治医生":
                             sql.Append(" and SXYSXM like '%' || :TXTVALUE || '%'");
-                            if (!parms.Exists(p => p.ParameterName == ":TXTVALUE")) parms.Add(new OracleParameter(":TXTVALUE", txtValue));
+                            parms.Add(new OracleParameter(":TXTVALUE", txtValue));
                             break;
                     }
                 }

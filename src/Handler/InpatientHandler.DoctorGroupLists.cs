@@ -495,7 +495,7 @@ namespace Medical.Common.Handler
                     curInpatient.Sfljbr = Convert.ToString(row["SFLJBR"]);
                     // DQLJID counts as a clinical-pathway flag only when it is not the string "0".
                     // A null DQLJID sets BlnClinicalPath to false.
-                    if(row["DQLJID"]!= null && row["DQLJID"] != DBNull.Value && Convert.ToString(row["DQLJID"]) != "0")
+                    if(row["DQLJID"] != DBNull.Value && Convert.ToString(row["DQLJID"]) != "0")
                     {
                         curInpatient.BlnClinicalPath = true;
                     }
