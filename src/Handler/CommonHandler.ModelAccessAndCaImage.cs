@@ -589,12 +589,12 @@ namespace Medical.Common.Handler
             {
                 MemoryStream ms = new MemoryStream();
                 bmp.Save(ms, ImageFormat.Jpeg);//注意，此句最佳
-                byte[] test = new byte[ms.Length];
+                byte[] bytes = new byte[ms.Length];
                 ms.Position = 0;
-                ms.Read(test, 0, (int)ms.Length);
+                ms.Read(bytes, 0, (int)ms.Length);
                 ms.Close();
                 bmp.Dispose();
-                base64 = Convert.ToBase64String(test);
+                base64 = Convert.ToBase64String(bytes);
             }
             return base64;
         }

@@ -33,7 +33,7 @@ namespace Medical.Common.Handler
         public static void GetTreeNode(int Type, string lbid00, string lbbh00, string idField, string sortField, ContextMenuStrip notLeafMenu, ContextMenuStrip leafMenu, ref TreeNode root, int lbgs00, string search, string searchMethod)
         {
             int i;
-            int num5;
+            int j;
             StringBuilder builder = new StringBuilder();
             DataSet set = null;
             if (Type == 1)
@@ -139,8 +139,8 @@ namespace Medical.Common.Handler
                     DataRowCollection rows = set.Tables[0].Rows;
                     DataRow row = null;
                     int count = rows.Count;
-                    string str = "";
-                    string str2 = "";
+                    string code = "";
+                    string name = "";
                     string key = "";
                     Dictionary<int, TreeNode> dictionary = new Dictionary<int, TreeNode>();
                     for (i = 0; i < count; i++)
@@ -149,13 +149,13 @@ namespace Medical.Common.Handler
                         // Node.Name holds the id and Tag holds the category code. For a category,
                         // Tag is later extended to "LBBH00,DZBLBH,zsklb0" so that a later load of
                         // its children can rebuild the query.
-                        str = Convert.ToString(row["LBBH00"]).Trim();
-                        str2 = Convert.ToString(row["mc0000"]).Trim();
+                        code = Convert.ToString(row["LBBH00"]).Trim();
+                        name = Convert.ToString(row["mc0000"]).Trim();
                         key = Convert.ToString(row["id0000"]).Trim();
                         TreeNode node = new TreeNode();
-                        node.Text = str2;
+                        node.Text = name;
                         node.Name = key;
-                        node.Tag = str;
+                        node.Tag = code;
                         // A row whose lb0000 is not "1" is a category. The empty child makes the
                         // tree show an expander before the real children are loaded.
                         if (Convert.ToString(row["lb0000"]).Trim() != "1")
@@ -192,10 +192,10 @@ namespace Medical.Common.Handler
                         TreeNode node2 = null;
                         dictionary.TryGetValue(i, out node2);
                         TreeNode node3 = null;
-                        for (num5 = i - 1; num5 >= 0; num5--)
+                        for (j = i - 1; j >= 0; j--)
                         {
                             node3 = null;
-                            dictionary.TryGetValue(num5, out node3);
+                            dictionary.TryGetValue(j, out node3);
                             if (node2.Name.StartsWith(node3.Name))
                             {
                                 node3.Nodes.Add(node2);
@@ -279,7 +279,7 @@ namespace Medical.Common.Handler
         public static void GetTemplateTreeNode(string mbgs00, string BLXZ00, string DZBLBH, string MBLBBH, ContextMenuStrip notLeafMenu, ContextMenuStrip leafMenu, bool isSHZT, ref TreeNode root)
         {
             int i;
-            int num4;
+            int j;
             StringBuilder builder = new StringBuilder();
             DataSet set = null;
             builder.Append("select * from V_ALLTEMPLATEVIEW t where 1=1 ");
@@ -324,20 +324,20 @@ namespace Medical.Common.Handler
                     DataRowCollection rows = set.Tables[0].Rows;
                     DataRow row = null;
                     int count = rows.Count;
-                    string str = "";
-                    string str2 = "";
+                    string code = "";
+                    string name = "";
                     string key = "";
                     Dictionary<int, TreeNode> dictionary = new Dictionary<int, TreeNode>();
                     for (i = 0; i < count; i++)
                     {
                         row = rows[i];
-                        str = Convert.ToString(row["MBLBBH"]).Trim();
-                        str2 = Convert.ToString(row["MC0000"]).Trim();
+                        code = Convert.ToString(row["MBLBBH"]).Trim();
+                        name = Convert.ToString(row["MC0000"]).Trim();
                         key = Convert.ToString(row["ID0000"]).Trim();
                         TreeNode node = new TreeNode();
-                        node.Text = str2;
+                        node.Text = name;
                         node.Name = key;
-                        node.Tag = str;
+                        node.Tag = code;
                         // A category gets a placeholder child so that it shows an expander.
                         if (Convert.ToString(row["LB0000"]).Trim() != "1")
                         {
@@ -375,10 +375,10 @@ namespace Medical.Common.Handler
                     {
                         TreeNode node2 = null;
                         dictionary.TryGetValue(i, out node2);
-                        for (num4 = i - 1; num4 >= 0; num4--)
+                        for (j = i - 1; j >= 0; j--)
                         {
                             TreeNode node3 = null;
-                            dictionary.TryGetValue(num4, out node3);
+                            dictionary.TryGetValue(j, out node3);
                             if (node2.Name.StartsWith(node3.Name) && (node3.Tag.GetType() != typeof(MedicalRecordTemplateEntity)))
                             {
                                 node3.Nodes.Add(node2);
@@ -448,7 +448,7 @@ namespace Medical.Common.Handler
         public static void GetTemplateTreeNode_NoMbnr(string mbgs00, string BLXZ00, string DZBLBH, string MBLBBH, ContextMenuStrip notLeafMenu, ContextMenuStrip leafMenu, bool isSHZT, ref TreeNode root)
         {
             int i;
-            int num4;
+            int j;
             StringBuilder builder = new StringBuilder();
             DataSet set = null;
             builder.Append("select * from V_ALLTEMPLATEVIEW t where 1=1 ");
@@ -490,20 +490,20 @@ namespace Medical.Common.Handler
                     DataRowCollection rows = set.Tables[0].Rows;
                     DataRow row = null;
                     int count = rows.Count;
-                    string str = "";
-                    string str2 = "";
+                    string code = "";
+                    string name = "";
                     string key = "";
                     Dictionary<int, TreeNode> dictionary = new Dictionary<int, TreeNode>();
                     for (i = 0; i < count; i++)
                     {
                         row = rows[i];
-                        str = Convert.ToString(row["MBLBBH"]).Trim();
-                        str2 = Convert.ToString(row["MC0000"]).Trim();
+                        code = Convert.ToString(row["MBLBBH"]).Trim();
+                        name = Convert.ToString(row["MC0000"]).Trim();
                         key = Convert.ToString(row["ID0000"]).Trim();
                         TreeNode node = new TreeNode();
-                        node.Text = str2;
+                        node.Text = name;
                         node.Name = key;
-                        node.Tag = str;
+                        node.Tag = code;
                         if (Convert.ToString(row["LB0000"]).Trim() != "1")
                         {
                             node.Nodes.Add(new TreeNode());
@@ -532,10 +532,10 @@ namespace Medical.Common.Handler
                     {
                         TreeNode node2 = null;
                         dictionary.TryGetValue(i, out node2);
-                        for (num4 = i - 1; num4 >= 0; num4--)
+                        for (j = i - 1; j >= 0; j--)
                         {
                             TreeNode node3 = null;
-                            dictionary.TryGetValue(num4, out node3);
+                            dictionary.TryGetValue(j, out node3);
                             // Template entities are never used as parents. Only rows that still
                             // carry a code string can take children.
                             if (node2.Name.StartsWith(node3.Name) && (node3.Tag.GetType() != typeof(MedicalRecordTemplateEntity)))
@@ -603,7 +603,7 @@ namespace Medical.Common.Handler
         public static void GetTemplateTreeNode(string mbgs00, string BLXZ00, string DZBLBH, string MBLBBH, System.Windows.Forms.ContextMenu notLeafMenu, System.Windows.Forms.ContextMenu leafMenu, bool isSHZT, ref Node root)
         {
             int i;
-            int num4;
+            int j;
             StringBuilder builder = new StringBuilder();
             DataSet set = null;
             builder.Append("select * from V_ALLTEMPLATEVIEW t where 1=1 ");
@@ -641,20 +641,20 @@ namespace Medical.Common.Handler
                     DataRowCollection rows = set.Tables[0].Rows;
                     DataRow row = null;
                     int count = rows.Count;
-                    string str = "";
-                    string str2 = "";
-                    string str3 = "";
+                    string code = "";
+                    string name = "";
+                    string key = "";
                     Dictionary<int, Node> dictionary = new Dictionary<int, Node>();
                     for (i = 0; i < count; i++)
                     {
                         row = rows[i];
-                        str = Convert.ToString(row["MBLBBH"]).Trim();
-                        str2 = Convert.ToString(row["MC0000"]).Trim();
-                        str3 = Convert.ToString(row["ID0000"]).Trim();
+                        code = Convert.ToString(row["MBLBBH"]).Trim();
+                        name = Convert.ToString(row["MC0000"]).Trim();
+                        key = Convert.ToString(row["ID0000"]).Trim();
                         Node node = new Node();
-                        node.Text = str2;
-                        node.Name = str3;
-                        node.Tag = str;
+                        node.Text = name;
+                        node.Name = key;
+                        node.Tag = code;
                         if (Convert.ToString(row["LB0000"]).Trim() != "1")
                         {
                             node.Nodes.Add(new Node());
@@ -689,10 +689,10 @@ namespace Medical.Common.Handler
                     {
                         Node node2 = null;
                         dictionary.TryGetValue(i, out node2);
-                        for (num4 = i - 1; num4 >= 0; num4--)
+                        for (j = i - 1; j >= 0; j--)
                         {
                             Node node3 = null;
-                            dictionary.TryGetValue(num4, out node3);
+                            dictionary.TryGetValue(j, out node3);
                             if (node2.Name.StartsWith(node3.Name) && (node3.Tag.GetType() != typeof(MedicalRecordTemplateEntity)))
                             {
                                 node3.Nodes.Add(node2);
