@@ -41,7 +41,7 @@ namespace Medical.Common.Handler
           bool blnIsDie = false;
           bool blnIsXjs = false;
           bool blnIsFound = false;
-          bool blnAuditFwrs = false;//质控时限是否以创建时间计算，否则以提交时间计算
+          bool blnSaveToSubmit = false;//质控时限是否以创建时间计算，否则以提交时间计算
 
           InpatientHandler inpatientHand = new InpatientHandler();
           MedicalRecordHandler recordHand = new MedicalRecordHandler();
@@ -106,7 +106,7 @@ namespace Medical.Common.Handler
               {
                   if (SystemUtil.SystemParameters["ZS_BLBCHSFZJXCJK"].Trim().ToLower() == "y")
                   {
-                      blnAuditFwrs = true;
+                      blnSaveToSubmit = true;
                   }
               }
               illnessList = GetIllnessStateList(inHospitalId, dtBegin, dtEnd);
@@ -416,10 +416,10 @@ namespace Medical.Common.Handler
                       {
                           dtXJSJ = CommonHandler.GetDateTime(writ.CreateDate, writ.CreateTime);
                           dtSWSJ = CommonHandler.GetDateTime(writ.SubmitDate, writ.SubmitTime);
-                          // blnAuditFwrs chooses whether deadlines measure creation time or
+                          // blnSaveToSubmit chooses whether deadlines measure creation time or
                           // submission time. The same switch is applied in every timeliness check
                           // below.
-                          if (blnAuditFwrs) dtT = dtXJSJ;
+                          if (blnSaveToSubmit) dtT = dtXJSJ;
                           else dtT = dtSWSJ;
                           if (DateTime.Compare(dtBegin.AddHours(24), dtT) < 0)
                           {
@@ -428,7 +428,7 @@ namespace Medical.Common.Handler
                               flaw.StartTime = dtBegin.ToString("HH:mm:ss");
                               flaw.EndDate = dtBegin.AddHours(24).ToString("yyyyMMdd");
                               flaw.EndTime = dtBegin.AddHours(24).ToString("HH:mm:ss");
-                              flaw.Tip = GetFlawTip(writ.WritName, DateTime.MaxValue, dtXJSJ, dtSWSJ, blnAuditFwrs);
+                              flaw.Tip = GetFlawTip(writ.WritName, DateTime.MaxValue, dtXJSJ, dtSWSJ, blnSaveToSubmit);
                               flaw.WritId = writ.WritId;
                               // A submit time of DateTime.MaxValue, or one dated on the default
                               // marker day, means the record was never submitted. The flaw text
@@ -983,7 +983,7 @@ namespace Medical.Common.Handler
                       {
                           dtXJSJ = CommonHandler.GetDateTime(writ.CreateDate, writ.CreateTime);
                           dtSWSJ = CommonHandler.GetDateTime(writ.SubmitDate, writ.SubmitTime);
-                          if (blnAuditFwrs) dtT = dtXJSJ;
+                          if (blnSaveToSubmit) dtT = dtXJSJ;
                           else dtT = dtSWSJ;
                           // The first course record must be created or submitted within 8 hours of
                           // admission.
@@ -994,7 +994,7 @@ namespace Medical.Common.Handler
                               flaw.StartTime = dtBegin.ToString("HH:mm:ss");
                               flaw.EndDate = dtBegin.AddHours(8).ToString("yyyyMMdd");
                               flaw.EndTime = dtBegin.AddHours(8).ToString("HH:mm:ss");
-                              flaw.Tip = GetFlawTip(writ.WritName, DateTime.MaxValue, dtXJSJ, dtSWSJ, blnAuditFwrs);
+                              flaw.Tip = GetFlawTip(writ.WritName, DateTime.MaxValue, dtXJSJ, dtSWSJ, blnSaveToSubmit);
                               flaw.WritId = writ.WritId;
                               if (dtSWSJ == DateTime.MaxValue || dtSWSJ.ToString("yyyyMMdd") == sDefaultTime2400) flaw.Content += sCreated;
                               else flaw.Content += sNoCommit24;
@@ -1138,7 +1138,7 @@ namespace Medical.Common.Handler
                       blnIsXjs = false;
                       // The open-stay flag and the timing switch go along with each window, so
                       // CheckIfFinishWrit judges the window with them.
-                      flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.病程记录, dtBegin.Date.AddDays(i - 1), dtBegin.Date.AddDays(i), flowList, "缺入院第" + i.ToString() + "天病程记录", inHospitalId, itemCheck);
+                      flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.病程记录, dtBegin.Date.AddDays(i - 1), dtBegin.Date.AddDays(i), flowList, "缺入院第" + i.ToString() + "天病程记录", inHospitalId, itemCheck);
                       if (flaw != null)
                       {
                           iFlaws++;
@@ -1223,7 +1223,7 @@ namespace Medical.Common.Handler
                       while (dtPeriodStart.AddDays(iInterval) <= illnessList[i].DtEndDate)
                       {
                           blnIsXjs = false;
-                          flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.病程记录, dtPeriodStart, dtPeriodStart.AddDays(iInterval), flowList, s + "自" + dtPeriodStart.ToString("yyyy年MM月dd日") + "起" + iInterval.ToString() + "天内无病程记录", inHospitalId, itemCheck);
+                          flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.病程记录, dtPeriodStart, dtPeriodStart.AddDays(iInterval), flowList, s + "自" + dtPeriodStart.ToString("yyyy年MM月dd日") + "起" + iInterval.ToString() + "天内无病程记录", inHospitalId, itemCheck);
                           if (flaw != null)
                           {
                               iFlaws++;
@@ -1261,7 +1261,7 @@ namespace Medical.Common.Handler
                       blnIsXjs = false;
                       // Every missing consultation record also goes into the missing-record
                       // summary 0343.
-                      flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.会诊意见记录, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "已行会诊缺会诊意见记录单", inHospitalId, itemCheck);
+                      flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.会诊意见记录, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "已行会诊缺会诊意见记录单", inHospitalId, itemCheck);
                       if (flaw != null)
                       {
                           iFlaws++;
@@ -1277,7 +1277,7 @@ namespace Medical.Common.Handler
                               {
                                   dtXJSJ = CommonHandler.GetDateTime(entity.CreateDate, entity.CreateTime);
                                   dtSWSJ = CommonHandler.GetDateTime(entity.SubmitDate, entity.SubmitTime);
-                                  if (blnAuditFwrs) dtT = dtXJSJ;
+                                  if (blnSaveToSubmit) dtT = dtXJSJ;
                                   else dtT = dtSWSJ;
                                   // Late means the record falls inside this consultation's window
                                   // but more than 48 hours after the request. Every matching
@@ -1334,8 +1334,8 @@ namespace Medical.Common.Handler
                           dtLastOutTime = CommonHandler.GetDateTime(flowList[i - 1].OutDate, flowList[i - 1].OutTime);
                           dtPeriodStart = CommonHandler.GetDateTime(flowList[i].InDate, flowList[i].InTime);
                           dtPeriodEnd = CommonHandler.GetDateTime(flowList[i].OutDate, flowList[i].OutTime);
-                          flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.转出记录, dtLastInTime, dtLastOutTime, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的转科缺转出记录", inHospitalId, itemCheck);
-                          flaw2 = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.转入记录, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的转科缺转入记录", inHospitalId, itemCheck);
+                          flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.转出记录, dtLastInTime, dtLastOutTime, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的转科缺转出记录", inHospitalId, itemCheck);
+                          flaw2 = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.转入记录, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的转科缺转入记录", inHospitalId, itemCheck);
                           if (flaw != null || flaw2 != null)
                           {
                               if (flaw != null && flaw2 != null)
@@ -1382,7 +1382,7 @@ namespace Medical.Common.Handler
                                       {
                                           dtXJSJ = CommonHandler.GetDateTime(entity.CreateDate, entity.CreateTime);
                                           dtSWSJ = CommonHandler.GetDateTime(entity.SubmitDate, entity.SubmitTime);
-                                          if (blnAuditFwrs) dtT = dtXJSJ;
+                                          if (blnSaveToSubmit) dtT = dtXJSJ;
                                           else dtT = dtSWSJ;
                                           if (DateTime.Compare(dtPeriodStart, dtT) <= 0 && DateTime.Compare(dtPeriodEnd, dtT) > 0 && DateTime.Compare(dtPeriodStart.AddHours(8), dtT) < 0)
                                           {
@@ -1421,12 +1421,12 @@ namespace Medical.Common.Handler
                   {
                       blnIsXjs = false;
                       sTmp = "自" + dtPeriodStart.ToString("yyyy年MM月dd日") + "起30天内缺阶段小结";
-                      flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.阶段小结, dtPeriodStart, dtPeriodStart.AddDays(30), flowList, sTmp, inHospitalId, itemCheck);
+                      flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.阶段小结, dtPeriodStart, dtPeriodStart.AddDays(30), flowList, sTmp, inHospitalId, itemCheck);
                       // The chain stops at the first record kind found in the block.
-                      if (flaw != null) flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.转出记录, dtPeriodStart, dtPeriodStart.AddDays(30), flowList, sTmp, inHospitalId, itemCheck);
-                      if (flaw != null) flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.转入记录, dtPeriodStart, dtPeriodStart.AddDays(30), flowList, sTmp, inHospitalId, itemCheck);
-                      if (flaw != null) flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.交班记录, dtPeriodStart, dtPeriodStart.AddDays(30), flowList, sTmp, inHospitalId, itemCheck);
-                      if (flaw != null) flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.接班记录, dtPeriodStart, dtPeriodStart.AddDays(30), flowList, sTmp, inHospitalId, itemCheck);
+                      if (flaw != null) flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.转出记录, dtPeriodStart, dtPeriodStart.AddDays(30), flowList, sTmp, inHospitalId, itemCheck);
+                      if (flaw != null) flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.转入记录, dtPeriodStart, dtPeriodStart.AddDays(30), flowList, sTmp, inHospitalId, itemCheck);
+                      if (flaw != null) flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.交班记录, dtPeriodStart, dtPeriodStart.AddDays(30), flowList, sTmp, inHospitalId, itemCheck);
+                      if (flaw != null) flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.接班记录, dtPeriodStart, dtPeriodStart.AddDays(30), flowList, sTmp, inHospitalId, itemCheck);
                       if (flaw != null)
                       {
                           iFlaws++;
@@ -1462,8 +1462,8 @@ namespace Medical.Common.Handler
                           dtLastOutTime = CommonHandler.GetDateTime(flowList[i - 1].OutDate, flowList[i - 1].OutTime);
                           dtPeriodStart = CommonHandler.GetDateTime(flowList[i].InDate, flowList[i].InTime);
                           dtPeriodEnd = CommonHandler.GetDateTime(flowList[i].OutDate, flowList[i].OutTime);
-                          flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.交班记录, dtLastInTime, dtLastOutTime, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的转组缺交班记录", inHospitalId, itemCheck);
-                          flaw2 = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.接班记录, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的转组缺接班记录", inHospitalId, itemCheck);
+                          flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.交班记录, dtLastInTime, dtLastOutTime, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的转组缺交班记录", inHospitalId, itemCheck);
+                          flaw2 = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.接班记录, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的转组缺接班记录", inHospitalId, itemCheck);
                           if (flaw != null || flaw2 != null)
                           {
                               // Counted once per group change, so the deduction does not double
@@ -1500,7 +1500,7 @@ namespace Medical.Common.Handler
                                       {
                                           dtXJSJ = CommonHandler.GetDateTime(entity.CreateDate, entity.CreateTime);
                                           dtSWSJ = CommonHandler.GetDateTime(entity.SubmitDate, entity.SubmitTime);
-                                          if (blnAuditFwrs) dtT = dtXJSJ;
+                                          if (blnSaveToSubmit) dtT = dtXJSJ;
                                           else dtT = dtSWSJ;
                                           if (DateTime.Compare(dtPeriodStart, dtT) <= 0 && DateTime.Compare(dtPeriodEnd, dtT) > 0 && DateTime.Compare(dtPeriodStart.AddHours(8), dtT) < 0)
                                           {
@@ -1544,7 +1544,7 @@ namespace Medical.Common.Handler
                       blnIsXjs = false;
                       // The window is the whole calendar day before the discharge day, from
                       // midnight to midnight.
-                      flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.病程记录, dtEnd.Date.AddDays(-1), dtEnd.Date, flowList, "缺出院(" + dtEnd.Date.ToString("yyyy年MM月dd日") + ")前一天病程记录", inHospitalId, itemCheck);
+                      flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.病程记录, dtEnd.Date.AddDays(-1), dtEnd.Date, flowList, "缺出院(" + dtEnd.Date.ToString("yyyy年MM月dd日") + ")前一天病程记录", inHospitalId, itemCheck);
                       if (flaw != null)
                       {
                           flawList.Add(flaw);
@@ -1563,7 +1563,7 @@ namespace Medical.Common.Handler
                   {
                       blnIsXjs = false;
                       // Same check, but the window widens to also cover the discharge day itself.
-                      flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.病程记录, dtEnd.Date.AddDays(-1), dtEnd.Date.AddDays(1), flowList, "缺出院(" + dtEnd.Date.ToString("yyyy年MM月dd日") + ")前一天或当天病程记录", inHospitalId, itemCheck);
+                      flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.病程记录, dtEnd.Date.AddDays(-1), dtEnd.Date.AddDays(1), flowList, "缺出院(" + dtEnd.Date.ToString("yyyy年MM月dd日") + ")前一天或当天病程记录", inHospitalId, itemCheck);
                       if (flaw != null)
                       {
                           flawList.Add(flaw);
@@ -1624,7 +1624,7 @@ namespace Medical.Common.Handler
                   {
                       dtXJSJ = CommonHandler.GetDateTime(writ.CreateDate, writ.CreateTime);
                       dtSWSJ = CommonHandler.GetDateTime(writ.SubmitDate, writ.SubmitTime);
-                      if (blnAuditFwrs) dtT = dtXJSJ;
+                      if (blnSaveToSubmit) dtT = dtXJSJ;
                       else dtT = dtSWSJ;
                       // The discussion record must be created or submitted within 7 days of death.
                       if (DateTime.Compare(dtDeathTime.AddDays(7), dtT) < 0)
@@ -1634,7 +1634,7 @@ namespace Medical.Common.Handler
                           flaw.StartTime = dtDeathTime.ToString("HH:mm:ss");
                           flaw.EndDate = dtDeathTime.AddDays(7).ToString("yyyyMMdd");
                           flaw.EndTime = dtDeathTime.AddDays(7).ToString("HH:mm:ss");
-                          flaw.Tip = GetFlawTip(writ.WritName, DateTime.MaxValue, dtXJSJ, dtSWSJ, blnAuditFwrs);
+                          flaw.Tip = GetFlawTip(writ.WritName, DateTime.MaxValue, dtXJSJ, dtSWSJ, blnSaveToSubmit);
                           flaw.WritId = writ.WritId;
                           if (dtSWSJ == DateTime.MaxValue || dtSWSJ.ToString("yyyyMMdd") == sDefaultTime2400) flaw.Content += sCreated;
                           else flaw.Content += sNoCommit24;
@@ -1753,7 +1753,7 @@ namespace Medical.Common.Handler
                   if (itemCheck != null)
                   {
                       // The rescue record must fall between admission and death.
-                      flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.抢救记录, dtBegin, dtDeathTime, flowList, dtDeathTime.ToString("yyyy年MM月dd日") + "死亡病历缺死亡前抢救记录", inHospitalId, itemCheck);
+                      flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.抢救记录, dtBegin, dtDeathTime, flowList, dtDeathTime.ToString("yyyy年MM月dd日") + "死亡病历缺死亡前抢救记录", inHospitalId, itemCheck);
                       if (flaw != null)
                       {
                           flawList.Add(flaw);
@@ -1790,7 +1790,7 @@ namespace Medical.Common.Handler
                           dtPeriodEnd = dtPeriodStart;
                           dtPeriodStart = dtT;
                           blnIsXjs = false;
-                          flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.抢救记录, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "有抢救医嘱缺抢救记录", inHospitalId, itemCheck);
+                          flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.抢救记录, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "有抢救医嘱缺抢救记录", inHospitalId, itemCheck);
                           if (flaw != null)
                           {
                               iFlaws++;
@@ -1804,7 +1804,7 @@ namespace Medical.Common.Handler
                                   {
                                       dtXJSJ = CommonHandler.GetDateTime(entity.CreateDate, entity.CreateTime);
                                       dtSWSJ = CommonHandler.GetDateTime(entity.SubmitDate, entity.SubmitTime);
-                                      if (blnAuditFwrs) dtT = dtXJSJ;
+                                      if (blnSaveToSubmit) dtT = dtXJSJ;
                                       else dtT = dtSWSJ;
                                       // Late means the record falls in the window but more than 6
                                       // hours after the rescue.
@@ -1874,7 +1874,7 @@ namespace Medical.Common.Handler
                   {
                       blnIsXjs = false;
                       // Needs a senior round record within the first 48 hours after admission.
-                      flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.上级医师查房记录, dtBegin, dtBegin.AddHours(48), flowList, "患者住院48小时内无主治或上级医师首次查房记录", inHospitalId, itemCheck);
+                      flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.上级医师查房记录, dtBegin, dtBegin.AddHours(48), flowList, "患者住院48小时内无主治或上级医师首次查房记录", inHospitalId, itemCheck);
                       if (flaw != null)
                       {
                           flawList.Add(flaw);
@@ -1904,7 +1904,7 @@ namespace Medical.Common.Handler
                               while (dtPeriodStart.AddDays(7) <= illnessList[i].DtEndDate)
                               {
                                   blnIsXjs = false;
-                                  flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.上级医师查房记录 + "&&主任", dtPeriodStart, dtPeriodStart.AddDays(7), flowList, "自" + dtPeriodStart.ToString("yyyy年MM月dd日") + "起一周内无科主任或副主任以上医师查房记录", inHospitalId, itemCheck);
+                                  flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.上级医师查房记录 + "&&主任", dtPeriodStart, dtPeriodStart.AddDays(7), flowList, "自" + dtPeriodStart.ToString("yyyy年MM月dd日") + "起一周内无科主任或副主任以上医师查房记录", inHospitalId, itemCheck);
                                   if (flaw != null)
                                   {
                                       iFlaws++;
@@ -1935,7 +1935,7 @@ namespace Medical.Common.Handler
                           writ = entity;
                           dtXJSJ = CommonHandler.GetDateTime(writ.CreateDate, writ.CreateTime);
                           dtSWSJ = CommonHandler.GetDateTime(writ.SubmitDate, writ.SubmitTime);
-                          if (blnAuditFwrs) dtT = dtXJSJ;
+                          if (blnSaveToSubmit) dtT = dtXJSJ;
                           else dtT = dtSWSJ;
                           // A round record is judged only after its 72-hour signing window has
                           // closed. Writers of level 2 or above need no countersignature.
@@ -2002,7 +2002,7 @@ namespace Medical.Common.Handler
                               dtPeriodStart = dtPeriodEnd;
                               dtPeriodEnd = dtT;
                               blnIsXjs = false;
-                              flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.术前小结, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodEnd.ToString("yyyy年MM月dd日") + "的择期手术（" + sOperName + "）缺术前小结", inHospitalId, itemCheck);
+                              flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.术前小结, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodEnd.ToString("yyyy年MM月dd日") + "的择期手术（" + sOperName + "）缺术前小结", inHospitalId, itemCheck);
                               if (flaw != null)
                               {
                                   iFlaws++;
@@ -2102,7 +2102,7 @@ namespace Medical.Common.Handler
                               dtPeriodStart = dtPeriodEnd;
                               dtPeriodEnd = dtT;
                               blnIsXjs = false;
-                              flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.术前讨论记录, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodEnd.ToString("yyyy年MM月dd日") + "的手术（" + sOperName + "）缺术前讨论记录（中等以上手术）", inHospitalId, itemCheck);
+                              flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.术前讨论记录, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodEnd.ToString("yyyy年MM月dd日") + "的手术（" + sOperName + "）缺术前讨论记录（中等以上手术）", inHospitalId, itemCheck);
                               if (flaw != null)
                               {
                                   iFlaws++;
@@ -2199,7 +2199,7 @@ namespace Medical.Common.Handler
                               dtPeriodStart = dtT;
                               dtPeriodEnd = dtT;
                               blnIsXjs = false;
-                              flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.病程记录, dtPeriodStart.Date.AddDays(-1), dtPeriodStart, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的手术（" + sOperName + "）缺术前一天病程记录", inHospitalId, itemCheck);
+                              flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.病程记录, dtPeriodStart.Date.AddDays(-1), dtPeriodStart, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的手术（" + sOperName + "）缺术前一天病程记录", inHospitalId, itemCheck);
                               if (flaw != null)
                               {
                                   iFlaws++;
@@ -2238,7 +2238,7 @@ namespace Medical.Common.Handler
                               dtPeriodEnd = dtPeriodStart;
                               dtPeriodStart = dtT;
                               blnIsXjs = false;
-                              flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.麻醉记录, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的手术（" + sOperName + "）缺麻醉记录单", inHospitalId, itemCheck);
+                              flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.麻醉记录, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的手术（" + sOperName + "）缺麻醉记录单", inHospitalId, itemCheck);
                               if (flaw != null)
                               {
                                   iFlaws++;
@@ -2274,7 +2274,7 @@ namespace Medical.Common.Handler
                           dtPeriodEnd = dtPeriodStart;
                           dtPeriodStart = dtT;
                           blnIsXjs = false;
-                          flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.手术记录, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的手术（" + sOperName + "）缺手术记录", inHospitalId, itemCheck);
+                          flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.手术记录, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的手术（" + sOperName + "）缺手术记录", inHospitalId, itemCheck);
                           if (flaw != null)
                           {
                               iFlaws++;
@@ -2288,7 +2288,7 @@ namespace Medical.Common.Handler
                                   {
                                       dtXJSJ = CommonHandler.GetDateTime(entity.CreateDate, entity.CreateTime);
                                       dtSWSJ = CommonHandler.GetDateTime(entity.SubmitDate, entity.SubmitTime);
-                                      if (blnAuditFwrs) dtT = dtXJSJ;
+                                      if (blnSaveToSubmit) dtT = dtXJSJ;
                                       else dtT = dtSWSJ;
                                       // Late means the record falls inside the window but more
                                       // than 24 hours after surgery start.
@@ -2349,7 +2349,7 @@ namespace Medical.Common.Handler
                           dtPeriodEnd = dtPeriodStart;
                           dtPeriodStart = dtT;
                           blnIsXjs = false;
-                          flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.术后首次病程记录, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的手术（" + sOperName + "）缺术后首次病程记录", inHospitalId, itemCheck);
+                          flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.术后首次病程记录, dtPeriodStart, dtPeriodEnd, flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的手术（" + sOperName + "）缺术后首次病程记录", inHospitalId, itemCheck);
                           if (flaw != null)
                           {
                               iFlaws++;
@@ -2363,7 +2363,7 @@ namespace Medical.Common.Handler
                                   {
                                       dtXJSJ = CommonHandler.GetDateTime(entity.CreateDate, entity.CreateTime);
                                       dtSWSJ = CommonHandler.GetDateTime(entity.SubmitDate, entity.SubmitTime);
-                                      if (blnAuditFwrs) dtT = dtXJSJ;
+                                      if (blnSaveToSubmit) dtT = dtXJSJ;
                                       else dtT = dtSWSJ;
                                       // The record must be on the same calendar day as the surgery
                                       // start. Any other day in the window counts as late.
@@ -2429,7 +2429,7 @@ namespace Medical.Common.Handler
                                       break;
                                   }
                                   blnIsXjs = false;
-                                  flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.病程记录, dtPeriodStart.AddDays(iDay - 1), dtPeriodStart.AddDays(iDay), flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的手术（" + sOperName + "）缺术后第" + iDay.ToString() + "天病程记录", inHospitalId, itemCheck);
+                                  flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.病程记录, dtPeriodStart.AddDays(iDay - 1), dtPeriodStart.AddDays(iDay), flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的手术（" + sOperName + "）缺术后第" + iDay.ToString() + "天病程记录", inHospitalId, itemCheck);
                                   if (flaw != null)
                                   {
                                       iFlaws++;
@@ -2471,7 +2471,7 @@ namespace Medical.Common.Handler
                               if (DateTime.Compare(dtPeriodStart.AddDays(3), dtEnd) <= 0)
                               {
                                   blnIsXjs = false;
-                                  flaw = CheckIfFinishWrit(blnExpend, blnAuditFwrs, writList, MedicalRecordItemCode.上级医师查房记录, dtPeriodStart, dtPeriodStart.AddDays(3), flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的手术（" + sOperName + "）缺术后3天内上级医师查看病人的记录", inHospitalId, itemCheck);
+                                  flaw = CheckIfFinishWrit(blnExpend, blnSaveToSubmit, writList, MedicalRecordItemCode.上级医师查房记录, dtPeriodStart, dtPeriodStart.AddDays(3), flowList, dtPeriodStart.ToString("yyyy年MM月dd日") + "的手术（" + sOperName + "）缺术后3天内上级医师查看病人的记录", inHospitalId, itemCheck);
                                   if (flaw != null)
                                   {
                                       iFlaws++;
@@ -2508,7 +2508,7 @@ namespace Medical.Common.Handler
                               blnIsFound = true;
                               // With creation-time auditing, an existing record is enough.
                               // Otherwise the record must also have a real submit time.
-                              if (blnAuditFwrs)
+                              if (blnSaveToSubmit)
                               {
                                   blnIsXjs = true;
                               }
@@ -2526,7 +2526,7 @@ namespace Medical.Common.Handler
                           if (blnIsFound)
                           {
                               flaw.WritId = writFound.WritId;
-                              flaw.Tip = GetFlawTip(writFound.WritName, DateTime.MaxValue, dtXJSJ, dtSWSJ, blnAuditFwrs);
+                              flaw.Tip = GetFlawTip(writFound.WritName, DateTime.MaxValue, dtXJSJ, dtSWSJ, blnSaveToSubmit);
                               flaw.Content += sCreated;
                           }
                           else flaw.Content += sNotCreat;
@@ -2553,7 +2553,7 @@ namespace Medical.Common.Handler
                   {
                       dtXJSJ = CommonHandler.GetDateTime(writ.CreateDate, writ.CreateTime);
                       dtSWSJ = CommonHandler.GetDateTime(writ.SubmitDate, writ.SubmitTime);
-                      if (blnAuditFwrs) dtT = dtXJSJ;
+                      if (blnSaveToSubmit) dtT = dtXJSJ;
                       else dtT = dtSWSJ;
                       // The record must be created or submitted from the end up to 24 hours after
                       // it.
@@ -2570,7 +2570,7 @@ namespace Medical.Common.Handler
                           flaw.EndDate = dtEnd.AddHours(24).ToString("yyyyMMdd");
                           flaw.EndTime = dtEnd.AddHours(24).ToString("HH:mm:ss");
                           flaw.WritId = writ.WritId;
-                          flaw.Tip = GetFlawTip(writ.WritName, DateTime.MaxValue, dtXJSJ, dtSWSJ, blnAuditFwrs);
+                          flaw.Tip = GetFlawTip(writ.WritName, DateTime.MaxValue, dtXJSJ, dtSWSJ, blnSaveToSubmit);
                           if (dtSWSJ == DateTime.MaxValue || dtSWSJ.ToString("yyyyMMdd") == sDefaultTime2400) flaw.Content += sCreated;
                           else flaw.Content += sNoCommit24;
                           GetDutyDoctorGroupInFlaw(flowList, dtEnd, flaw);
@@ -2591,7 +2591,7 @@ namespace Medical.Common.Handler
                   {
                       dtXJSJ = CommonHandler.GetDateTime(writ.CreateDate, writ.CreateTime);
                       dtSWSJ = CommonHandler.GetDateTime(writ.SubmitDate, writ.SubmitTime);
-                      if (blnAuditFwrs) dtT = dtXJSJ;
+                      if (blnSaveToSubmit) dtT = dtXJSJ;
                       else dtT = dtSWSJ;
                       // A death record must fall from the end up to 6 hours after death.
                       blnIsXjs = false;
@@ -2607,7 +2607,7 @@ namespace Medical.Common.Handler
                           flaw.EndDate = dtDeathTime.AddHours(6).ToString("yyyyMMdd");
                           flaw.EndTime = dtDeathTime.AddHours(6).ToString("HH:mm:ss");
                           flaw.WritId = writ.WritId;
-                          flaw.Tip = GetFlawTip(writ.WritName, DateTime.MaxValue, dtXJSJ, dtSWSJ, blnAuditFwrs);
+                          flaw.Tip = GetFlawTip(writ.WritName, DateTime.MaxValue, dtXJSJ, dtSWSJ, blnSaveToSubmit);
                           if (dtSWSJ == DateTime.MaxValue || dtSWSJ.ToString("yyyyMMdd") == sDefaultTime2400) flaw.Content += sCreated;
                           else flaw.Content += sNoCommit24;
                           GetDutyDoctorGroupInFlaw(flowList, dtEnd, flaw);

@@ -72,7 +72,7 @@ namespace Medical.Common.Handler
             Boolean blnSectionInWrit = false;
             Boolean blnFlawExist = false;
             Boolean blnDueFlawExist = false;
-            Boolean blnKarata = false;
+            Boolean blnSaveToSubmit = false;
             Boolean blnLock = false;
             Boolean fFlag = false;
 
@@ -144,14 +144,14 @@ namespace Medical.Common.Handler
                 // and 0325 use this value as a minimum length of stay.
                 diedDays = outDateTime.Subtract(createDateTime).Days;
 
-                // blnKarata is true only when the parameter exists and reads "y" after trimming,
-                // in any case. When it is true, every timeliness check measures a record by its
-                // creation time. When it is false, the check uses the submit time.
+                // blnSaveToSubmit is true only when the parameter exists and reads "y" after
+                // trimming, in any case. When it is true, every timeliness check measures a record
+                // by its creation time. When it is false, the check uses the submit time.
                 if (SystemUtil.SystemParameters.ContainsKey("ZS_BLBCHSFZJXCJK"))
                 {
                     if (SystemUtil.SystemParameters["ZS_BLBCHSFZJXCJK"].Trim().ToLower()=="y")
                     {
-                        blnKarata = true;
+                        blnSaveToSubmit = true;
                     }
                 }
 
@@ -652,16 +652,16 @@ namespace Medical.Common.Handler
                                 writMedicalRecord.SubmitDate,
                                 writMedicalRecord.SubmitTime);
 
-                            // blnKarata chooses which time is judged against the deadline. The tip
-                            // still receives both the creation time and the submit time.
-                            if (blnKarata)
+                            // blnSaveToSubmit chooses which time is judged against the deadline. The
+                            // tip still receives both the creation time and the submit time.
+                            if (blnSaveToSubmit)
                                 createSubmitTime = submitCreateTime;
                             else
                                 createSubmitTime = submitSubmitTime;
 
                             // The flaw is raised when the judged time falls strictly after
                             // admission + 24 h. An unsubmitted writ has a submit time of MaxValue
-                            // and always fails when blnKarata is off.
+                            // and always fails when blnSaveToSubmit is off.
                             if (DateTime.Compare(createDateTime.AddHours(24), createSubmitTime) < 0)
                             {
                                 flaw = GetFlawEntityFromEvaluate(inHospitalId, qcItem, "");
@@ -670,7 +670,7 @@ namespace Medical.Common.Handler
                                 flaw.EndDate = createDateTime.AddHours(24).Date.ToString("yyyyMMdd");
                                 flaw.EndTime = createDateTime.AddHours(24).ToString("HH:mm:ss");
 
-                                flaw.Tip = GetFlawTip(writMedicalRecord.WritName, DateTime.MaxValue, submitCreateTime, submitSubmitTime, blnKarata);
+                                flaw.Tip = GetFlawTip(writMedicalRecord.WritName, DateTime.MaxValue, submitCreateTime, submitSubmitTime, blnSaveToSubmit);
 
                                 flaw.WritId = writMedicalRecord.WritId;
 
@@ -1356,13 +1356,13 @@ namespace Medical.Common.Handler
                                 writMedicalRecord.SubmitDate,
                                 writMedicalRecord.SubmitTime);
 
-                            if (blnKarata)
+                            if (blnSaveToSubmit)
                                 createSubmitTime = submitCreateTime;
                             else
                                 createSubmitTime = submitSubmitTime;
 
                             // The deadline is admission + 8 hours, judged by creation or submit
-                            // time according to blnKarata.
+                            // time according to blnSaveToSubmit.
                             if (DateTime.Compare(createDateTime.AddHours(8), createSubmitTime) < 0)
                             {
                                 flaw = GetFlawEntityFromEvaluate(inHospitalId, qcItem, "");
@@ -1371,7 +1371,7 @@ namespace Medical.Common.Handler
                                 flaw.EndDate = createDateTime.AddHours(8).Date.ToString("yyyyMMdd");
                                 flaw.EndTime = createDateTime.AddHours(8).ToString("HH:mm:ss");
 
-                                flaw.Tip = GetFlawTip(writMedicalRecord.WritName, DateTime.MaxValue, submitCreateTime, submitSubmitTime, blnKarata);
+                                flaw.Tip = GetFlawTip(writMedicalRecord.WritName, DateTime.MaxValue, submitCreateTime, submitSubmitTime, blnSaveToSubmit);
 
                                 flaw.WritId = writMedicalRecord.WritId;
 
@@ -1548,7 +1548,7 @@ namespace Medical.Common.Handler
                         // CheckIfFinishWrit returns null when the window holds a suitable record.
                         // Otherwise it returns a flaw that has not yet been added, and the caller
                         // counts it and adds it.
-                        flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.病程记录
+                        flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.病程记录
                             , createDateTime.Date.AddDays(i - 1), createDateTime.Date.AddDays(i), mrFlowList, strMessage, inHospitalId, qcItem);
                         if (flaw != null)
                         {
@@ -1643,7 +1643,7 @@ namespace Medical.Common.Handler
                             blnSectionInWrit = false;
                             blnFlawExist = false;
 
-                            flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.病程记录
+                            flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.病程记录
                             , startSTime, startSTime.AddDays(remainDays), mrFlowList
                             , strMessage + "自" + startSTime.ToString("yyyy年MM月dd日") + "起" + remainDays.ToString() + "天内无病程记录",
                             inHospitalId, qcItem);
@@ -1693,7 +1693,7 @@ namespace Medical.Common.Handler
                         blnSectionInWrit = false;
                         blnFlawExist = false;
 
-                        flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.会诊意见记录
+                        flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.会诊意见记录
                             , endDateTime, cutOffTime, mrFlowList, endDateTime.ToString("yyyy年MM月dd日") + "已行会诊缺会诊意见记录单"
                             , inHospitalId, qcItem);
                         if (flaw != null)
@@ -1723,7 +1723,7 @@ namespace Medical.Common.Handler
                                         writMedicalRecord.SubmitDate,
                                         writMedicalRecord.SubmitTime);
 
-                                    if (blnKarata)
+                                    if (blnSaveToSubmit)
                                         createSubmitTime = submitCreateTime;
                                     else
                                         createSubmitTime = submitSubmitTime;
@@ -1797,11 +1797,11 @@ namespace Medical.Common.Handler
 
                             startSTime = CommonHandler.GetDateTime(mrFlowList[k].InDate, mrFlowList[k].InTime);
                             cutOffTime = CommonHandler.GetDateTime(mrFlowList[k].OutDate, mrFlowList[k].OutTime);
-                            flaw = CheckIfFinishWrit(outIsLock, blnKarata
+                            flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit
                                 , mrwList, MedicalRecordItemCode.转出记录, lastInDateTime, endDateTime, mrFlowList
                                 , startSTime.ToString("yyyy年MM月dd日") + "的转科缺转出记录"
                                 , inHospitalId, qcItem);
-                            flaw2 = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.转入记录, startSTime, cutOffTime, mrFlowList
+                            flaw2 = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.转入记录, startSTime, cutOffTime, mrFlowList
                                 , startSTime.ToString("yyyy年MM月dd日") + "的转科缺转入记录"
                                 , inHospitalId, qcItem);
                             if (flaw != null || flaw2 != null)
@@ -1866,7 +1866,7 @@ namespace Medical.Common.Handler
                                                 writMedicalRecord.SubmitDate,
                                                 writMedicalRecord.SubmitTime);
 
-                                            if (blnKarata)
+                                            if (blnSaveToSubmit)
                                                 createSubmitTime = submitCreateTime;
                                             else
                                                 createSubmitTime = submitSubmitTime;
@@ -1912,20 +1912,20 @@ namespace Medical.Common.Handler
                         blnSectionInWrit = false;
                         blnFlawExist = false;
 
-                        flaw = CheckIfFinishWrit(outIsLock, blnKarata
+                        flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit
                             , mrwList, MedicalRecordItemCode.阶段小结
                             , startSTime, startSTime.AddDays(30), mrFlowList, "自" + startSTime.ToString("yyyy年MM月dd日") + "起30天内缺阶段小结", inHospitalId, qcItem);
                         // The block is satisfied by a stage summary, or failing that by a
                         // transfer-out, transfer-in, handover or take-over record. Each fallback
                         // runs only while the previous one still returned a flaw.
                         if (flaw != null)
-                            flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.转出记录, startSTime, startSTime.AddDays(30), mrFlowList, "自" + startSTime.ToString("yyyy年MM月dd日") + "起30天内缺阶段小结", inHospitalId, qcItem);
+                            flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.转出记录, startSTime, startSTime.AddDays(30), mrFlowList, "自" + startSTime.ToString("yyyy年MM月dd日") + "起30天内缺阶段小结", inHospitalId, qcItem);
                         if (flaw != null)
-                            flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.转入记录, startSTime, startSTime.AddDays(30), mrFlowList, "自" + startSTime.ToString("yyyy年MM月dd日") + "起30天内缺阶段小结", inHospitalId, qcItem);
+                            flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.转入记录, startSTime, startSTime.AddDays(30), mrFlowList, "自" + startSTime.ToString("yyyy年MM月dd日") + "起30天内缺阶段小结", inHospitalId, qcItem);
                         if (flaw != null)
-                            flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.交班记录, startSTime, startSTime.AddDays(30), mrFlowList, "自" + startSTime.ToString("yyyy年MM月dd日") + "起30天内缺阶段小结", inHospitalId, qcItem);
+                            flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.交班记录, startSTime, startSTime.AddDays(30), mrFlowList, "自" + startSTime.ToString("yyyy年MM月dd日") + "起30天内缺阶段小结", inHospitalId, qcItem);
                         if (flaw != null)
-                            flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.接班记录, startSTime, startSTime.AddDays(30), mrFlowList, "自" + startSTime.ToString("yyyy年MM月dd日") + "起30天内缺阶段小结", inHospitalId, qcItem);
+                            flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.接班记录, startSTime, startSTime.AddDays(30), mrFlowList, "自" + startSTime.ToString("yyyy年MM月dd日") + "起30天内缺阶段小结", inHospitalId, qcItem);
 
                         if (flaw != null)
                         {
@@ -1975,10 +1975,10 @@ namespace Medical.Common.Handler
 
 
 
-                            flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.交班记录
+                            flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.交班记录
                                 , lastInDateTime, endDateTime, mrFlowList
                                 , startSTime.ToString("yyyy年MM月dd日") + "的转组缺交班记录", inHospitalId, qcItem);
-                            flaw2 = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.接班记录, startSTime, cutOffTime, mrFlowList
+                            flaw2 = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.接班记录, startSTime, cutOffTime, mrFlowList
                                 , startSTime.ToString("yyyy年MM月dd日") + "的转组缺接班记录", inHospitalId, qcItem);
                             if (flaw != null || flaw2 != null)
                             {
@@ -2031,7 +2031,7 @@ namespace Medical.Common.Handler
                                                 writMedicalRecord.SubmitDate,
                                                 writMedicalRecord.SubmitTime);
 
-                                            if (blnKarata)
+                                            if (blnSaveToSubmit)
                                                 createSubmitTime = submitCreateTime;
                                             else
                                                 createSubmitTime = submitSubmitTime;
@@ -2084,7 +2084,7 @@ namespace Medical.Common.Handler
                         blnSectionInWrit = false;
                         blnFlawExist = false;
                         // The window is the whole calendar day before the discharge date.
-                        flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.病程记录
+                        flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.病程记录
                             , outDateTime.Date.AddDays(-1), outDateTime.Date, mrFlowList
                             , "缺出院(" + outDateTime.Date.ToString("yyyy年MM月dd日") + ")前一天病程记录", inHospitalId, qcItem);
                         if (flaw != null)
@@ -2108,7 +2108,7 @@ namespace Medical.Common.Handler
                         blnFlawExist = false;
                         // This window covers both the day before discharge and the discharge day
                         // itself, so a record on either day satisfies 0341.
-                        flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.病程记录
+                        flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.病程记录
                             , outDateTime.Date.AddDays(-1), outDateTime.Date.AddDays(1), mrFlowList
                             , "缺出院(" + outDateTime.Date.ToString("yyyy年MM月dd日") + ")前一天或当天病程记录", inHospitalId, qcItem);
                         if (flaw != null)
@@ -2186,7 +2186,7 @@ namespace Medical.Common.Handler
                             writMedicalRecord.SubmitDate,
                             writMedicalRecord.SubmitTime);
 
-                        if (blnKarata)
+                        if (blnSaveToSubmit)
                             createSubmitTime = submitCreateTime;
                         else
                             createSubmitTime = submitSubmitTime;
@@ -2200,7 +2200,7 @@ namespace Medical.Common.Handler
                             flaw.EndDate = diedDateTime.AddDays(7).Date.ToString("yyyyMMdd");
                             flaw.EndTime = diedDateTime.AddDays(7).ToString("HH:mm:ss");
 
-                            flaw.Tip = GetFlawTip(writMedicalRecord.WritName, DateTime.MaxValue, submitCreateTime, submitSubmitTime, blnKarata);
+                            flaw.Tip = GetFlawTip(writMedicalRecord.WritName, DateTime.MaxValue, submitCreateTime, submitSubmitTime, blnSaveToSubmit);
 
                             flaw.WritId = writMedicalRecord.WritId;
 
@@ -2346,7 +2346,7 @@ namespace Medical.Common.Handler
                         startSTime = diedDateTime;
 
                         // A rescue record must exist between admission and death.
-                        flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.抢救记录
+                        flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.抢救记录
                             , createDateTime, startSTime, mrFlowList, diedDateTime.ToString("yyyy年MM月dd日") + "死亡病历缺死亡前抢救记录"
                             , inHospitalId, qcItem);
                         if (flaw != null)
@@ -2398,7 +2398,7 @@ namespace Medical.Common.Handler
                             blnSectionInWrit = false;
                             blnFlawExist = false;
 
-                            flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.抢救记录
+                            flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.抢救记录
                                 , endDateTime, cutOffTime, mrFlowList, endDateTime.ToString("yyyy年MM月dd日") + "有抢救医嘱缺抢救记录"
                                 , inHospitalId, qcItem);
                             if (flaw != null)
@@ -2423,7 +2423,7 @@ namespace Medical.Common.Handler
                                                 writMedicalRecord.SubmitDate,
                                                 writMedicalRecord.SubmitTime);
 
-                                            if (blnKarata)
+                                            if (blnSaveToSubmit)
                                                 createSubmitTime = submitCreateTime;
                                             else
                                                 createSubmitTime = submitSubmitTime;
@@ -2518,7 +2518,7 @@ namespace Medical.Common.Handler
                     {
                         blnSectionInWrit = false;
                         blnFlawExist = false;
-                        flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.上级医师查房记录
+                        flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.上级医师查房记录
                             , createDateTime, createDateTime.AddHours(48), mrFlowList
                             , "患者住院48小时内无主治或上级医师首次查房记录"
                             , inHospitalId, qcItem);
@@ -2565,7 +2565,7 @@ namespace Medical.Common.Handler
 
                                     // The "&&主任" suffix is passed with the item code.
                                     // CheckIfFinishWrit reads it as a rule that narrows the match.
-                                    flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.上级医师查房记录 + "&&主任"
+                                    flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.上级医师查房记录 + "&&主任"
                                         , startSTime, startSTime.AddDays(remainDays), mrFlowList
                                         , "自" + startSTime.ToString("yyyy年MM月dd日") + "起一周内无科主任或副主任以上医师查房记录",
                                         inHospitalId, qcItem);
@@ -2612,7 +2612,7 @@ namespace Medical.Common.Handler
                                 writMedicalRecord.SubmitDate,
                                 writMedicalRecord.SubmitTime);
 
-                            if (blnKarata)
+                            if (blnSaveToSubmit)
                                 createSubmitTime = submitCreateTime;
                             else
                                 createSubmitTime = submitSubmitTime;
@@ -2699,7 +2699,7 @@ namespace Medical.Common.Handler
                                 blnSectionInWrit = false;
                                 blnFlawExist = false;
 
-                                flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.术前小结
+                                flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.术前小结
                                     , cutOffTime, endDateTime, mrFlowList
                                     , endDateTime.ToString("yyyy年MM月dd日") + "的择期手术（" + strItemName + "）缺术前小结", inHospitalId, qcItem);
 
@@ -2815,7 +2815,7 @@ namespace Medical.Common.Handler
                                 blnSectionInWrit = false;
                                 blnFlawExist = false;
 
-                                flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.术前讨论记录
+                                flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.术前讨论记录
                                     , cutOffTime, endDateTime, mrFlowList
                                     , endDateTime.ToString("yyyy年MM月dd日") + "的手术（" + strItemName + "）缺术前讨论记录（中等以上手术）", inHospitalId, qcItem);
 
@@ -2926,7 +2926,7 @@ namespace Medical.Common.Handler
                                 blnSectionInWrit = false;
                                 blnFlawExist = false;
 
-                                flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.病程记录
+                                flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.病程记录
                                     , cutOffTime.Date.AddDays(-1), cutOffTime, mrFlowList
                                     , cutOffTime.ToString("yyyy年MM月dd日") + "的手术（" + strItemName + "）缺术前一天病程记录", inHospitalId, qcItem);
 
@@ -2980,7 +2980,7 @@ namespace Medical.Common.Handler
                                 blnSectionInWrit = false;
                                 blnFlawExist = false;
 
-                                flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.麻醉记录
+                                flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.麻醉记录
                                     , endDateTime, cutOffTime, mrFlowList
                                     , endDateTime.ToString("yyyy年MM月dd日") + "的手术（" + strItemName + "）缺麻醉记录单", inHospitalId, qcItem);
 
@@ -3028,7 +3028,7 @@ namespace Medical.Common.Handler
                             blnSectionInWrit = false;
                             blnFlawExist = false;
 
-                            flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.手术记录
+                            flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.手术记录
                                 , endDateTime, cutOffTime, mrFlowList
                                 , endDateTime.ToString("yyyy年MM月dd日") + "的手术（" + strItemName + "）缺手术记录"
                                 , inHospitalId, qcItem);
@@ -3055,7 +3055,7 @@ namespace Medical.Common.Handler
                                                 writMedicalRecord.SubmitDate,
                                                 writMedicalRecord.SubmitTime);
 
-                                            if (blnKarata)
+                                            if (blnSaveToSubmit)
                                                 createSubmitTime = submitCreateTime;
                                             else
                                                 createSubmitTime = submitSubmitTime;
@@ -3130,7 +3130,7 @@ namespace Medical.Common.Handler
                             blnSectionInWrit = false;
                             blnFlawExist = false;
 
-                            flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.术后首次病程记录
+                            flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.术后首次病程记录
                                 , endDateTime, cutOffTime, mrFlowList
                                 , endDateTime.ToString("yyyy年MM月dd日") + "的手术（" + strItemName + "）缺术后首次病程记录"
                                 , inHospitalId, qcItem);
@@ -3157,7 +3157,7 @@ namespace Medical.Common.Handler
                                                 writMedicalRecord.SubmitDate,
                                                 writMedicalRecord.SubmitTime);
 
-                                            if (blnKarata)
+                                            if (blnSaveToSubmit)
                                                 createSubmitTime = submitCreateTime;
                                             else
                                                 createSubmitTime = submitSubmitTime;
@@ -3244,7 +3244,7 @@ namespace Medical.Common.Handler
                                     blnSectionInWrit = false;
                                     blnFlawExist = false;
 
-                                    flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.病程记录
+                                    flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.病程记录
                                         , endDateTime.AddDays(day - 1), endDateTime.AddDays(day), mrFlowList
                                         , endDateTime.ToString("yyyy年MM月dd日") + "的手术（" + strItemName + "）缺术后第" + day.ToString() + "天病程记录", inHospitalId, qcItem);
 
@@ -3301,7 +3301,7 @@ namespace Medical.Common.Handler
                                     blnSectionInWrit = false;
                                     blnFlawExist = false;
 
-                                    flaw = CheckIfFinishWrit(outIsLock, blnKarata, mrwList, MedicalRecordItemCode.上级医师查房记录
+                                    flaw = CheckIfFinishWrit(outIsLock, blnSaveToSubmit, mrwList, MedicalRecordItemCode.上级医师查房记录
                                         , endDateTime, endDateTime.AddDays(3), mrFlowList
                                         , endDateTime.ToString("yyyy年MM月dd日") + "的手术（" + strItemName + "）缺术后3天内上级医师查看病人的记录", inHospitalId, qcItem);
 
@@ -3348,10 +3348,10 @@ namespace Medical.Common.Handler
                                     writMedicalRecord.SubmitDate,
                                     writMedicalRecord.SubmitTime);
                                 blnSectionInWrit = true;
-                                // With blnKarata, an existing record is enough. Otherwise the
+                                // With blnSaveToSubmit, an existing record is enough. Otherwise the
                                 // record must have been really submitted, which means its submit
                                 // time is neither MaxValue nor on 20991231.
-                                if (blnKarata)
+                                if (blnSaveToSubmit)
                                     blnFlawExist = true;
                                 else
                                 {
@@ -3373,7 +3373,7 @@ namespace Medical.Common.Handler
                                 flaw.WritId = writMedicalRecord.WritId;
                                 // submitCreateTime here still holds a value from an earlier block,
                                 // because this loop sets only the submit time.
-                                flaw.Tip = GetFlawTip(writMedicalRecord.WritName, DateTime.MaxValue, submitCreateTime, submitSubmitTime, blnKarata);
+                                flaw.Tip = GetFlawTip(writMedicalRecord.WritName, DateTime.MaxValue, submitCreateTime, submitSubmitTime, blnSaveToSubmit);
                                 flaw.Content += strNotSubmitFlaw2;
                             }
                             else
@@ -3415,7 +3415,7 @@ namespace Medical.Common.Handler
                                 writMedicalRecord.SubmitDate,
                                 writMedicalRecord.SubmitTime);
 
-                            if (blnKarata)
+                            if (blnSaveToSubmit)
                                 createSubmitTime = submitCreateTime;
                             else
                                 createSubmitTime = submitSubmitTime;
@@ -3436,7 +3436,7 @@ namespace Medical.Common.Handler
                                 flaw.EndDate = outDateTime.AddHours(24).Date.ToString("yyyyMMdd");
                                 flaw.EndTime = outDateTime.AddHours(24).ToString("HH:mm:ss");
                                 flaw.WritId = writMedicalRecord.WritId;
-                                flaw.Tip = GetFlawTip(writMedicalRecord.WritName, DateTime.MaxValue, submitCreateTime, submitSubmitTime, blnKarata);
+                                flaw.Tip = GetFlawTip(writMedicalRecord.WritName, DateTime.MaxValue, submitCreateTime, submitSubmitTime, blnSaveToSubmit);
 
 
                                 if (submitSubmitTime == DateTime.MaxValue || submitSubmitTime.ToString("yyyyMMdd") == strMaxOutDate)
@@ -3469,7 +3469,7 @@ namespace Medical.Common.Handler
                             writMedicalRecord.SubmitDate,
                             writMedicalRecord.SubmitTime);
 
-                        if (blnKarata)
+                        if (blnSaveToSubmit)
                             createSubmitTime = submitCreateTime;
                         else
                             createSubmitTime = submitSubmitTime;
@@ -3490,7 +3490,7 @@ namespace Medical.Common.Handler
                             flaw.EndDate = diedDateTime.AddHours(6).Date.ToString("yyyyMMdd");
                             flaw.EndTime = diedDateTime.AddHours(6).ToString("HH:mm:ss");
                             flaw.WritId = writMedicalRecord.WritId;
-                            flaw.Tip = GetFlawTip(writMedicalRecord.WritName, DateTime.MaxValue, submitCreateTime, submitSubmitTime, blnKarata);
+                            flaw.Tip = GetFlawTip(writMedicalRecord.WritName, DateTime.MaxValue, submitCreateTime, submitSubmitTime, blnSaveToSubmit);
 
                             if (submitSubmitTime == DateTime.MaxValue || submitSubmitTime.ToString("yyyyMMdd") == strMaxOutDate)
                                 flaw.Content += strNotSubmitFlaw2;
