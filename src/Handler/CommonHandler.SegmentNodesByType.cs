@@ -123,12 +123,12 @@ namespace Medical.Common.Handler
                 {
                     DataRowCollection rows = ds.Tables[0].Rows;
                     DataRow row = null;
-                    int i = rows.Count;
+                    int count = rows.Count;
                     string tempId = "";
                     string tempName = "";
                     string tempSortId = "";
                     Dictionary<int, TreeNode> allNodes = new Dictionary<int, TreeNode>();
-                    for (int j = 0; j < i; j++)
+                    for (int j = 0; j < count; j++)
                     {
                         row = rows[j];
                         tempId = Convert.ToString(row["mblbbh"]).Trim();
@@ -166,7 +166,7 @@ namespace Medical.Common.Handler
                     }
                     root.Nodes.Clear();
 
-                    for (int j = i - 1; j > 0; j--)
+                    for (int j = count - 1; j > 0; j--)
                     {
                         TreeNode temp = null;
                         allNodes.TryGetValue(j, out temp);
@@ -341,12 +341,12 @@ namespace Medical.Common.Handler
                 {
                     DataRowCollection rows = ds.Tables[0].Rows;
                     DataRow row = null;
-                    int i = rows.Count;
+                    int count = rows.Count;
                     string tempId = "";
                     string tempName = "";
                     string tempSortId = "";
                     Dictionary<int, Node> allNodes = new Dictionary<int, Node>();
-                    for (int j = 0; j < i; j++)
+                    for (int j = 0; j < count; j++)
                     {
                         row = rows[j];
                         tempId = Convert.ToString(row["mblbbh"]).Trim();
@@ -371,7 +371,7 @@ namespace Medical.Common.Handler
                         allNodes.Add(j, node);
                     }
                     root.Nodes.Clear();
-                    for (int j = i - 1; j > 0; j--)
+                    for (int j = count - 1; j > 0; j--)
                     {
                         Node temp = null;
                         allNodes.TryGetValue(j, out temp);
@@ -452,12 +452,12 @@ namespace Medical.Common.Handler
                 DataSet ds = OracleDataAccess.ExecuteDataSet(sqlWhereClause.ToString());
                 DataRowCollection rows = ds.Tables[0].Rows;
                 DataRow row = null;
-                int i = rows.Count;
+                int count = rows.Count;
                 string tempId = "";
                 string tempName = "";
                 string tempSortId = "";
                 Dictionary<int, Node> allNodes = new Dictionary<int, Node>();
-                for (int j = 0; j < i; j++)
+                for (int j = 0; j < count; j++)
                 {
                     row = rows[j];
                     tempId = Convert.ToString(row[idField]).Trim();
@@ -473,7 +473,7 @@ namespace Medical.Common.Handler
                     node.Tag = tempId;
                     allNodes.Add(j, node);
                 }
-                for (int j = i - 1; j > 0; j--)
+                for (int j = count - 1; j > 0; j--)
                 {
                     Node temp = null;
                     allNodes.TryGetValue(j, out temp);
@@ -562,12 +562,12 @@ namespace Medical.Common.Handler
                 {
                     DataRowCollection rows = ds.Tables[0].Rows;
                     DataRow row = null;
-                    int i = rows.Count;
+                    int count = rows.Count;
                     string tempId = "";
                     string tempName = "";
                     string tempSortId = "";
                     Dictionary<int, Node> allNodes = new Dictionary<int, Node>();
-                    for (int j = 0; j < i; j++)
+                    for (int j = 0; j < count; j++)
                     {
                         row = rows[j];
                         tempId = Convert.ToString(row[idField]).Trim();
@@ -587,7 +587,7 @@ namespace Medical.Common.Handler
                         allNodes.Add(j, node);
                     }
                     root.Nodes.Clear();
-                    for (int j = i - 1; j > 0; j--)
+                    for (int j = count - 1; j > 0; j--)
                     {
                         Node temp = null;
                         allNodes.TryGetValue(j, out temp);

@@ -31,11 +31,11 @@ namespace Medical.Common.Handler
             string tempItem = "";
             string tempCode = "";
             string itemCodes = "";
-            decimal curMinusScore = 0;
-            decimal minusScore2 = 0;
+            decimal fullScore1 = 0;
+            decimal fullScore2 = 0;
             decimal itemScore1 = 0;
             decimal itemScore2 = 0;
-            decimal totalScore2 = 0;
+            decimal sumMinusScore1 = 0;
             decimal sumMinusScore2 = 0;
             try
             {
@@ -75,12 +75,12 @@ namespace Medical.Common.Handler
                     if (temp == tempItem)
                     {
                         itemScore1 = Convert.ToDecimal(tempDr["DF0000"]);
-                        curMinusScore = Convert.ToDecimal(tempDr["XMZF00"]);
+                        fullScore1 = Convert.ToDecimal(tempDr["XMZF00"]);
                     }
                     else if (temp == tempCode)
                     {
                         itemScore2 = Convert.ToDecimal(tempDr["DF0000"]);
-                        minusScore2 = Convert.ToDecimal(tempDr["XMZF00"]);
+                        fullScore2 = Convert.ToDecimal(tempDr["XMZF00"]);
                     }
                 }
 
@@ -104,7 +104,7 @@ namespace Medical.Common.Handler
                   parameters = new System.Data.Common.DbParameter[2];
                   if ((itemScore2 - sumMinusScore2) >= 0)
                   {
-                    parameters[0] = new System.Data.OracleClient.OracleParameter(":TotalScore", minusScore2 - sumMinusScore2);
+                    parameters[0] = new System.Data.OracleClient.OracleParameter(":TotalScore", fullScore2 - sumMinusScore2);
                   }
                   else
                   {
@@ -125,14 +125,14 @@ namespace Medical.Common.Handler
                   ds = OracleDataAccess.ExecuteDataSet(sql, parameters);
                   if (ds.Tables[0].Rows.Count > 0)
                   {
-                    totalScore2 = Convert.ToDecimal(ds.Tables[0].Rows[0][0]);
+                    sumMinusScore1 = Convert.ToDecimal(ds.Tables[0].Rows[0][0]);
                   }
                   sql = "update ZS_BLPG00 set DF0000=:TotalScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh24:mi:ss' ) FROM DUAL),PGCZY0=" + SystemUtil.LoginUser.UserId
                     + " where ZYID00=" + inHospitalId + " and XMBH00=:ItemCode and BMBH00=" + deptId;
                   parameters = new System.Data.Common.DbParameter[2];
-                  if ((itemScore1 - totalScore2) >= 0)
+                  if ((itemScore1 - sumMinusScore1) >= 0)
                   {
-                    parameters[0] = new System.Data.OracleClient.OracleParameter(":TotalScore", curMinusScore - totalScore2);
+                    parameters[0] = new System.Data.OracleClient.OracleParameter(":TotalScore", fullScore1 - sumMinusScore1);
                   }
                   else
                   {
