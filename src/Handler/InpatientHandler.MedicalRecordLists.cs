@@ -51,7 +51,7 @@ namespace Medical.Common.Handler
                     // column.
                     sqlstr.Append("select * from VW_ZS_WGDBL0 where YSZBH0=").Append(doctorGroupId).Append(" and   CYDJRQ>=:STARTTIME and   CYDJRQ<=:ENDTIME");
                     // Null bounds are sent as empty strings instead of DBNull.
-                    parameters = new OracleParameter[] { new OracleParameter(":STARTTIME", (object)(strStartTime ?? "")), new OracleParameter(":ENDTIME", (object)(strEndTime ?? "")) };
+                    parameters = new OracleParameter[] { new OracleParameter(":STARTTIME", strStartTime ?? ""), new OracleParameter(":ENDTIME", strEndTime ?? "") };
                 }
                 else
                 {

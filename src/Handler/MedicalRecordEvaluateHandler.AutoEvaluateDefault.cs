@@ -268,8 +268,8 @@ namespace Medical.Common.Handler
                       // Blood types are matched by substring in both directions, so short and long
                       // spellings of the same type agree. An empty home page value is contained in
                       // any string, so a blank home page field never raises 0103.
-                      if (((PatientEntity)inpatient).BloodType != null && ((PatientEntity)inpatient).BloodType != "" && 
-                          !((PatientEntity)inpatient).BloodType.Contains(s) && !s.Contains(((PatientEntity)inpatient).BloodType))
+                      if (inpatient.BloodType != null && inpatient.BloodType != "" && 
+                          !inpatient.BloodType.Contains(s) && !s.Contains(inpatient.BloodType))
                       {
                           flaw = GetFlawEntityFromEvaluate(inHospitalId, itemBLZD, "[首页]" + itemBLZD.QcItemName);
                           flaw.StartDate = dtEnd.ToString("yyyyMMdd");
@@ -626,7 +626,7 @@ namespace Medical.Common.Handler
 
                           // The menstrual history part applies only when the patient's gender text
                           // contains "女".
-                          if (((PatientEntity)inpatient).Gender.Contains("女"))
+                          if (inpatient.Gender.Contains("女"))
                           {
                               selects = new List<string>(2);
                               selects.Add("//Section[contains(@Reserve2,'月经史')]");

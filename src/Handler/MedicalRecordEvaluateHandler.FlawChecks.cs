@@ -298,7 +298,7 @@ namespace Medical.Common.Handler
             #region 通过创建时间验证
             for (int i = 0; i < writList.Count; i++)
             {
-                writ = (MedicalRecordWritEntity)writList[i];
+                writ = writList[i];
 
                 bool blnOk = false;
                 // For progress records any item code starting with the parent code counts; other
@@ -374,7 +374,7 @@ namespace Medical.Common.Handler
                 IFormatProvider culture = new System.Globalization.CultureInfo("zh-CN", true);
                 for (int i = 0; i < writList.Count; i++)
                 {
-                    writ = (MedicalRecordWritEntity)writList[i];
+                    writ = writList[i];
 
                     bool blnOk = false;
                     if (writItemCode == MedicalRecordItemCode.病程记录 && writ.ItemCode.StartsWith(writItemCode))
@@ -610,7 +610,7 @@ namespace Medical.Common.Handler
                 }
                 else
                 {
-                    MedicalRecordWritEntity obj = (MedicalRecordWritEntity)dtEntryCNBL[0];
+                    MedicalRecordWritEntity obj = dtEntryCNBL[0];
 
                     // Only the first returned document is measured, so the result depends on the
                     // order GetMedicalRecordWritListByItem returns.

@@ -512,12 +512,12 @@ namespace Medical.Common.Handler
                 {
                     evaluate = new MedicalRecordEvaluateEntity();
                     evaluate.InHospitalId = Convert.ToInt32(dr["ZYID00"]);
-                    ((EvaluateItemEntity)evaluate).Code = Convert.ToString(dr["XMBH00"]).Trim();
-                    ((EvaluateItemEntity)evaluate).ItemName = Convert.ToString(dr["XMMC00"]).Trim();
-                    ((EvaluateItemEntity)evaluate).Request = Convert.ToString(dr["JBYQ00"]).Trim();
-                    ((EvaluateItemEntity)evaluate).EvaluateItem = Convert.ToString(dr["KFXM00"]).Trim();
-                    ((EvaluateItemEntity)evaluate).ItemScore = Convert.ToDecimal(dr["XMZF00"]);
-                    ((EvaluateItemEntity)evaluate).MinusStandard = Convert.ToString(dr["KFBZ00"]).Trim();
+                    evaluate.Code = Convert.ToString(dr["XMBH00"]).Trim();
+                    evaluate.ItemName = Convert.ToString(dr["XMMC00"]).Trim();
+                    evaluate.Request = Convert.ToString(dr["JBYQ00"]).Trim();
+                    evaluate.EvaluateItem = Convert.ToString(dr["KFXM00"]).Trim();
+                    evaluate.ItemScore = Convert.ToDecimal(dr["XMZF00"]);
+                    evaluate.MinusStandard = Convert.ToString(dr["KFBZ00"]).Trim();
                     evaluate.MinusScore = Convert.ToDecimal(dr["KF0000"]);
                     evaluate.TotalScore = Convert.ToDecimal(dr["DF0000"]);
                     medicalRecordEvaluateList.Add(evaluate);
@@ -585,12 +585,12 @@ namespace Medical.Common.Handler
                 {
                     evaluate = new MedicalRecordEvaluateEntity();
                     evaluate.InHospitalId = Convert.ToInt32(dr["ZYID00"]);
-                    ((EvaluateItemEntity)evaluate).Code = Convert.ToString(dr["XMBH00"]).Trim();
-                    ((EvaluateItemEntity)evaluate).ItemName = Convert.ToString(dr["XMMC00"]).Trim();
-                    ((EvaluateItemEntity)evaluate).Request = Convert.ToString(dr["JBYQ00"]).Trim();
-                    ((EvaluateItemEntity)evaluate).EvaluateItem = Convert.ToString(dr["KFXM00"]).Trim();
-                    ((EvaluateItemEntity)evaluate).ItemScore = Convert.ToDecimal(dr["XMZF00"]);
-                    ((EvaluateItemEntity)evaluate).MinusStandard = Convert.ToString(dr["KFBZ00"]).Trim();
+                    evaluate.Code = Convert.ToString(dr["XMBH00"]).Trim();
+                    evaluate.ItemName = Convert.ToString(dr["XMMC00"]).Trim();
+                    evaluate.Request = Convert.ToString(dr["JBYQ00"]).Trim();
+                    evaluate.EvaluateItem = Convert.ToString(dr["KFXM00"]).Trim();
+                    evaluate.ItemScore = Convert.ToDecimal(dr["XMZF00"]);
+                    evaluate.MinusStandard = Convert.ToString(dr["KFBZ00"]).Trim();
                     evaluate.MinusContent = Convert.ToString(dr["KFNR00"]).Trim();
                     evaluate.MinusScore = Convert.ToDecimal(dr["KF0000"]);
                     evaluate.TotalScore = Convert.ToDecimal(dr["DF0000"]);
@@ -625,7 +625,7 @@ namespace Medical.Common.Handler
                     for (int j = i - 1; j >= 0; j--)
                     {
                         parentItem = evaluateList[j];
-                        if (((EvaluateItemEntity)item).Code.StartsWith(((EvaluateItemEntity)parentItem).Code))
+                        if (item.Code.StartsWith(parentItem.Code))
                         {
                             // Removal indexes are stored highest first, so removing them in order
                             // does not shift the indexes still waiting to be removed.
