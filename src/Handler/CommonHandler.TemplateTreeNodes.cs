@@ -161,8 +161,7 @@ namespace Medical.Common.Handler
                         if (Convert.ToString(row["lb0000"]).Trim() != "1")
                         {
                             node.Nodes.Add(new TreeNode());
-                            object obj2 = node.Tag;
-                            node.Tag = string.Concat(new object[] { obj2, ",", row["DZBLBH"].ToString().Trim(), ",", row["zsklb0"].ToString().Trim() });
+                            node.Tag = string.Concat(new object[] { node.Tag, ",", row["DZBLBH"].ToString().Trim(), ",", row["zsklb0"].ToString().Trim() });
                         }
                         else
                         {

@@ -652,7 +652,7 @@ namespace Medical.Common.Handler
                     }
                     else if (type == 2)
                     {
-                        result.Add(Convert.ToString(tmps[i]));
+                        result.Add(tmps[i]);
                     }
                     else if (type == 3)
                     {

@@ -426,16 +426,15 @@ namespace Medical.Common.Handler
             List<DiagnosesEntity> lstDiagnoses2 = new List<DiagnosesEntity>();
             foreach (DiagnosesEntity item in lstDiagnoses)
             {
-                DiagnosesEntity dt = item;
                 // A diagnosis goes into at most one list. If sort1 and sort2 are the same, every
                 // match lands in the first list, the second stays empty, and the result is "未做".
-                if (dt.DiagnosesSort.Code == sort1)
+                if (item.DiagnosesSort.Code == sort1)
                 {
-                    lstDiagnoses1.Add(dt);
+                    lstDiagnoses1.Add(item);
                 }
-                else if (dt.DiagnosesSort.Code == sort2)
+                else if (item.DiagnosesSort.Code == sort2)
                 {
-                    lstDiagnoses2.Add(dt);
+                    lstDiagnoses2.Add(item);
                 }
             }
             // "未做" means one of the two categories has no diagnoses for this stay, including when
@@ -460,13 +459,12 @@ namespace Medical.Common.Handler
                     // the second list.
                     foreach (DiagnosesEntity d1 in lstDiagnoses1)
                     {
-                        DiagnosesEntity d = d1;
                         bool hasSame = false;
                         foreach (DiagnosesEntity d2 in lstDiagnoses2)
                         {
                             // Codes are compared as exact, case-sensitive strings with no
                             // trimming.
-                            if (d2.ICD9.Code == d.ICD9.Code)
+                            if (d2.ICD9.Code == d1.ICD9.Code)
                             {
                                 hasSame = true;
                                 break;

@@ -171,7 +171,7 @@ namespace Medical.Common.Handler
                 parameters[0] = new System.Data.OracleClient.OracleParameter(":KFNR00", minusContent);
                 // The deduction replaces the stored value; it is not added to it. Parent scores
                 // are not recalculated here, so call UpdateEvaluateScore afterwards.
-                parameters[1] = new System.Data.OracleClient.OracleParameter(":MinusScore", Convert.ToDecimal(minusScore));
+                parameters[1] = new System.Data.OracleClient.OracleParameter(":MinusScore", minusScore);
                 parameters[2] = new System.Data.OracleClient.OracleParameter(":InHospitalId", inHospitalId);
                 parameters[3] = new System.Data.OracleClient.OracleParameter(":ItemCode", itemCode);
                 parameters[4] = new System.Data.OracleClient.OracleParameter(":BMBH00", deptId);
@@ -226,7 +226,7 @@ namespace Medical.Common.Handler
                         // leaf deductions 4 and 8 is stored as 0, not -2.
                         if ((evaluateItem.ItemScore - tempMinusScore) >= 0)
                         {
-                            parameters[0] = new System.Data.OracleClient.OracleParameter(":TotalScore", Convert.ToDecimal(evaluateItem.ItemScore - tempMinusScore));
+                            parameters[0] = new System.Data.OracleClient.OracleParameter(":TotalScore", evaluateItem.ItemScore - tempMinusScore);
                         }
                         else
                         {
@@ -257,7 +257,7 @@ namespace Medical.Common.Handler
                         parameters = new System.Data.Common.DbParameter[2];
                         if ((evaluateItem.ItemScore - tempMinusScore) >= 0)
                         {
-                            parameters[0] = new System.Data.OracleClient.OracleParameter(":TotalScore", Convert.ToDecimal(evaluateItem.ItemScore - tempMinusScore));
+                            parameters[0] = new System.Data.OracleClient.OracleParameter(":TotalScore", evaluateItem.ItemScore - tempMinusScore);
                         }
                         else
                         {
