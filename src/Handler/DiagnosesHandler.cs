@@ -527,12 +527,12 @@ namespace Medical.Common.Handler
 
             strSql.Append("select * from BQ_BRZDXX where 1=1");
 
-            // The DTO is read through its base type. When Zyid00 has no value, no condition
-            // follows "1=1" and every row of BQ_BRZDXX is returned.
-            if (((com.obvivio.his.model.emr.dto.Bq_brzdxxDTO)dto).Zyid00.HasValue)
+            // When Zyid00 has no value, no condition follows "1=1" and every row of BQ_BRZDXX is
+            // returned.
+            if (dto.Zyid00.HasValue)
             {
                 strSql.Append(" and Zyid00 = :Zyid00");
-                parameters.Add(new OracleParameter(":Zyid00", ((com.obvivio.his.model.emr.dto.Bq_brzdxxDTO)dto).Zyid00));
+                parameters.Add(new OracleParameter(":Zyid00", dto.Zyid00));
             }
             DataSet data = OracleDataAccess.ExecuteDataSet(strSql.ToString(), parameters.ToArray());
             return DataSetUtil.DataSetToList<com.obvivio.emr.model.emr.ext.Bq_brzdxxExtDTO>( data );
