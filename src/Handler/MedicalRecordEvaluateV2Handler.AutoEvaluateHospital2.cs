@@ -80,10 +80,10 @@ namespace Medical.Common.Handler
             List<Medical.Entity.Resident.EvaluateItemV2Entity> evaluateResults = new List<Medical.Entity.Resident.EvaluateItemV2Entity>();
             MedicalRecordWritEntity checkWrit = null;
             EvaluateItemV2Entity checkE = null;
-            // Despite its name, this slot is reused for the second item of each paired check:
+            // This slot holds the second item of each paired check:
             // 0309, 0311, 0314, 0322, 0334 and 0336. It must be reloaded at the start of each
             // pair.
-            EvaluateItemV2Entity checkE0309 = null;
+            EvaluateItemV2Entity checkE2 = null;
             Medical.Entity.Resident.MedicalRecordFlawEntity flaw = null;
             // This holds the result of the second document check when a transfer or handover has
             // two sides: the receiving record or the takeover record.
@@ -1488,7 +1488,7 @@ namespace Medical.Common.Handler
                 //会诊 0308
                 checkE = GetEvaluateByCodeInList(evaluateItems, "0308");
                 //会诊完成 会诊意见 0309
-                checkE0309 = GetEvaluateByCodeInList(evaluateItems, "0309");
+                checkE2 = GetEvaluateByCodeInList(evaluateItems, "0309");
                 // Consultations are checked only when the stay has consultation requests. Without
                 // them neither 0308 nor 0309 runs.
                 if (dtHz.Rows.Count > 0)
@@ -1523,7 +1523,7 @@ namespace Medical.Common.Handler
                         else
                         {
                             //会诊后48小时内未完成
-                            if (checkE0309 != null)
+                            if (checkE2 != null)
                             {
                                 foreach (Medical.Entity.Resident.MedicalRecordWritEntity writ in allWrits)
                                 {
@@ -1539,7 +1539,7 @@ namespace Medical.Common.Handler
                                         if (DateTime.Compare(tmpCheck1, dtTmp2) <= 0 && DateTime.Compare(tmpCheck2, dtTmp2) > 0 && DateTime.Compare(tmpCheck1.AddHours(48), dtTmp2) < 0)
                                         {
                                             iTmp1++;
-                                            flaw = GetFlawEntityFromEvaluate(inHospitalId, checkE0309, tmpCheck1.ToString("yyyy年MM月dd日") + "的会诊单48小时内无会诊");
+                                            flaw = GetFlawEntityFromEvaluate(inHospitalId, checkE2, tmpCheck1.ToString("yyyy年MM月dd日") + "的会诊单48小时内无会诊");
                                             flaw.WritId = writ.WritId;
                                             GetDutyDoctorGroupInFlaw(allDept, tmpCheck1, flaw);
                                             flaw.StartDate = tmpCheck1.ToString("yyyyMMdd");
@@ -1562,11 +1562,11 @@ namespace Medical.Common.Handler
                             evaluateResults.Add(eeTmp);
                         }
                     // 0309 is scored once per late record, independently of 0308.
-                    if (checkE0309 != null)
+                    if (checkE2 != null)
                     {
-                        if (checkE0309.Code != "" && iTmp1 > 0)
+                        if (checkE2.Code != "" && iTmp1 > 0)
                         {
-                            EvaluateItemV2Entity eeTmp = checkE0309.Clone();
+                            EvaluateItemV2Entity eeTmp = checkE2.Clone();
                             eeTmp.ItemScore = eeTmp.ItemScore * iTmp1;
                             evaluateResults.Add(eeTmp);
                         }
@@ -1577,8 +1577,8 @@ namespace Medical.Common.Handler
                 //转科记录 0310
                 //转入记录按时完成 0311
                 checkE = GetEvaluateByCodeInList(evaluateItems, "0310");
-                // checkE0309 is reused here for 0311, the on-time transfer-in item.
-                checkE0309 = GetEvaluateByCodeInList(evaluateItems, "0311");
+                // checkE2 holds 0311 here, the on-time transfer-in item.
+                checkE2 = GetEvaluateByCodeInList(evaluateItems, "0311");
                 if (allDept.Count > 1)
                 {
                     for (int i = 1; i < allDept.Count; i++)
@@ -1636,7 +1636,7 @@ namespace Medical.Common.Handler
                             //转入记录是否按时完成
                             if (FlawWrit == null)
                             {
-                                if (checkE0309 != null)
+                                if (checkE2 != null)
                                 {
                                     foreach (Medical.Entity.Resident.MedicalRecordWritEntity writ in allWrits)
                                     {
@@ -1651,7 +1651,7 @@ namespace Medical.Common.Handler
                                             // 0311 flaw and its own deduction.
                                             if (DateTime.Compare(tmpCheck1, dtTmp2) <= 0 && DateTime.Compare(tmpCheck2, dtTmp2) > 0 && DateTime.Compare(tmpCheck1.AddHours(8), dtTmp2) < 0)
                                             {
-                                                flaw = GetFlawEntityFromEvaluate(inHospitalId, checkE0309, tmpCheck1.ToString("yyyy年MM月dd日") + "转科未在（8）小时内完成转入记录");
+                                                flaw = GetFlawEntityFromEvaluate(inHospitalId, checkE2, tmpCheck1.ToString("yyyy年MM月dd日") + "转科未在（8）小时内完成转入记录");
                                                 flaw.WritId = writ.WritId;
                                                 GetDutyDoctorGroupInFlaw(allDept, tmpCheck1, flaw);
                                                 flaw.StartDate = tmpCheck1.ToString("yyyyMMdd");
@@ -1659,9 +1659,9 @@ namespace Medical.Common.Handler
                                                 flaw.EndDate = tmpCheck1.AddHours(8).ToString("yyyyMMdd");
                                                 flaw.EndTime = tmpCheck1.AddHours(8).ToString("HH:mm:ss");
                                                 flaws.Add(flaw);
-                                                if (checkE0309.Code != "")
+                                                if (checkE2.Code != "")
                                                 {
-                                                    EvaluateItemV2Entity eeTmp = checkE0309.Clone();
+                                                    EvaluateItemV2Entity eeTmp = checkE2.Clone();
                                                     evaluateResults.Add(eeTmp);
                                                 }
                                             }
@@ -1714,8 +1714,8 @@ namespace Medical.Common.Handler
                 //交班记录 0313
                 //接班记录 0314
                 checkE = GetEvaluateByCodeInList(evaluateItems, "0313");
-                // checkE0309 is reused here for 0314, the on-time takeover item.
-                checkE0309 = GetEvaluateByCodeInList(evaluateItems, "0314");
+                // checkE2 holds 0314 here, the on-time takeover item.
+                checkE2 = GetEvaluateByCodeInList(evaluateItems, "0314");
                 iTmp = 0;
                 if (allDept.Count > 1)
                 {
@@ -1765,7 +1765,7 @@ namespace Medical.Common.Handler
                             //接班记录是否按时完成
                             if (FlawWrit == null)
                             {
-                                if (checkE0309 != null)
+                                if (checkE2 != null)
                                 {
                                     foreach (Medical.Entity.Resident.MedicalRecordWritEntity writ in allWrits)
                                     {
@@ -1780,7 +1780,7 @@ namespace Medical.Common.Handler
                                             // flaw and a single deduction for each such record.
                                             if (DateTime.Compare(tmpCheck1, dtTmp2) <= 0 && DateTime.Compare(tmpCheck2, dtTmp2) > 0 && DateTime.Compare(tmpCheck1.AddHours(8), dtTmp2) < 0)
                                             {
-                                                flaw = GetFlawEntityFromEvaluate(inHospitalId, checkE0309, tmpCheck1.ToString("yyyy年MM月dd日") + "转组未在（8）小时内完成接班记录");
+                                                flaw = GetFlawEntityFromEvaluate(inHospitalId, checkE2, tmpCheck1.ToString("yyyy年MM月dd日") + "转组未在（8）小时内完成接班记录");
                                                 flaw.WritId = writ.WritId;
                                                 GetDutyDoctorGroupInFlaw(allDept, tmpCheck1, flaw);
                                                 flaw.StartDate = tmpCheck1.ToString("yyyyMMdd");
@@ -1788,9 +1788,9 @@ namespace Medical.Common.Handler
                                                 flaw.EndDate = tmpCheck1.AddHours(8).ToString("yyyyMMdd");
                                                 flaw.EndTime = tmpCheck1.AddHours(8).ToString("HH:mm:ss");
                                                 flaws.Add(flaw);
-                                                if (checkE0309.Code != "")
+                                                if (checkE2.Code != "")
                                                 {
-                                                    EvaluateItemV2Entity eeTmp = checkE0309.Clone();
+                                                    EvaluateItemV2Entity eeTmp = checkE2.Clone();
                                                     evaluateResults.Add(eeTmp);
                                                 }
                                             }
@@ -2077,7 +2077,7 @@ namespace Medical.Common.Handler
                 //0321 医嘱中的抢救字样
                 checkE = GetEvaluateByCodeInList(evaluateItems, "0321");
                 //0322 抢救记录6小时内补记
-                checkE0309 = GetEvaluateByCodeInList(evaluateItems, "0322");
+                checkE2 = GetEvaluateByCodeInList(evaluateItems, "0322");
                 // The rescue scan walks the advice rows newest-first. It starts from now and moves
                 // the window's right edge back to each order it accepts.
                 iTmp = 0;
@@ -2113,7 +2113,7 @@ namespace Medical.Common.Handler
                         else
                         {
                             //需要补记抢救记录
-                            if (checkE0309 != null)
+                            if (checkE2 != null)
                             {
                                 foreach (Medical.Entity.Resident.MedicalRecordWritEntity writ in allWrits)
                                 {
@@ -2127,7 +2127,7 @@ namespace Medical.Common.Handler
                                         // after the order are late-supplement flaws.
                                         if (DateTime.Compare(tmpCheck1, dtTmp2) <= 0 && DateTime.Compare(tmpCheck2, dtTmp2) > 0 && DateTime.Compare(tmpCheck1.AddHours(6), dtTmp2) < 0)
                                         {
-                                            flawTmp = GetFlawEntityFromEvaluate(inHospitalId, checkE0309, tmpCheck1.ToString("yyyy年MM月dd日") + "有抢救医嘱未在6小时内补记抢救记录");
+                                            flawTmp = GetFlawEntityFromEvaluate(inHospitalId, checkE2, tmpCheck1.ToString("yyyy年MM月dd日") + "有抢救医嘱未在6小时内补记抢救记录");
                                             flawTmp.WritId = writ.WritId;
                                             GetDutyDoctorGroupInFlaw(allDept, tmpCheck1, flawTmp);
                                             flawTmp.StartDate = tmpCheck1.ToString("yyyyMMdd");
@@ -2151,9 +2151,9 @@ namespace Medical.Common.Handler
                     evaluateResults.Add(eeTmp);
                 }
                 //抢救记录补记超时
-                if (checkE0309 != null && checkE0309.Code != "" && flawTmp != null)
+                if (checkE2 != null && checkE2.Code != "" && flawTmp != null)
                 {
-                    EvaluateItemV2Entity eeTmp = checkE0309.Clone();
+                    EvaluateItemV2Entity eeTmp = checkE2.Clone();
                     evaluateResults.Add(eeTmp);
                 }
 
@@ -2612,9 +2612,9 @@ namespace Medical.Common.Handler
                     iTmp = 0;
                     iTmp1 = 0;
                     // 0333 asks that the operation record exists, and 0334 that it was finished
-                    // within 24 hours of the operation start. checkE0309 holds 0334.
+                    // within 24 hours of the operation start. checkE2 holds 0334.
                     checkE = GetEvaluateByCodeInList(evaluateItems, "0333");
-                    checkE0309 = GetEvaluateByCodeInList(evaluateItems, "0334");
+                    checkE2 = GetEvaluateByCodeInList(evaluateItems, "0334");
 
                     tmpCheck1 = dtNow;
                     for (int i = dtOpe.Rows.Count - 1; i >= 0; i--)
@@ -2642,7 +2642,7 @@ namespace Medical.Common.Handler
                             else
                             {
                                 //验证手术记录的完成时间
-                                if (checkE0309 != null)
+                                if (checkE2 != null)
                                 {
                                     foreach (Medical.Entity.Resident.MedicalRecordWritEntity writ in allWrits)
                                     {
@@ -2658,7 +2658,7 @@ namespace Medical.Common.Handler
                                             if (DateTime.Compare(tmpCheck1, dtTmp2) <= 0 && DateTime.Compare(tmpCheck2, dtTmp2) > 0 && DateTime.Compare(tmpCheck1.AddHours(24), dtTmp2) < 0)
                                             {
                                                 iTmp1++;
-                                                flaw = GetFlawEntityFromEvaluate(inHospitalId, checkE0309, tmpCheck1.ToString("yyyy年MM月dd日") + "手术（" + ssmc + "）的" + checkE0309.QcItemName);
+                                                flaw = GetFlawEntityFromEvaluate(inHospitalId, checkE2, tmpCheck1.ToString("yyyy年MM月dd日") + "手术（" + ssmc + "）的" + checkE2.QcItemName);
                                                 flaw.WritId = writ.WritId;
                                                 GetDutyDoctorGroupInFlaw(allDept, tmpCheck1, flaw);
                                                 flaw.StartDate = tmpCheck1.ToString("yyyyMMdd");
@@ -2680,11 +2680,11 @@ namespace Medical.Common.Handler
                             EvaluateItemV2Entity eeTmp = checkE.Clone();
                             evaluateResults.Add(eeTmp);
                         }
-                    if (checkE0309 != null)
+                    if (checkE2 != null)
                     {
-                        if (checkE0309.Code != "" && iTmp1 > 0)
+                        if (checkE2.Code != "" && iTmp1 > 0)
                         {
-                            EvaluateItemV2Entity eeTmp = checkE0309.Clone();
+                            EvaluateItemV2Entity eeTmp = checkE2.Clone();
                             evaluateResults.Add(eeTmp);
                         }
                     }
@@ -2698,9 +2698,9 @@ namespace Medical.Common.Handler
                     iTmp = 0;
                     iTmp1 = 0;
                     checkE = GetEvaluateByCodeInList(evaluateItems, "0335");
-                    // checkE0309 holds 0336, which requires the first post-operative note on the
+                    // checkE2 holds 0336, which requires the first post-operative note on the
                     // same calendar day as the operation.
-                    checkE0309 = GetEvaluateByCodeInList(evaluateItems, "0336");
+                    checkE2 = GetEvaluateByCodeInList(evaluateItems, "0336");
                     tmpCheck1 = dtNow;
                     for (int i = dtOpe.Rows.Count - 1; i >= 0; i--)
                     {
@@ -2727,7 +2727,7 @@ namespace Medical.Common.Handler
                             else
                             {
                                 //验证术后首次病程记录的完成时间
-                                if (checkE0309 != null)
+                                if (checkE2 != null)
                                 {
                                     foreach (Medical.Entity.Resident.MedicalRecordWritEntity writ in allWrits)
                                     {
@@ -2742,7 +2742,7 @@ namespace Medical.Common.Handler
                                             if (DateTime.Compare(tmpCheck1, dtTmp2) <= 0 && DateTime.Compare(tmpCheck2, dtTmp2) > 0 && DateTime.Compare(tmpCheck1.Date, dtTmp2.Date) != 0)
                                             {
                                                 iTmp1++;
-                                                flaw = GetFlawEntityFromEvaluate(inHospitalId, checkE0309, tmpCheck1.ToString("yyyy年MM月dd日") + "的手术（" + ssmc + "）" + "未在当日完成术后首次病程记录");
+                                                flaw = GetFlawEntityFromEvaluate(inHospitalId, checkE2, tmpCheck1.ToString("yyyy年MM月dd日") + "的手术（" + ssmc + "）" + "未在当日完成术后首次病程记录");
                                                 flaw.WritId = writ.WritId;
                                                 GetDutyDoctorGroupInFlaw(allDept, tmpCheck1, flaw);
                                                 flaw.StartDate = tmpCheck1.ToString("yyyyMMdd");
@@ -2764,11 +2764,11 @@ namespace Medical.Common.Handler
                             EvaluateItemV2Entity eeTmp = checkE.Clone();
                             evaluateResults.Add(eeTmp);
                         }
-                    if (checkE0309 != null)
+                    if (checkE2 != null)
                     {
-                        if (checkE0309.Code != "" && iTmp1 > 0)
+                        if (checkE2.Code != "" && iTmp1 > 0)
                         {
-                            EvaluateItemV2Entity eeTmp = checkE0309.Clone();
+                            EvaluateItemV2Entity eeTmp = checkE2.Clone();
                             evaluateResults.Add(eeTmp);
                         }
                     }

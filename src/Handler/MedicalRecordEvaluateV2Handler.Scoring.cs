@@ -184,14 +184,14 @@ namespace Medical.Common.Handler
                 sql += " ,SFDXFJ=:SFDXFJ";
                 sql += " where ZYID00=:InHospitalId and XMBH00=:ItemCode and BMBH00=:BMBH00";
                 sqlParam = new DbParameter[7];
-                int DbParametern = 0;
-                sqlParam[DbParametern++] = new OracleParameter(":KFNR00", minusContent);
-                sqlParam[DbParametern++] = new OracleParameter(":MinusScore", System.Convert.ToDecimal(minusScore));
-                sqlParam[DbParametern++] = new OracleParameter(":InHospitalId", inHospitalId);
-                sqlParam[DbParametern++] = new OracleParameter(":ItemCode", itemCode);
-                sqlParam[DbParametern++] = new OracleParameter(":BMBH00", deptId);
-                sqlParam[DbParametern++] = new OracleParameter(":KFYY00", EvaluateReason);
-                sqlParam[DbParametern++] = new OracleParameter(":SFDXFJ", SFDXFJ);
+                int paramIndex = 0;
+                sqlParam[paramIndex++] = new OracleParameter(":KFNR00", minusContent);
+                sqlParam[paramIndex++] = new OracleParameter(":MinusScore", System.Convert.ToDecimal(minusScore));
+                sqlParam[paramIndex++] = new OracleParameter(":InHospitalId", inHospitalId);
+                sqlParam[paramIndex++] = new OracleParameter(":ItemCode", itemCode);
+                sqlParam[paramIndex++] = new OracleParameter(":BMBH00", deptId);
+                sqlParam[paramIndex++] = new OracleParameter(":KFYY00", EvaluateReason);
+                sqlParam[paramIndex++] = new OracleParameter(":SFDXFJ", SFDXFJ);
                 OracleDataAccess.ExecuteNoneQuery(sql, sqlParam);
             }
             catch (Exception ex)
@@ -214,11 +214,11 @@ namespace Medical.Common.Handler
                 sql = "update ZS_BLPG00 set SFCS00=:SFCS00 ";
                 sql += " where ZYID00=:InHospitalId and XMBH00=:ItemCode and BMBH00=:BMBH00";
                 sqlParam = new DbParameter[4];
-                int DbParametern = 0;
-                sqlParam[DbParametern++] = new OracleParameter(":SFCS00", SFCS00);
-                sqlParam[DbParametern++] = new OracleParameter(":InHospitalId", inHospitalId);
-                sqlParam[DbParametern++] = new OracleParameter(":ItemCode", itemCode);
-                sqlParam[DbParametern++] = new OracleParameter(":BMBH00", deptId);
+                int paramIndex = 0;
+                sqlParam[paramIndex++] = new OracleParameter(":SFCS00", SFCS00);
+                sqlParam[paramIndex++] = new OracleParameter(":InHospitalId", inHospitalId);
+                sqlParam[paramIndex++] = new OracleParameter(":ItemCode", itemCode);
+                sqlParam[paramIndex++] = new OracleParameter(":BMBH00", deptId);
                 OracleDataAccess.ExecuteNoneQuery(sql, sqlParam);
             }
             catch (Exception ex)

@@ -123,22 +123,22 @@ namespace Medical.Common.Handler
         public string ReturnOPSNumFromCM3(string cm3)
         {
             // Returns the first matching item id, or "0" when no row matches.
-            object Sql_CS1 = null;
+            object opsNum = null;
             string SQL_new = "select  zlxmid from bm_zlzd00 where CM3000='" + (cm3 ?? "").Replace("'", "''") + "'";
             try
             {
                 DataSet dt = OracleDataAccess.ExecuteDataSet(SQL_new);
                 if (dt != null && dt.Tables.Count > 0 && dt.Tables[0].Rows.Count > 0)
-                    Sql_CS1 = dt.Tables[0].Rows[0][0];
+                    opsNum = dt.Tables[0].Rows[0][0];
                 else
-                    Sql_CS1 = "0";
+                    opsNum = "0";
             }
             catch (Exception err)
             {
                 SystemUtil.LogError(err, "");
                 throw err;
             }
-            return Sql_CS1.ToString();
+            return opsNum.ToString();
           }
     }
 }

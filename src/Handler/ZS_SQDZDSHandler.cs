@@ -22,7 +22,7 @@ namespace Medical.Common.Handler
         public void Add(ZS_SQDZDSEntity entity)
         {
             // The id comes from the sequence, so entity.ID0000 is ignored on insert.
-            String str1 = @"insert into ZS_SQDZDS(ID0000,YBLXZ0,YSJZ00,YSWDD0,MBSQD0,MBSJZ0,MBSWDD,SFYX00,ZDSCLX,SYFW00,SYDX00) values(SQ_ZS_SQDZDS_ID0000.NEXTVAL,:YBLXZ0,:YSJZ00,:YSWDD0,:MBSQD0,:MBSJZ0,:MBSWDD,:SFYX00,:ZDSCLX,:SYFW00,:SYDX00)";
+            String str = @"insert into ZS_SQDZDS(ID0000,YBLXZ0,YSJZ00,YSWDD0,MBSQD0,MBSJZ0,MBSWDD,SFYX00,ZDSCLX,SYFW00,SYDX00) values(SQ_ZS_SQDZDS_ID0000.NEXTVAL,:YBLXZ0,:YSJZ00,:YSWDD0,:MBSQD0,:MBSJZ0,:MBSWDD,:SFYX00,:ZDSCLX,:SYFW00,:SYDX00)";
             DbParameter[] paras ={
                 new OracleParameter(":YBLXZ0",entity.YBLXZ0),
 			    new OracleParameter(":YSJZ00",entity.YSJZ00),
@@ -35,7 +35,7 @@ namespace Medical.Common.Handler
 			    new OracleParameter(":SYFW00",entity.SYFW00),
 			    new OracleParameter(":SYDX00",entity.SYDX00)             	
 			    };
-            OracleDataAccess.ExecuteNoneQuery(str1, paras);
+            OracleDataAccess.ExecuteNoneQuery(str, paras);
         }
 
         public void Delete(int id)
