@@ -186,7 +186,7 @@ namespace Medical.Common.Handler
                 sqlParam = new DbParameter[7];
                 int paramIndex = 0;
                 sqlParam[paramIndex++] = new OracleParameter(":KFNR00", minusContent);
-                sqlParam[paramIndex++] = new OracleParameter(":MinusScore", System.Convert.ToDecimal(minusScore));
+                sqlParam[paramIndex++] = new OracleParameter(":MinusScore", minusScore);
                 sqlParam[paramIndex++] = new OracleParameter(":InHospitalId", inHospitalId);
                 sqlParam[paramIndex++] = new OracleParameter(":ItemCode", itemCode);
                 sqlParam[paramIndex++] = new OracleParameter(":BMBH00", deptId);
@@ -350,7 +350,7 @@ namespace Medical.Common.Handler
                 ds = OracleDataAccess.ExecuteDataSet(strbuilder.ToString());
                 if (ds.Tables[0].Rows.Count > 0)
                 {
-                    DataRow dr = (DataRow)ds.Tables[0].Rows[0];
+                    DataRow dr = ds.Tables[0].Rows[0];
                     if (dr["KF0000"] != DBNull.Value)
                     {
                         totalScore = 100 - Convert.ToDecimal(dr["KF0000"]);
