@@ -40,7 +40,7 @@ namespace Medical.Common.Handler
                 // Item codes 32 and 33 are treated as one group: a request for either returns
                 // documents of both. No parameter is bound on this branch, so the parameterless
                 // ExecuteDataSet overload runs.
-                if (itemCode == "32" || itemCode == "33")
+                if (itemCode == MedicalRecordItemCode.日常病程记录 || itemCode == MedicalRecordItemCode.上级医师查房记录)
                 {
                     sqlBuilder.Append(" AND BLXMBH in ('32','33')");
                 }
@@ -216,7 +216,7 @@ namespace Medical.Common.Handler
                 // sharing that DZBLH0 value contributes its documents. GetBrxx01ByZyid returns
                 // this value for a given ZYID00.
                 sqlBuilder.Append(" WHERE WSZT00<>'3' AND B.DZBLH0=" + inHospitalId);
-                if (itemCode == "32" || itemCode == "33")
+                if (itemCode == MedicalRecordItemCode.日常病程记录 || itemCode == MedicalRecordItemCode.上级医师查房记录)
                 {
                     sqlBuilder.Append(" AND BLXMBH in ('32','33')");
                 }

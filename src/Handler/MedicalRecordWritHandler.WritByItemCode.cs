@@ -459,7 +459,7 @@ namespace Medical.Common.Handler
                 // Item codes 32 and 33 share one parent page, so either code searches both, and
                 // the newest row of the two is taken because this case always falls into the
                 // descending branch below.
-                if (itemCode == "32" || itemCode == "33")
+                if (itemCode == MedicalRecordItemCode.日常病程记录 || itemCode == MedicalRecordItemCode.上级医师查房记录)
                 {
                     //这里32,33是同用的，只有不同的病程，所以把32,33存到了父页中
                     sb.Append(" AND BLXMBH in ('32','33')");
@@ -472,7 +472,7 @@ namespace Medical.Common.Handler
                 // Ascending order, which picks the earliest document, is used only when
                 // desItemCode is "43" and itemCode is neither 32 nor 33. Every other combination,
                 // including 32 and 33 with "43", sorts newest first.
-                if (desItemCode == "43" && itemCode != "32" && itemCode != "33")//是生成病历并且不是病程
+                if (desItemCode == MedicalRecordItemCode.出院记录 && itemCode != MedicalRecordItemCode.日常病程记录 && itemCode != MedicalRecordItemCode.上级医师查房记录)//是生成病历并且不是病程
                 {
                     // Only the first five characters of PXSJ00 take part in the sort. Two
                     // documents on the same PXRQ00 whose PXSJ00 agree in those characters are
