@@ -882,13 +882,13 @@ namespace Medical.Common.Handler
         {
 
 
-            bool noswap = true;
+            bool swapped = true;
             // Bubble sort by ItemCode in ordinal string order, working on the passed list itself.
             // It stops early once a pass makes no swap. Example: codes "32","31","4" become
             // "31","32","4", because the order is by string, not by number.
-            for (int i = 0; (i < elementList.Count - 1) && noswap; i++)
+            for (int i = 0; (i < elementList.Count - 1) && swapped; i++)
             {
-                noswap = false;
+                swapped = false;
                 object swapObject;
                 for (int j = 0; j < (elementList.Count - i - 1); j++)
                 {
@@ -902,7 +902,7 @@ namespace Medical.Common.Handler
                         swapObject = elementList[j];
                         elementList[j] = elementList[j + 1];
                         elementList[j + 1] = swapObject;
-                        noswap = true;
+                        swapped = true;
                     }
                 }
             }
