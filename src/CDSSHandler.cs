@@ -939,7 +939,7 @@ namespace Medical.Common
                 resultJson = ReflectionFunction("CDSS_UI.dll", " Ewell.CDSS.COM.ComClient", "CDSS_UI", paras);
                 LogHelper.Info("CDSS返回[KEY_TIPS]，耗时：" + (DateTime.Now-time).TotalMilliseconds + "ms：" + resultJson);
                 cdss_logs(SystemUtil.LoginUser.CardNumber, "CDSS_UI.dll", "KEY_TIPS", resultJson, sbXml.ToString().Trim());
-                root = Newtonsoft.Json.JsonConvert.DeserializeObject<Root2>(resultJson.ToString());
+                root = Newtonsoft.Json.JsonConvert.DeserializeObject<Root2>(resultJson);
                 if (root.success != "true")
                 {
                     XmlDocument xd = new XmlDocument();
@@ -1003,12 +1003,12 @@ namespace Medical.Common
                 DateTime time = DateTime.Now;
                 paras = new object[] { "INSTRUCTION", sbXml.ToString().Trim() };
                 resultJson = ReflectionFunction("CDSS_UI.dll", " Ewell.CDSS.COM.ComClient", "CDSS_UI", paras);
-                cdss_logs(SystemUtil.LoginUser.CardNumber, "CDSS_UI.dll", "INSTRUCTION", resultJson.ToString(), string.Empty);
-                root = Newtonsoft.Json.JsonConvert.DeserializeObject<Root>(resultJson.ToString());
+                cdss_logs(SystemUtil.LoginUser.CardNumber, "CDSS_UI.dll", "INSTRUCTION", resultJson, string.Empty);
+                root = Newtonsoft.Json.JsonConvert.DeserializeObject<Root>(resultJson);
                 if (root.success != "true")
                 {
-                    LogHelper.Info("CDSS返回[INSTRUCTION]错误信息" + Convert.ToString(root.messageInfo));
-                    cdss_logs(SystemUtil.LoginUser.CardNumber, "CDSS_UI.dll", "INSTRUCTION", Convert.ToString(root.messageInfo), string.Empty);
+                    LogHelper.Info("CDSS返回[INSTRUCTION]错误信息" + root.messageInfo);
+                    cdss_logs(SystemUtil.LoginUser.CardNumber, "CDSS_UI.dll", "INSTRUCTION", root.messageInfo, string.Empty);
                 }
                 string url = root.resultMap.url;
                 if (!string.IsNullOrEmpty(url))
@@ -1070,7 +1070,7 @@ namespace Medical.Common
             {
 
                 XmlDocument xmldoc = new XmlDocument();
-                xmldoc.LoadXml(xmlnr.ToString());
+                xmldoc.LoadXml(xmlnr);
                 XmlNode xn = xmldoc.SelectSingleNode("/DocObjContent");
                 foreach (XmlNode item in xn)
                 {
@@ -1079,7 +1079,7 @@ namespace Medical.Common
                         XmlNode node = item.SelectSingleNode("Content_Text");
                         foreach (XmlNode node2 in node)
                         {
-                            string cntStr = Regex.Replace(node2.InnerText.ToString(), @"(?<=')(.*?)'(?=.*')", "$1");
+                            string cntStr = Regex.Replace(node2.InnerText, @"(?<=')(.*?)'(?=.*')", "$1");
                             if (!sbContent.ToString().Contains(cntStr))
                                 sbContent.Append(cntStr + " ");
                         }

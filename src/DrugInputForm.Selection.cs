@@ -122,7 +122,7 @@ namespace Medical.Common
                                  from VW_ZS_PSJGCL_DZBL a 
                                  join BQ_YPYZ00 b on a.YZID00 = b.YZID00 
                                    where a.ZYH000 = '{0}' and YPMC00 not like '%取消%' and
-                                   to_number(sysdate- to_date(nvl(b.LRRQ00||' '||b.LRSJ00,to_char(sysdate)) ,'yyyymmdd HH24:MI:SS'))*24 <= {1} order by LRRQ00 desc,LRSJ00", quoteSql(Convert.ToString(patient.ZYH000)), intervalTime);
+                                   to_number(sysdate- to_date(nvl(b.LRRQ00||' '||b.LRSJ00,to_char(sysdate)) ,'yyyymmdd HH24:MI:SS'))*24 <= {1} order by LRRQ00 desc,LRSJ00", quoteSql(patient.ZYH000), intervalTime);
                     DataTable psjgDt = OracleDataAccess.ExecuteDataSet(sql).Tables[0];
                     if (psjgDt != null && psjgDt.Rows.Count > 0)
                     {

@@ -441,7 +441,7 @@ namespace Medical.Common
             }
             catch (Exception ex)
             {
-                CustomerMessageBox.Show(ex.Message.ToString(), "医嘱", ex, "DrugInputForm#initTree");
+                CustomerMessageBox.Show(ex.Message, "医嘱", ex, "DrugInputForm#initTree");
             }
         }
         /// <summary>

@@ -441,7 +441,7 @@ namespace Medical.Common
             }
             catch (Exception ex)
             {
-                MessageShow.CustomerMessageBox.Show(ex.Message.ToString(), "药品选择", ex, "PantientIsTdfb");
+                MessageShow.CustomerMessageBox.Show(ex.Message, "药品选择", ex, "PantientIsTdfb");
                 return false;
             }
         }

@@ -327,7 +327,7 @@ namespace Medical.Common
             }
             catch (Exception exp)
             {
-                CustomerMessageBox.Show(exp.Message.ToString(), "诊疗辅助输入法", exp, "JczlssProjectSelectorNew#bindTree");
+                CustomerMessageBox.Show(exp.Message, "诊疗辅助输入法", exp, "JczlssProjectSelectorNew#bindTree");
             }
         }
 
@@ -583,7 +583,7 @@ namespace Medical.Common
                     // Stock is read for the current department. The result is kept in wckcsl for
                     // the confirm check.
                     wckcsl = JSWCKC(Convert.ToInt32(zlxmid), SystemUtil.CurrentDeptRight.DeptId.ToString(), "0");
-                    labelX1.Text = "库存数量：" + wckcsl.ToString();
+                    labelX1.Text = "库存数量：" + wckcsl;
                 }
             }
             else

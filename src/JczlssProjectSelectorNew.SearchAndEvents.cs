@@ -51,7 +51,7 @@ namespace Medical.Common
                     if (sff == "9.0")
                     {
                         buf.Append(" select * from VW_ZS_ZLXMSRF_DZBL_DJBZ A where 1=1 ");
-                        buf.Append(" and a.sfbzdj = sf_xt_getsfdjbybmbh(" + Convert.ToInt32(Util.SystemUtil.CurrentDeptRight.DeptId) + ")");
+                        buf.Append(" and a.sfbzdj = sf_xt_getsfdjbybmbh(" + Util.SystemUtil.CurrentDeptRight.DeptId + ")");
                     }
                     else
                         buf.Append(" select * from VW_ZS_ZLXMSRF_DZBL A where 1=1 ");
@@ -61,7 +61,7 @@ namespace Medical.Common
                     if (sff == "9.0")
                     {
                         buf.Append(" select A.* from VW_ZS_ZLXMSRF_DZBL_DJBZ A,XT_CYZLXM B where A.ZLXMID=B.ZLXMID ");
-                        buf.Append(" and a.sfbzdj = sf_xt_getsfdjbybmbh(" + Convert.ToInt32(Util.SystemUtil.CurrentDeptRight.DeptId) + ")");
+                        buf.Append(" and a.sfbzdj = sf_xt_getsfdjbybmbh(" + Util.SystemUtil.CurrentDeptRight.DeptId + ")");
                     }
                     else
                         buf.Append(" select A.* from VW_ZS_ZLXMSRF_DZBL A,XT_CYZLXM B where A.ZLXMID=B.ZLXMID ");
@@ -92,7 +92,7 @@ namespace Medical.Common
                     if (sff == "9.0")
                     {
                         buf.Append(" select * from VW_ZS_ZLXMSRF_DZBL_DJBZ A where 1=1 ");
-                        buf.Append(" and a.sfbzdj = sf_xt_getsfdjbybmbh(" + Convert.ToInt32(Util.SystemUtil.CurrentDeptRight.DeptId) + ")");
+                        buf.Append(" and a.sfbzdj = sf_xt_getsfdjbybmbh(" + Util.SystemUtil.CurrentDeptRight.DeptId + ")");
                     }
                     else
                         buf.Append(" select * from VW_ZS_ZLXMSRF_DZBL A where 1=1 ");
@@ -102,7 +102,7 @@ namespace Medical.Common
                     if (sff == "9.0")
                     {
                         buf.Append(" select A.* from VW_ZS_ZLXMSRF_DZBL_DJBZ A,XT_CYZLXM B where A.ZLXMID=B.ZLXMID ");
-                        buf.Append(" and a.sfbzdj = sf_xt_getsfdjbybmbh(" + Convert.ToInt32(Util.SystemUtil.CurrentDeptRight.DeptId) + ")");
+                        buf.Append(" and a.sfbzdj = sf_xt_getsfdjbybmbh(" + Util.SystemUtil.CurrentDeptRight.DeptId + ")");
                     }
                     else
                         buf.Append(" select A.* from VW_ZS_ZLXMSRF_DZBL A,XT_CYZLXM B where A.ZLXMID=B.ZLXMID ");
@@ -126,7 +126,7 @@ namespace Medical.Common
                     if (sff == "9.0")
                     {
                         buf.Append(" select * from VW_ZS_ZLXMSRF_DZBL_DJBZ A where 1=1 ");
-                        buf.Append(" and a.sfbzdj = sf_xt_getsfdjbybmbh(" + Convert.ToInt32(Util.SystemUtil.CurrentDeptRight.DeptId) + ")");
+                        buf.Append(" and a.sfbzdj = sf_xt_getsfdjbybmbh(" + Util.SystemUtil.CurrentDeptRight.DeptId + ")");
                     }
                     else
                         buf.Append(" select * from VW_ZS_ZLXMSRF_DZBL A where 1=1 ");
@@ -138,7 +138,7 @@ namespace Medical.Common
                     if (sff == "9.0")
                     {
                         buf.Append(" select A.* from VW_ZS_FBFYYZ_DZBL A,XT_CYZLXM B where A.ZLXMID=B.ZLXMID ");
-                        buf.Append(" and a.sfbzdj = sf_xt_getsfdjbybmbh(" + Convert.ToInt32(Util.SystemUtil.CurrentDeptRight.DeptId) + ")");
+                        buf.Append(" and a.sfbzdj = sf_xt_getsfdjbybmbh(" + Util.SystemUtil.CurrentDeptRight.DeptId + ")");
                     }
                     else
                         buf.Append(" select A.* from VW_ZS_FBFYYZ A,XT_CYZLXM B where A.ZLXMID=B.ZLXMID ");
@@ -214,12 +214,12 @@ namespace Medical.Common
                     // list also applies to ordinary nodes.
                     if (SystemUtil.GetSystemParameter("ZS_SFKQZRZYYZLC", "N") == "Y" && SystemUtil.isZrzyHz)
                     {
-                        buf.Append(" and lbbh00 in (" + Convert.ToString(jykmTrv.SelectedNode.Name) + ")");
+                        buf.Append(" and lbbh00 in (" + jykmTrv.SelectedNode.Name + ")");
                     }
                 }
                 else if (jykmTrv.SelectedNode.Tag.ToString() == "-1")
                 {
-                    buf.Append(" and lbbh00 in (" + Convert.ToString(jykmTrv.SelectedNode.Name) + ")");
+                    buf.Append(" and lbbh00 in (" + jykmTrv.SelectedNode.Name + ")");
                 }
             }
 
@@ -301,7 +301,7 @@ namespace Medical.Common
                 {
                     TreeNode tn = new TreeNode();
                     tn.Text = Convert.ToString(dr["Zlxmjc"]);
-                    tn.Tag = (object)Convert.ToString(dr["Zlxmbh"]);
+                    tn.Tag = Convert.ToString(dr["Zlxmbh"]);
                     tn.Name = Convert.ToString(dr["Zlxmid"]);
                     // The empty child gives the node an expand arrow, so its children load on
                     // first expand.
@@ -311,7 +311,7 @@ namespace Medical.Common
             }
             catch (Exception exception)
             {
-                CustomerMessageBox.Show(exception.Message.ToString(), "诊疗项目辅助输入法", exception, "JczlssProjectSelectorNew#jykmTrv_AfterExpand");
+                CustomerMessageBox.Show(exception.Message, "诊疗项目辅助输入法", exception, "JczlssProjectSelectorNew#jykmTrv_AfterExpand");
             }
         }
 
@@ -654,7 +654,7 @@ namespace Medical.Common
             }
             catch (Exception ex)
             {
-                CustomerMessageBox.Show(ex.Message.ToString(), "项目说明", ex, "JczlssProjectSelectorNew#btnXmsm_Click");
+                CustomerMessageBox.Show(ex.Message, "项目说明", ex, "JczlssProjectSelectorNew#btnXmsm_Click");
             }
 
         }
@@ -805,7 +805,7 @@ namespace Medical.Common
             }
             catch (Exception exception)
             {
-                CustomerMessageBox.Show(exception.Message.ToString(), "项目说明", exception, "JczlssProjectSelectorNew#btnXmsm_Click");
+                CustomerMessageBox.Show(exception.Message, "项目说明", exception, "JczlssProjectSelectorNew#btnXmsm_Click");
             }
         }
 

@@ -763,7 +763,7 @@ namespace Medical.Common
             {
                 updateSql = "update ZS_HLPG00 set KF0000=:MinusScore,PGRQ00=(select  to_char(sysdate, 'YYYYMMDD' )  FROM  DUAL),PGSJ00=(select  to_char(sysdate, 'hh24:mi:ss' ) FROM DUAL),PGCZY0=:UserId where ZYID00=:InHospitalId and XMBH00=:ItemCode";
                 parameters = new DbParameter[4];
-                parameters[0] = new OracleParameter(":MinusScore", Convert.ToDecimal(minusScore));
+                parameters[0] = new OracleParameter(":MinusScore", minusScore);
                 parameters[1] = new OracleParameter(":InHospitalId", inHospitalId);
                 parameters[2] = new OracleParameter(":ItemCode", itemCode);
                 parameters[3] = new OracleParameter(":UserId", Convert.ToString(SystemUtil.LoginUser.UserId));

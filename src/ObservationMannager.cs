@@ -158,7 +158,7 @@ namespace Medical.Common
 
                     // The department id is converted to int before it is appended, so only a
                     // number enters the SQL. A non-numeric DeptId throws here.
-                    strsql.Append(" and b.sfbzdj = sf_xt_getsfdjbybmbh(" + Convert.ToInt32(SystemUtil.CurrentDeptRight.DeptId) + ")");
+                    strsql.Append(" and b.sfbzdj = sf_xt_getsfdjbybmbh(" + SystemUtil.CurrentDeptRight.DeptId + ")");
 
                 }
                 else
@@ -207,7 +207,7 @@ namespace Medical.Common
 
                 if (XT_HISXTDBB == "9.0")
                 {
-                    strsql.Append(" and c.sfbzdj = sf_xt_getsfdjbybmbh(" + Convert.ToInt32(SystemUtil.CurrentDeptRight.DeptId) + ")");
+                    strsql.Append(" and c.sfbzdj = sf_xt_getsfdjbybmbh(" + SystemUtil.CurrentDeptRight.DeptId + ")");
                 }
                 plist.Add(new OracleParameter(":zlxmid", zlxmid));
                 plist.Add(new OracleParameter(":fbbh00", fbbh00));
