@@ -299,9 +299,7 @@ namespace Medical.Common
         /// </summary>
         public static bool GetRadom(string requeststr, ref string result)
         {
-            string sendStr = requeststr;
-
-            byte[] bs = System.Text.Encoding.ASCII.GetBytes(sendStr);
+            byte[] bs = System.Text.Encoding.ASCII.GetBytes(requeststr);
 
             byte[] recvBytes = null;
             if (requeststr.Length > 6)

@@ -610,8 +610,7 @@ namespace Medical.Common
         {
             if (e != null)
             {
-                Keys open = e.KeyCode;
-                if (open == Keys.Escape)
+                if (e.KeyCode == Keys.Escape)
                 {
                     this.Close();
                 }

@@ -386,9 +386,7 @@ namespace Medical.Common
                     sbd.Append(" ORDER BY a.YPMC02 asc,a.YKKCSL desc");
                 }
             }
-            int k = 100;
-
-            dt = SqliteQueryMgr.getInstance().queryDataService(sbd.ToString(), k);
+            dt = SqliteQueryMgr.getInstance().queryDataService(sbd.ToString(), 100);
             dt.TableName = tableName;
             return dt;
         }

@@ -544,9 +544,8 @@ namespace Medical.Common
                 }
                 if (SystemUtil.GetSystemParameter("ZS_XYXMXZXSYBMLBZ", "N") == "Y")
                 {
-                    string a = bz0000;
                     char[] split = { ','};
-                    string a_1 = a.TrimEnd(split);
+                    string a_1 = bz0000.TrimEnd(split);
                     split = new char[] { ',' };
                     string[] arr = a_1.Split(split); //字符串数组
                     string bz = "备注:";

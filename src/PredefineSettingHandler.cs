@@ -329,10 +329,9 @@ namespace Medical.Common
             // Drops the trailing comma left by the loop. For example columns A and B give "select
             // A,B".
             strName = strName.Substring(0, strName.Length - 1);
-            string strNameTemp = strName;
 
             //拼写检索From段
-            strName = strNameTemp + " from " + dt.Rows[0]["BMC000"].ToString();
+            strName = strName + " from " + dt.Rows[0]["BMC000"].ToString();
 
             //拼写检索Where段
             strName = strName + " where " + dt.Rows[0]["TJYU00"].ToString();
@@ -427,7 +426,7 @@ namespace Medical.Common
                 DataTable dt1 = OracleDataAccess.ExecuteDataSet("select b.tzlbmc, a.tznr00 from bq_brtzxx a ,bq_tzlb00 b where a.tzlbid=b.tzlbid and  zyid00=:ZYID00 and b.tzlbmc in('身高','体重') order by lrrq00,lrsj00", parms).Tables[0];
                 if (dt1.Rows.Count > 0)
                 {
-                    DataRow[] rows1 = rows1 = dt1.Select("tzlbmc='身高'");
+                    DataRow[] rows1 = dt1.Select("tzlbmc='身高'");
                     DataRow[] rows2 = dt1.Select("tzlbmc='体重'");
                     if (rows1.Length > 0)
                         enList.Add(new NameValueEntity("身高", rows1[0]["tznr00"]));
