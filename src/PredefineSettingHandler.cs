@@ -543,7 +543,7 @@ namespace Medical.Common
                 #region 24节气
                 // The solar term is looked up only for record types "21" or starting with "5";
                 // discharge medication is looked up only for "43".
-                if (sBlxz00 == "21" || sBlxz00.StartsWith("5"))
+                if (sBlxz00 == MedicalRecordItemCode.入院记录 || sBlxz00.StartsWith(MedicalRecordItemCode.护理文书))
                 {
                     string sqljq = @"select b.JQMC00 from ZY_BRXXB0 a, ZS_JQSJ00 b where b.KSRQ00 <= a.RYRQ00 and b.JSRQ00>= a.RYRQ00 and  a.ZYID00=:ZYID00";
 
@@ -557,7 +557,7 @@ namespace Medical.Common
 
                 }
                 //事假病历出院带药
-                else if (sBlxz00 == "43")
+                else if (sBlxz00 == MedicalRecordItemCode.出院记录)
                 {
                     string sqlcydy1 = @"select SF_ZS_GETCYJLCYDY(zyid00) aa from zy_brxxb0 where ZYID00=:ZYID00 ";
                     DataSet dscydy = OracleDataAccess.ExecuteDataSet(sqlcydy1, para20);
