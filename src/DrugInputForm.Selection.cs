@@ -634,19 +634,19 @@ namespace Medical.Common
             // here.
             if ("1".Equals(zfbl))
             {
-                Color brown = Color.Red;
-                this.gridYblb.Columns[0].DefaultCellStyle.ForeColor = brown;
-                this.gridYblb.Columns[1].DefaultCellStyle.ForeColor = brown;
-                this.gridYblb.Columns[2].DefaultCellStyle.ForeColor = brown;
-                this.gridYblb.Columns[3].DefaultCellStyle.ForeColor = brown;
+                Color color = Color.Red;
+                this.gridYblb.Columns[0].DefaultCellStyle.ForeColor = color;
+                this.gridYblb.Columns[1].DefaultCellStyle.ForeColor = color;
+                this.gridYblb.Columns[2].DefaultCellStyle.ForeColor = color;
+                this.gridYblb.Columns[3].DefaultCellStyle.ForeColor = color;
             }
             else
             {
-                Color brown = Color.Empty;
-                this.gridYblb.Columns[0].DefaultCellStyle.ForeColor = brown;
-                this.gridYblb.Columns[1].DefaultCellStyle.ForeColor = brown;
-                this.gridYblb.Columns[2].DefaultCellStyle.ForeColor = brown;
-                this.gridYblb.Columns[3].DefaultCellStyle.ForeColor = brown;
+                Color color = Color.Empty;
+                this.gridYblb.Columns[0].DefaultCellStyle.ForeColor = color;
+                this.gridYblb.Columns[1].DefaultCellStyle.ForeColor = color;
+                this.gridYblb.Columns[2].DefaultCellStyle.ForeColor = color;
+                this.gridYblb.Columns[3].DefaultCellStyle.ForeColor = color;
             }
         }
 

@@ -121,9 +121,9 @@ namespace Medical.Common
             XmlNode root = xmlDoc.SelectSingleNode("ESBEntry");
             // Throws NullReferenceException if the reply lacks ESBEntry or
             // MsgInfo/Msg/RESULT_CONTENT.
-            string PmeLoginResult = root.SelectSingleNode("MsgInfo/Msg/RESULT_CONTENT").InnerText; //返回内容
+            string resultContent = root.SelectSingleNode("MsgInfo/Msg/RESULT_CONTENT").InnerText; //返回内容
 
-            return PmeLoginResult;
+            return resultContent;
         }
 
         /// <summary>
@@ -197,9 +197,9 @@ namespace Medical.Common
             xmlDoc.XmlResolver = null;
             xmlDoc.LoadXml(message);
             XmlNode root = xmlDoc.SelectSingleNode("ESBEntry");
-            string PmeLoginResult = root.SelectSingleNode("MsgInfo/Msg/RESULT_CONTENT").InnerText; //返回内容
+            string resultContent = root.SelectSingleNode("MsgInfo/Msg/RESULT_CONTENT").InnerText; //返回内容
 
-            return PmeLoginResult;
+            return resultContent;
         }
     }
 }

@@ -641,15 +641,15 @@ namespace Medical.Common
                     {
                         return;
                     }
-                    Medical.Common.ObservationInput.Frmxmxgxx debugForm =                
+                    Medical.Common.ObservationInput.Frmxmxgxx form =                
                         new Medical.Common.ObservationInput.Frmxmxgxx(Convert.ToInt64(dgvList.CurrentRow.Cells["zlxmid"].Value));
-                    debugForm.ShowDialog();
+                    form.ShowDialog();
                 }
                 else if (cdss)
                 {
-                    Medical.Common.ObservationInput.FrmXmsm debugForm =
+                    Medical.Common.ObservationInput.FrmXmsm form =
                         new Medical.Common.ObservationInput.FrmXmsm(Convert.ToInt64(dgvList.CurrentRow.Cells["zlxmid"].Value));
-                    debugForm.ShowDialog();
+                    form.ShowDialog();
                 }
             }
             catch (Exception ex)

@@ -139,18 +139,18 @@ namespace Medical.Common
 
                 int tt = ftpFileName.LastIndexOf(".");
                 int tt1 = ftpFileName.Length;
-                string s3FilePath = ftpFileName.Substring(tt, tt1 - tt);
+                string fileExtension = ftpFileName.Substring(tt, tt1 - tt);
 
-                string dPath = Application.StartupPath + "\\Templet\\Writ\\" + WritEntity.CreatorName + "_" + inpatient.InHospitalNumber + "_" + Medical.Common.Util.SystemUtil.Now.ToString("yyyyMMddHHmmssms") + "_" + WritEntity.WritId + s3FilePath;
+                string dPath = Application.StartupPath + "\\Templet\\Writ\\" + WritEntity.CreatorName + "_" + inpatient.InHospitalNumber + "_" + Medical.Common.Util.SystemUtil.Now.ToString("yyyyMMddHHmmssms") + "_" + WritEntity.WritId + fileExtension;
                 if (WritEntity.SFHBWS == "1")
                 {
-                    dPath = Application.StartupPath + "\\Templet\\Writ\\" + WritEntity.CreatorName + "_" + inpatient.InHospitalNumber + "_" + Medical.Common.Util.SystemUtil.Now.ToString("yyyyMMddHHmmssms") + "_" + WritEntity.WSHBID + s3FilePath;
+                    dPath = Application.StartupPath + "\\Templet\\Writ\\" + WritEntity.CreatorName + "_" + inpatient.InHospitalNumber + "_" + Medical.Common.Util.SystemUtil.Now.ToString("yyyyMMddHHmmssms") + "_" + WritEntity.WSHBID + fileExtension;
                 }
 
                 FTPClient fTPClient = new FTPClient();
                 if (fTPClient.FtpDownload(s2FilePath, dPath))
                 {
-                    if (s3FilePath.Equals(".jallalia"))
+                    if (fileExtension.Equals(".jallalia"))
                     {
                         LocalFileName = EncryptOrDecrypt(dPath, 1);
                     }

@@ -282,8 +282,8 @@ namespace Medical.Common
         {
             // Reads the XML of the patient's record document with BLXMBH '21', skipping status
             // '3'. Only the first row is used.
-            string updatesql = "select SYS.XMLTYPE.GETCLOBVAL(XMLNR0) XMLNR0 from zs_blws00 where wszt00<>'3' and zyid00=" + inpatient.InHospitalId + " and blxmbh='21'";
-            DataTable bf = OracleDataAccess.ExecuteDataSet(updatesql).Tables[0];
+            string sql = "select SYS.XMLTYPE.GETCLOBVAL(XMLNR0) XMLNR0 from zs_blws00 where wszt00<>'3' and zyid00=" + inpatient.InHospitalId + " and blxmbh='21'";
+            DataTable bf = OracleDataAccess.ExecuteDataSet(sql).Tables[0];
             if (bf.Rows.Count > 0)
             {
                 string bfcontent = bf.Rows[0]["xmlnr0"].ToString();

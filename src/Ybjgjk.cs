@@ -118,8 +118,8 @@ namespace Medical.Common
                 // the user closes it.
                 if (!string.IsNullOrEmpty(returnurl))
                 {
-                    FrmWebBrowser closeType = new FrmWebBrowser("明细审核事前分析", returnurl, 800, 600);
-                    closeType.ShowDialog();
+                    FrmWebBrowser form = new FrmWebBrowser("明细审核事前分析", returnurl, 800, 600);
+                    form.ShowDialog();
                 }
                 return true;
             }
