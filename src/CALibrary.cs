@@ -244,16 +244,16 @@ namespace Medical.Common
                 // decoded with the system default code page up to its first NUL.
                 Byte[] certData = new Byte[4096];
                 Byte[] signData = new Byte[1024];
-                Byte[] s = new Byte[256];
+                Byte[] encryptTimeData = new Byte[256];
                 Marshal.Copy(timeStampCertDataPtr, certData, 0, 4096);
                 Marshal.Copy(timeStampSignDataPtr, signData, 0, 1024);
-                Marshal.Copy(encryptTimePtr, s, 0, 256);
+                Marshal.Copy(encryptTimePtr, encryptTimeData, 0, 256);
                 Marshal.FreeHGlobal(timeStampSignDataPtr);
                 Marshal.FreeHGlobal(timeStampCertDataPtr);
                 Marshal.FreeHGlobal(encryptTimePtr);
                 timeStampCertData = DecodeUntilNul(certData);
                 timeStampSignData = DecodeUntilNul(signData);
-                encryptTime = DecodeUntilNul(s);
+                encryptTime = DecodeUntilNul(encryptTimeData);
                 IsKeyOpen = true;
                 return true;
             }
@@ -428,9 +428,9 @@ namespace Medical.Common
 
                         if (method != null)
                         {
-                            object tObjTypeObj = Activator.CreateInstance(type);
+                            object instance = Activator.CreateInstance(type);
 
-                            return method.Invoke(tObjTypeObj, ObjArray_Parameter);
+                            return method.Invoke(instance, ObjArray_Parameter);
                         }
                         else
                         {

@@ -43,7 +43,7 @@ namespace Medical.Common
                 }
             }
             string YPNM00 = grdList["YPNM00", tempindex].Value.ToString();
-            string YPMCOO = grdList["YPMC00", tempindex].Value.ToString();
+            string ypmc00 = grdList["YPMC00", tempindex].Value.ToString();
             // The prescribing-right check runs before any stock query or database update, so a
             // doctor without the right never triggers the shared-pharmacy price update.
             if (!this.checkDoctorlevel(grdList.CurrentRow))
@@ -62,7 +62,7 @@ namespace Medical.Common
                     // Zero counts as out of stock, the same as a negative value.
                     if (xykc <= 0)
                     {
-                        MessageBox.Show(YPMCOO + "库存不足，当前库存：" + xykc, "共享中药房接口", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        MessageBox.Show(ypmc00 + "库存不足，当前库存：" + xykc, "共享中药房接口", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
                     // The local batch retail price is overwritten with the shared pharmacy's price
@@ -111,7 +111,7 @@ namespace Medical.Common
             }
             if (grdList["SFPSYY", tempindex].Value.ToString() == "Y")//需要皮试
             {
-                string message = string.Format(YPMCOO + "是皮试药，是否继续?");
+                string message = string.Format(ypmc00 + "是皮试药，是否继续?");
                 string intervalTime = SystemUtil.GetSystemParameter("ZS_YXPSQTSSC", "0");
                 // A value of "0" turns off the lookup of past results, so only the generic
                 // skin-test prompt is shown.
@@ -136,12 +136,12 @@ namespace Medical.Common
                         // drug, then a negative for any drug, and finally results still pending.
                         if (rows.Length > 0)
                         {
-                            MessageBox.Show(string.Format("该患者【{0}】药品{1}小时皮试结果阳性，不允许开立该药品！", YPMCOO, intervalTime));
+                            MessageBox.Show(string.Format("该患者【{0}】药品{1}小时皮试结果阳性，不允许开立该药品！", ypmc00, intervalTime));
                             return;
                         }
                         else if (rows2.Length > 0)
                         {
-                            message = string.Format("该患者{1}小时内已有【{0}】皮试结果阴性，请核实是否需要继续开立！", YPMCOO, intervalTime);
+                            message = string.Format("该患者{1}小时内已有【{0}】皮试结果阴性，请核实是否需要继续开立！", ypmc00, intervalTime);
                             ht.Add("PSYBZ0", "阴性");
                         }
                         else if (rows1.Length > 0)
@@ -151,7 +151,7 @@ namespace Medical.Common
                             {
                                 result += row["YPMC00"] + ",";
                             }
-                            message = string.Format("该患者{1}小时内已有【{0}】皮试结果阳性，请核实是否需要继续开立【{2}】！", result.Trim(','), intervalTime,YPMCOO);
+                            message = string.Format("该患者{1}小时内已有【{0}】皮试结果阳性，请核实是否需要继续开立【{2}】！", result.Trim(','), intervalTime,ypmc00);
                             ht.Add("PSYBZ0", "皮试用");
                         }
                         else if (rows3.Length > 0)

@@ -55,29 +55,29 @@ namespace Medical.Common
             this.dataGridViewX1.AutoGenerateColumns = false;
 
             //推荐输入法设置
-            string V1 = Medical.Common.Util.SystemUtil.GetSystemUserParameter("FZSRF0");
+            string condition = Medical.Common.Util.SystemUtil.GetSystemUserParameter("FZSRF0");
             // An empty setting or "所有" falls back to pinyin code, because the search box needs one
             // concrete mode.
-            if (V1 == null || V1 == "" || V1.Trim() == "所有")
+            if (condition == null || condition == "" || condition.Trim() == "所有")
             {
-                V1 = "拼音码";
+                condition = "拼音码";
             }
 
             //向后匹配设置
-            string V2 = Medical.Common.Util.SystemUtil.GetSystemUserParameter("IPTDRT");
+            string subCondition = Medical.Common.Util.SystemUtil.GetSystemUserParameter("IPTDRT");
             // A missing setting or "Y" means trailing match, "N" means match at both ends, and any
             // other value means full fuzzy.
-            if (V2 == null || V2 == "" || V2 == "Y")//开启
+            if (subCondition == null || subCondition == "" || subCondition == "Y")//开启
             {
-                V2 = "向后匹配";
+                subCondition = "向后匹配";
             }
-            else if (V2 == "N")//不开启
+            else if (subCondition == "N")//不开启
             {
-                V2 = "前后匹配";
+                subCondition = "前后匹配";
             }
             else
             {
-                V2 = "完全模糊";
+                subCondition = "完全模糊";
             }
 
 
@@ -94,8 +94,8 @@ namespace Medical.Common
             // and bind the grid (Mono creates the tree's handle there).
             BandTrvCategory();
 
-            cmb_Condition.Text = V1;
-            cmb_SubCondition.Text = V2;
+            cmb_Condition.Text = condition;
+            cmb_SubCondition.Text = subCondition;
 
             // If the stored match mode text matches no item, fall back to index 2, full fuzzy
             // matching.

@@ -156,13 +156,13 @@ namespace Medical.Common
                     {
                         List<WriteFile> lstWriteFiles = new List<WriteFile>();
 
-                        foreach (FileInfo var in fileInfos)
+                        foreach (FileInfo fileInfo in fileInfos)
                         {
                             WriteFile writeFile = new WriteFile();
-                            writeFile.FileName = fileName + "_" + var.Name;
-                            writeFile.LastTime = var.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss");
-                            writeFile.FullName = var.FullName;
-                            writeFile.CreateTime = var.CreationTime.ToString("yyyy-MM-dd HH:mm:ss");
+                            writeFile.FileName = fileName + "_" + fileInfo.Name;
+                            writeFile.LastTime = fileInfo.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss");
+                            writeFile.FullName = fileInfo.FullName;
+                            writeFile.CreateTime = fileInfo.CreationTime.ToString("yyyy-MM-dd HH:mm:ss");
                             writeFile.SelBtnText = "查看";
 
                             lstWriteFiles.Add(writeFile);
@@ -189,16 +189,16 @@ namespace Medical.Common
                     {
                         List<WriteFile> lstWriteFiles = new List<WriteFile>();
 
-                        foreach (FileInfo var in fileInfos)
+                        foreach (FileInfo fileInfo in fileInfos)
                         {
                             // The comparison is case-sensitive, so ".ODT" files are skipped.
-                            if (var.Extension == ".odt")   // 后缀为odt
+                            if (fileInfo.Extension == ".odt")   // 后缀为odt
                             {
                                 WriteFile writeFile = new WriteFile();
-                                writeFile.FileName = fileName + "_" + var.Name;
-                                writeFile.LastTime = var.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss");
-                                writeFile.FullName = var.FullName;
-                                writeFile.CreateTime = var.CreationTime.ToString("yyyy-MM-dd HH:mm:ss");
+                                writeFile.FileName = fileName + "_" + fileInfo.Name;
+                                writeFile.LastTime = fileInfo.LastWriteTime.ToString("yyyy-MM-dd HH:mm:ss");
+                                writeFile.FullName = fileInfo.FullName;
+                                writeFile.CreateTime = fileInfo.CreationTime.ToString("yyyy-MM-dd HH:mm:ss");
                                 writeFile.SelBtnText = "查看";
 
                                 lstWriteFiles.Add(writeFile);

@@ -545,9 +545,9 @@ namespace Medical.Common
                 if (SystemUtil.GetSystemParameter("ZS_XYXMXZXSYBMLBZ", "N") == "Y")
                 {
                     char[] split = { ','};
-                    string a_1 = bz0000.TrimEnd(split);
+                    string trimmedBz = bz0000.TrimEnd(split);
                     split = new char[] { ',' };
-                    string[] arr = a_1.Split(split); //字符串数组
+                    string[] arr = trimmedBz.Split(split); //字符串数组
                     string bz = "备注:";
                     // With several notes they are numbered, e.g. "a,b" becomes "备注:1.a,2.b". A
                     // single note is appended without a number.

@@ -228,9 +228,9 @@ namespace com.obvivio.emr.model.common
             // a stored empty string.
             if (dynamicHM.ContainsKey(key))
             {
-                Object obj1;
-                obj1 = dynamicHM[key];
-                return (obj1);
+                Object value;
+                value = dynamicHM[key];
+                return (value);
             }
             else
                 return "";
@@ -253,19 +253,19 @@ namespace com.obvivio.emr.model.common
         {
             // A missing key and a stored null both give an empty string. A stored value that is
             // not a string throws on the cast.
-            string str1 = (string)dynamicHM[key];
-            if (str1 == null)
+            string value = (string)dynamicHM[key];
+            if (value == null)
                 return "";
             else
             {
                 // Doubling each single quote keeps a value from closing a quoted SQL literal, so
                 // O'Neil becomes O''Neil inside '...'.
-                str1 = str1.Replace("'", "''");
+                value = value.Replace("'", "''");
                 // Each & becomes &'||', which splits the literal and concatenates the ampersand
                 // back, so a&b turns into a&'||'b. Reordering with the quote step would double the
                 // quotes this step inserts.
-                str1 = str1.Replace("&", "&'||'");
-                return (str1);
+                value = value.Replace("&", "&'||'");
+                return (value);
             }
         }
         /**
@@ -273,10 +273,10 @@ namespace com.obvivio.emr.model.common
          */
         public byte[] getByte(string key)
         {
-            byte[] arrayOfByte1;
+            byte[] value;
             // A missing key gives null, and a value of any other type throws on the cast.
-            arrayOfByte1 = (byte[])dynamicHM[key];
-            return (arrayOfByte1);
+            value = (byte[])dynamicHM[key];
+            return (value);
         }
         /**
         *	清空动态属性

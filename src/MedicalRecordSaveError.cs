@@ -66,7 +66,7 @@ namespace Medical.Common
                 }
                 // One line per entry, with fields joined by ';' in this order. Field values must
                 // not contain ';' or the split in RemoveBeforeSaveFileInfo will shift the fields.
-                String b02name = BeforeSaveFileInfo.LocalFileName + ";" + BeforeSaveFileInfo.Zyid00 + ";" + BeforeSaveFileInfo.Wsid00
+                String line = BeforeSaveFileInfo.LocalFileName + ";" + BeforeSaveFileInfo.Zyid00 + ";" + BeforeSaveFileInfo.Wsid00
                     + ";" + BeforeSaveFileInfo.Ysbh00 + ";" + BeforeSaveFileInfo.Czrq00 + ";" + BeforeSaveFileInfo.Czsj00 + ";" + BeforeSaveFileInfo.QYMC00
                     + ";" + BeforeSaveFileInfo.ItemCode;
                 StreamWriter swriter = null;
@@ -84,7 +84,7 @@ namespace Medical.Common
                     {
                         swriter = new StreamWriter(saveErrorFileName, true);
                     }
-                    swriter.WriteLine(b02name);
+                    swriter.WriteLine(line);
                 }
                 finally
                 {
@@ -127,27 +127,27 @@ namespace Medical.Common
                 {
                     return true;
                 }
-                StringBuilder strB02name = new StringBuilder();
+                StringBuilder keptLines = new StringBuilder();
                 StreamReader srd = new StreamReader(saveErrorFileName);
                 try
                 {
-                    string resultNames = srd.ReadLine();
+                    string line = srd.ReadLine();
 
-                    while (resultNames != null)
+                    while (line != null)
                     {
-                        String[] saveErrorFileInfo = resultNames.Split(';');
+                        String[] saveErrorFileInfo = line.Split(';');
                         // A line is kept only when it has the eight fields AddBeforeSaveFileInfo writes
                         // and its third field differs from Wsid00. Every other line is dropped when
                         // the file is rewritten.
                         if (saveErrorFileInfo.Length == 8 && saveErrorFileInfo[2] != BeforeSaveFileInfo.Wsid00)
                         {
                             // Rebuilds the line from its eight fields before appending it.
-                            resultNames = saveErrorFileInfo[0] + ";" + saveErrorFileInfo[1] + ";" + saveErrorFileInfo[2]
+                            line = saveErrorFileInfo[0] + ";" + saveErrorFileInfo[1] + ";" + saveErrorFileInfo[2]
                                     + ";" + saveErrorFileInfo[3] + ";" + saveErrorFileInfo[4] + ";" + saveErrorFileInfo[5]
                                     + ";" + saveErrorFileInfo[6] + ";" + saveErrorFileInfo[7];
-                            strB02name.AppendLine(resultNames);
+                            keptLines.AppendLine(line);
                         }
-                        resultNames = srd.ReadLine();
+                        line = srd.ReadLine();
                     }
                 }
                 finally
@@ -167,8 +167,8 @@ namespace Medical.Common
                     }
                     fs = new FileStream(saveErrorFileName, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
                     swriter = new StreamWriter(fs);
-                    if (strB02name != null)
-                        swriter.Write(strB02name.ToString());
+                    if (keptLines != null)
+                        swriter.Write(keptLines.ToString());
                 }
                 finally
                 {

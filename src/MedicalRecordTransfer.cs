@@ -137,9 +137,9 @@ namespace Medical.Common
                 ftpFileName = WritEntity.WJMC00;
                 string s2FilePath = "ftp://" + ftpServerIP + ":" + ftpPort + "/" + ftpRootDir + "/" + ftpSortDir + "/" + ftpFileName;
 
-                int tt = ftpFileName.LastIndexOf(".");
-                int tt1 = ftpFileName.Length;
-                string fileExtension = ftpFileName.Substring(tt, tt1 - tt);
+                int dotIndex = ftpFileName.LastIndexOf(".");
+                int nameLength = ftpFileName.Length;
+                string fileExtension = ftpFileName.Substring(dotIndex, nameLength - dotIndex);
 
                 string dPath = Application.StartupPath + "\\Templet\\Writ\\" + WritEntity.CreatorName + "_" + inpatient.InHospitalNumber + "_" + Medical.Common.Util.SystemUtil.Now.ToString("yyyyMMddHHmmssms") + "_" + WritEntity.WritId + fileExtension;
                 if (WritEntity.SFHBWS == "1")
@@ -734,33 +734,33 @@ namespace Medical.Common
                 int startIndexP = fileName.LastIndexOf(".");
                 fileName = fileName.Substring(0, startIndexP);
 
-                FileStream p = System.IO.File.Open(strPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                FileStream sourceStream = System.IO.File.Open(strPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
-                FileStream p1 = null;
+                FileStream targetStream = null;
                 string resultStr = string.Empty;
                 switch (type)
                 {
                     case 0:
 
                         resultStr = strPath.Substring(0, strPath.LastIndexOf("\\") + 1) + fileName + ".jallalia";
-                        p1 = System.IO.File.Open(resultStr, System.IO.FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+                        targetStream = System.IO.File.Open(resultStr, System.IO.FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
 
-                        byte[] buffer = Encrypt(streamToByte(p));
-                        byte2File(buffer, p1);
+                        byte[] buffer = Encrypt(streamToByte(sourceStream));
+                        byte2File(buffer, targetStream);
 
                         break;
                     case 1:
 
                         resultStr = strPath.Substring(0, strPath.LastIndexOf("\\") + 1) + fileName + ".odt";
-                        p1 = System.IO.File.Open(resultStr, System.IO.FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+                        targetStream = System.IO.File.Open(resultStr, System.IO.FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
 
-                        byte[] buffer1 = Decrypt(streamToByte(p));
-                        byte2File(buffer1, p1);
+                        byte[] buffer1 = Decrypt(streamToByte(sourceStream));
+                        byte2File(buffer1, targetStream);
 
                         break;
 
                 }
-                p.Close();
+                sourceStream.Close();
                 return resultStr;
             }
             catch (Exception e)

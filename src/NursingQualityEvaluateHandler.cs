@@ -1919,8 +1919,8 @@ namespace Medical.Common
             DateTime dtStartDate = DateTime.MaxValue;
             DateTime dtEndDate = DateTime.MaxValue;
             DateTime evaluateTime = SystemUtil.Now;
-            string temp = "";
-            string itemVaule0, itemVaule1, itemVaule2, itemVaule3;
+            string adviceName = "";
+            string startDate, startTime, endDate, endTime;
             IllnessStateEntity entity1;
 
             string selectSql5 = "select ZXRQSC,ZXSJSC, ZLXMJC,QYRQ00,QYSJ00,TZRQ00,TZSJ00 from bq_yjyz00 where zyid00=" + inHospitalId + " and YZZT00<>'4' order by QYRQ00";
@@ -1930,23 +1930,23 @@ namespace Medical.Common
                 try
                 {
                     DataRow dataRow0 = dataSetTemp.Tables[0].Rows[index0];
-                    temp = Convert.ToString(dataRow0["ZLXMJC"]);
-                    itemVaule0 = Convert.ToString(dataRow0["QYRQ00"]);
-                    itemVaule1 = Convert.ToString(dataRow0["QYSJ00"]);
+                    adviceName = Convert.ToString(dataRow0["ZLXMJC"]);
+                    startDate = Convert.ToString(dataRow0["QYRQ00"]);
+                    startTime = Convert.ToString(dataRow0["QYSJ00"]);
                     if (dataRow0["TZRQ00"] == DBNull.Value)
-                        itemVaule2 = "";
+                        endDate = "";
                     else
-                        itemVaule2 = Convert.ToString(dataRow0["TZRQ00"]);
+                        endDate = Convert.ToString(dataRow0["TZRQ00"]);
                     if (dataRow0["TZSJ00"] == DBNull.Value)
-                        itemVaule3 = "";
+                        endTime = "";
                     else
-                        itemVaule3 = Convert.ToString(dataRow0["TZSJ00"]);
+                        endTime = Convert.ToString(dataRow0["TZSJ00"]);
 
                     //首先我们获取患者的病重、病危时间
-                    dtStartDate = CommonHandler.GetDateTime(itemVaule0, itemVaule1);
-                    if (itemVaule2 != "")
+                    dtStartDate = CommonHandler.GetDateTime(startDate, startTime);
+                    if (endDate != "")
                     {
-                        dtEndDate = CommonHandler.GetDateTime(itemVaule2, itemVaule3);
+                        dtEndDate = CommonHandler.GetDateTime(endDate, endTime);
                     }
                     else
                     {
@@ -1959,7 +1959,7 @@ namespace Medical.Common
                     continue;
                 }
 
-                if (temp.Contains("病危通知"))
+                if (adviceName.Contains("病危通知"))
                 {
                     entity1 = new IllnessStateEntity();                   
                     entity1.IllnessState = "1";
@@ -1967,7 +1967,7 @@ namespace Medical.Common
                     entity1.DtEndDate = dtEndDate;
                     illnessStateList.Add(entity1);
                 }
-                else if (temp.Contains("病重通知"))
+                else if (adviceName.Contains("病重通知"))
                 {
                     entity1 = new IllnessStateEntity();                   
                     entity1.IllnessState = "2";
@@ -1987,8 +1987,8 @@ namespace Medical.Common
             }
             else
             {
-                IllnessStateEntity[] iIll = new IllnessStateEntity[illnessStateList.Count];
-                illnessStateList.CopyTo(iIll);
+                IllnessStateEntity[] illnessStateArr = new IllnessStateEntity[illnessStateList.Count];
+                illnessStateList.CopyTo(illnessStateArr);
 
                 dtEndDate = outDate;
                 dtStartDate = outDate;
@@ -1997,18 +1997,18 @@ namespace Medical.Common
                 // Walks the notice periods from last to first. Example: a notice from the 3rd to
                 // the 5th with outDate on the 10th adds an ordinary period from the 6th to the
                 // 10th. The next bound down then becomes the 2nd.
-                for (int index0 = iIll.Length - 1; index0 >= 0; index0--)
+                for (int index0 = illnessStateArr.Length - 1; index0 >= 0; index0--)
                 {
-                    if (DateTime.Compare(iIll[index0].DtEndDate, dtEndDate) < 0)
+                    if (DateTime.Compare(illnessStateArr[index0].DtEndDate, dtEndDate) < 0)
                     {
                         blnHave = true;
                         entity1 = new IllnessStateEntity();
                         entity1.IllnessState = "3";
-                        entity1.DtStartDate = iIll[index0].DtEndDate.AddDays(1);
+                        entity1.DtStartDate = illnessStateArr[index0].DtEndDate.AddDays(1);
                         entity1.DtEndDate = dtEndDate;
                         illnessStateList.Add(entity1);
                     }
-                    dtEndDate = iIll[index0].DtStartDate.AddDays(-1);
+                    dtEndDate = illnessStateArr[index0].DtStartDate.AddDays(-1);
                 }
                 // The days from admission up to the first notice are an ordinary period as well.
                 if (DateTime.Compare(inDate, dtEndDate) < 0)

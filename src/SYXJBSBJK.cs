@@ -96,13 +96,13 @@ namespace Medical.Common
         /// 食源性疾病直报
         /// </summary>
         /// <returns></returns>
-        public static void Shangbao(InpatientEntity rr)
+        public static void Shangbao(InpatientEntity patient)
         {
             try
             {
                 // Reloads the full inpatient record, which means only InHospitalId from the
                 // argument is used.
-                InpatientEntity inpatient = new Medical.Common.Handler.InpatientHandler().GetBasyInpatientByInHospitalId(rr.InHospitalId);
+                InpatientEntity inpatient = new Medical.Common.Handler.InpatientHandler().GetBasyInpatientByInHospitalId(patient.InHospitalId);
                 string sql = "select ZYID00,DATA00 from ZS_SYZBJK where ZYID00 = " + inpatient.InHospitalId;
                 DataTable table = OracleDataAccess.ExecuteDataSet(sql).Tables[0];
 
