@@ -148,7 +148,7 @@ namespace Medical.Common
             {
                 XYKC00.Visible = false;
             }
-            //#50564关联医保_乡镇事权药品限制的显示与编辑
+            //关联医保_乡镇事权药品限制的显示与编辑
             if (Medical.Common.Util.SystemUtil.GetSystemParameter("XT_HISXTDBB","5.0")=="5.0")
             {
                 YPXZZD.Visible = true;

@@ -211,7 +211,7 @@ namespace Medical.Common
                 return;
             }
 
-            // [HIS9.0版BUG号3238]如果是9.0版本，并且该手术为不开展状态时，则提示：该手术未开展，请联系医务科！
+            // 如果是9.0版本，并且该手术为不开展状态时，则提示：该手术未开展，请联系医务科！
             if (Util.SystemUtil.GetSystemParameter("XT_HISXTDBB", "N") == "9.0" && r["SFYX00"] + String.Empty == "0")
             {
                 MessageBox.Show("该手术未开展，请联系医务科！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Warning);
