@@ -842,7 +842,7 @@ namespace Medical.Common.Controls
                     }
                     else if (type == 2)
                     {
-                        result.Add(Convert.ToString(items[i]));
+                        result.Add(items[i]);
                     }
                     else if (type == 3)
                     {

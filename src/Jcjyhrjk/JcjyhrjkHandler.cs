@@ -58,7 +58,7 @@ namespace Medical.Common.Jcjyhrjk
                     return false;
                 }
 
-                LogHelper.Info("【检查检验互认】请求：" + url.ToString());
+                LogHelper.Info("【检查检验互认】请求：" + url);
 
                 // The request has no body; all inputs travel in the query string.
                 string jyjcStr = HttpPost(url, null, null, "application/json");
@@ -146,7 +146,7 @@ namespace Medical.Common.Jcjyhrjk
                     return false;
                 }
 
-                LogHelper.Info("【检查检验互认】发送：" + url.ToString());
+                LogHelper.Info("【检查检验互认】发送：" + url);
 
                 string jyjcStr = HttpPost(url, null, null, "application/json");
 

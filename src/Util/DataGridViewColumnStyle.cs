@@ -98,7 +98,7 @@ namespace Medical.Common.Util
 
                         dgvTarget.Columns[dr["Name"].ToString().Trim()].Visible = Convert.ToBoolean(dr["Visible"].ToString().Trim());
 
-                        dgvTarget.Columns[dr["Name"].ToString().Trim()].HeaderText= Convert.ToString(dr["HeaderText"].ToString().Trim());
+                        dgvTarget.Columns[dr["Name"].ToString().Trim()].HeaderText= dr["HeaderText"].ToString().Trim();
                     }
                 }
             }

@@ -174,7 +174,7 @@ namespace Medical.Common.sqlite
                             }
                             catch (Exception ex)
                             {
-                                MessageShow.CustomerMessageBox.Show(ex.Message.ToString(), "电子病历", ex, "SqliteQueryMgr#queryDataService");
+                                MessageShow.CustomerMessageBox.Show(ex.Message, "电子病历", ex, "SqliteQueryMgr#queryDataService");
                             }
                         }
                     }

@@ -1575,7 +1575,7 @@ namespace Com.Obvivio.Medical.Common.Controls
         public string GetBqmc00()
         {
             // Returns the ward box's shown text, trimmed.
-            return Convert.ToString(this.cmbDepart.Text.Trim());
+            return this.cmbDepart.Text.Trim();
         }
 
         /// <summary>
