@@ -326,13 +326,13 @@ namespace Medical.Common.Util
             string tempStr = "";
             foreach (char c in str)
             {
-                if (((int)c >= 33 && (int)c <= 126) || (int)c == 32 || (int)c == 65289 || (int)c == 65288)
+                if ((c >= 33 && c <= 126) || c == 32 || c == 65289 || c == 65288)
 
                 {
                     //不是中文
-                    if ((int)c == 65289 || (int)c == 65288) {
-                        if ((int)c == 65288) tempStr += "(";
-                        if ((int)c == 65289) tempStr += ")";
+                    if (c == 65289 || c == 65288) {
+                        if (c == 65288) tempStr += "(";
+                        if (c == 65289) tempStr += ")";
                     } else tempStr += c.ToString();
                 }
                 else
