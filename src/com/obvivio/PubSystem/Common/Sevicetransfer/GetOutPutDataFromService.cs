@@ -183,9 +183,8 @@ namespace Com.Obvivio.PubSystem.Common.Sevicetransfer
         public static string UpdateDelByObjectReturnDescribe(string functionId, Object searchObject, String searchObjectName)
         {
             string strResult = "";
-            string searchObjectName2 = searchObjectName ;
             Hashtable hsInputData = new Hashtable();
-            hsInputData.Add(searchObjectName2, searchObject);
+            hsInputData.Add(searchObjectName, searchObject);
             OutPutData outputData = GetOutPutData(functionId, hsInputData);
             if (outputData != null)
             {
