@@ -160,26 +160,26 @@ namespace Medical.Common.Data
             //检查是否使用内蒙不同的配置文件
             string zsCtrlexams = SystemUtil.GetSystemParameter("ZS_CtrlExams");
 
-            string sectionjc = "";
+            string iniPath = "";
             // The ini path is only set when the system parameter equals "nl" in any letter case;
             // otherwise it stays empty, the existence check fails, and the missing-file exception
             // is thrown.
             if (zsCtrlexams != null && zsCtrlexams.ToLower() == "nl")
             {
-                sectionjc = Application.StartupPath + "/NLjcSQL.ini";
+                iniPath = Application.StartupPath + "/NLjcSQL.ini";
             }
             try
             {
                 //看配置文件是否存在
-                if (!ExistIniFile(sectionjc))
+                if (!ExistIniFile(iniPath))
                 {
-                    throw new Exception("找不到配置文件！配置文件的正确路径为【" + Path.GetFullPath(sectionjc) + "】！");
+                    throw new Exception("找不到配置文件！配置文件的正确路径为【" + Path.GetFullPath(iniPath) + "】！");
                 }
                 //从配置文件中读取登录信息
-                server = ReadValueFromIniFile("DBSet", "SqlServerIP", sectionjc);
-                database = ReadValueFromIniFile("DBSet", "SqlServerDB", sectionjc);
-                username = ReadValueFromIniFile("DBSet", "SqlLoginuser", sectionjc);
-                password = ReadValueFromIniFile("DBSet", "SqlServerPwd", sectionjc);
+                server = ReadValueFromIniFile("DBSet", "SqlServerIP", iniPath);
+                database = ReadValueFromIniFile("DBSet", "SqlServerDB", iniPath);
+                username = ReadValueFromIniFile("DBSet", "SqlLoginuser", iniPath);
+                password = ReadValueFromIniFile("DBSet", "SqlServerPwd", iniPath);
 
                 //检查读到的信息是否正确
                 if (database == null || database == "")
@@ -280,8 +280,8 @@ namespace Medical.Common.Data
                 try
                 {
                     cmdConn.Open();
-                    SqlDataAdapter command = new SqlDataAdapter(SQLString, cmdConn);
-                    command.Fill(ds, "ds");
+                    SqlDataAdapter adapter = new SqlDataAdapter(SQLString, cmdConn);
+                    adapter.Fill(ds, "ds");
                 }
                 catch (System.Data.SqlClient.SqlException ex)
                 {
