@@ -13,12 +13,12 @@ namespace Medical.Common.Util
         {
             try
             {
-                DateTime xxdate = DateTime.Now;
+                DateTime now = DateTime.Now;
                 // 生成当前日志文件路径
-                string file = Application.StartupPath + "\\logs\\log" + xxdate.ToString("yyyyMMdd") + ".txt";
+                string file = Application.StartupPath + "\\logs\\log" + now.ToString("yyyyMMdd") + ".txt";
                 FileStream fs = new FileStream(file, FileMode.Append);
                 StreamWriter sw = new StreamWriter(fs);
-                sw.WriteLine(xxdate.ToString("HH:mm:ss ") + log);
+                sw.WriteLine(now.ToString("HH:mm:ss ") + log);
                 sw.Close();
                 fs.Close();
             }
@@ -38,10 +38,10 @@ namespace Medical.Common.Util
         {
             try
             {
-                DateTime xxdate = DateTime.Now;
+                DateTime now = DateTime.Now;
                 FileStream fs = new FileStream(file, FileMode.Append, FileAccess.Write);
                 StreamWriter sw = new StreamWriter(fs);
-                sw.WriteLine(xxdate.ToString("HH:mm:ss ") + log);
+                sw.WriteLine(now.ToString("HH:mm:ss ") + log);
                 sw.Close();
                 fs.Close();
             }

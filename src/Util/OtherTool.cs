@@ -991,10 +991,10 @@ namespace Medical.Common.Util
             string Append = "";
             //转换为两位16进制的字符串
             System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create();
-            byte[] out1 = md5.ComputeHash(Encoding.UTF8.GetBytes(pwd));
-            for (int i = 0; i < out1.Length; i++)
+            byte[] hash = md5.ComputeHash(Encoding.UTF8.GetBytes(pwd));
+            for (int i = 0; i < hash.Length; i++)
             {
-                Append += out1[i].ToString("x2");
+                Append += hash[i].ToString("x2");
             }
             return Append;
 

@@ -1668,11 +1668,11 @@ namespace Com.Obvivio.Medical.Common.Controls
             var ys = commonFactory.getComboxList("a.yszid0", "a.yszid0", "zs_yszmx0 a,zs_ysz000 b", " where a.YSZID0=b.yszid0 and b.ssksbh=" + Convert.ToString(SystemUtil.CurrentDeptRight.DeptId) + " and a.ysbh00=" + Convert.ToString(SystemUtil.LoginUser.UserId), null, null, -1);
             for (int i = 0; i < ys.Count; i++)
             {
-                var zz = (NameValueEntity)ys[i];
+                var team = (NameValueEntity)ys[i];
                 // Team ids are joined with commas, e.g. teams 7 and 9 give "7,9". If the doctor
                 // belongs to no team this stays "", and filter value 2 then passes an empty list.
-                if (yszids == "") yszids = Convert.ToString(zz.Value);
-                else yszids = yszids + "," + Convert.ToString(zz.Value);
+                if (yszids == "") yszids = Convert.ToString(team.Value);
+                else yszids = yszids + "," + Convert.ToString(team.Value);
 
             }
             // These values are what GetPatientList and BindTree send as the grouping type. The
