@@ -1133,10 +1133,10 @@ namespace Medical.Common.Controls
                 dtoIn.Zyhghh = zyhghh;
 
                 ////获取病人信息
-                object retObj1 = GetOutPutDataFromService.GetSelectObject("HS_BACK_ZYBRSZCZ_00003", dtoIn);
-                if (retObj1 != null)
+                object retObj = GetOutPutDataFromService.GetSelectObject("HS_BACK_ZYBRSZCZ_00003", dtoIn);
+                if (retObj != null)
                 {
-                    return (Sp_bq_getBrxxExtDTO)retObj1;
+                    return (Sp_bq_getBrxxExtDTO)retObj;
                 }
                 return new Sp_bq_getBrxxExtDTO();
             }
@@ -1646,18 +1646,18 @@ namespace Medical.Common.Controls
                 nextLoopNodes = treeView.Nodes;
             }
 
-            foreach (TreeNode item1 in nextLoopNodes)
+            foreach (TreeNode childNode in nextLoopNodes)
             {
-                if (item1.Tag != null && item1.Tag is Vw_bq_zybrlb_ydhlDTO && ((zyid00 != null && ((Vw_bq_zybrlb_ydhlDTO)item1.Tag).Zyid00 == zyid00) || (((Vw_bq_zybrlb_ydhlDTO)item1.Tag).Zyh000 != null && zyh000 != null && ((Vw_bq_zybrlb_ydhlDTO)item1.Tag).Zyh000.Trim() == zyh000.Trim()) || (((Vw_bq_zybrlb_ydhlDTO)item1.Tag).Rycwh0 != null && rycwh0 != null && ((Vw_bq_zybrlb_ydhlDTO)item1.Tag).Rycwh0.Trim() == rycwh0.Trim())))
+                if (childNode.Tag != null && childNode.Tag is Vw_bq_zybrlb_ydhlDTO && ((zyid00 != null && ((Vw_bq_zybrlb_ydhlDTO)childNode.Tag).Zyid00 == zyid00) || (((Vw_bq_zybrlb_ydhlDTO)childNode.Tag).Zyh000 != null && zyh000 != null && ((Vw_bq_zybrlb_ydhlDTO)childNode.Tag).Zyh000.Trim() == zyh000.Trim()) || (((Vw_bq_zybrlb_ydhlDTO)childNode.Tag).Rycwh0 != null && rycwh0 != null && ((Vw_bq_zybrlb_ydhlDTO)childNode.Tag).Rycwh0.Trim() == rycwh0.Trim())))
                 {
-                    retNode = item1;
+                    retNode = childNode;
                     break;
                 }
                 else
                 {
-                    if (item1.Nodes.Count > 0)
+                    if (childNode.Nodes.Count > 0)
                     {
-                        TreeNode tempNode = GetPatientNode(treeView, item1, zyid00, zyh000, rycwh0);
+                        TreeNode tempNode = GetPatientNode(treeView, childNode, zyid00, zyh000, rycwh0);
                         if (tempNode != null)
                         {
                             retNode = tempNode;
