@@ -844,8 +844,9 @@ namespace Medical.Common.Handler
         }
         /// <summary>
         /// An empty PriNum only checks that the user has an active, unexpired certificate. A
-        /// non-empty one also requires HXZ000 to match. Database errors show a message box and
-        /// count as "not bound".
+        /// non-empty one also requires HXZ000 to match. Database errors show a message box; they
+        /// count as bound for an empty PriNum, so that ChkCaAuth does not skip the CA check, and
+        /// as "not matched" otherwise.
         /// </summary>
         public bool GetUserIdByCA(string PriNum,int userId)
         {
@@ -876,7 +877,7 @@ namespace Medical.Common.Handler
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
-                return flag;
+                return PriNum == "";
             }
         }
         public void BindImage(string strPicBase64, string YGBH00)

@@ -116,6 +116,12 @@ namespace Medical.Common.Tests.Handlers
             Assert.False(passed);
             Assert.Equal(1, asked);
             Assert.Contains("没有检测到证书，请检查您是否插入。", Assert.Single(boxes));
+
+            // A failing binding query must not let the user skip the CA check.
+            TestDb.Run("drop table BM_SZZSXX");
+            Dialogs.MessageBoxes(() => Dialogs.Closing<FrmInputPassword>(() => passed = certs.ChkCaAuth(),
+                f => Forms.Ui.Field<Button>(f, "btn_OK").PerformClick()), m => { });
+            Assert.False(passed);
         }
 
         [Fact]
