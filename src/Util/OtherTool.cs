@@ -707,7 +707,8 @@ namespace Medical.Common.Util
                     string[] anySqlStr = SqlStr.Split('|');
                     foreach (string s in anySqlStr)
                     {
-                        if (Str.ToLower().IndexOf(s) >= 0)
+                        // A plus sign in a keyword stands for a space, as in URL-encoded text.
+                        if (Str.ToLower().Replace('+', ' ').IndexOf(s.Replace('+', ' ')) >= 0)
                         {
                             returnValue = false;
                             break;

@@ -182,6 +182,7 @@ namespace Medical.Common.Tests.Infra
         {
             Assert.True(OtherTool.ProcessSqlStr("张三"));
             Assert.False(OtherTool.ProcessSqlStr("1;delete from bm_ygbm00"));
+            Assert.False(OtherTool.ProcessSqlStr("select name from bm_ygbm00"));
             Assert.False(OtherTool.IsSafeSqlString("a' or '1'='1"));
             Assert.Equal("O''Neil", OtherTool.mashSQL("O'Neil"));
         }
