@@ -44,7 +44,7 @@ namespace Medical.Common
             this._textValue = txtValue;
             // Only the view name differs from the single-argument constructor; it must be set
             // before Init, because Init binds the grid with it.
-            strTableName = "VW_ZS_BASCM3_ZYDZBL";
+            strTableName = viewName;
             Init();
         }
 

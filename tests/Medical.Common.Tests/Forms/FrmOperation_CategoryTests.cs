@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -47,6 +48,17 @@ namespace Medical.Common.Tests.Forms
                 TreeNode child = abdomen.Nodes.Cast<TreeNode>().Single();
                 Assert.Equal("剖腹术", child.Text);
                 Assert.Equal("54.-54.", child.Tag);
+            }
+        }
+
+        [Fact]
+        public void TheViewAskedForIsTheOneListed()
+        {
+            Seed();
+            using (FrmOperation_Category form = new FrmOperation_Category("", "VW_ZS_CM3000_ZYDZBL"))
+            {
+                DataTable rows = (DataTable)Ui.Field<DataGridView>(form, "dataGridViewX1").DataSource;
+                Assert.Equal(new[] { "54.0001", "54.1101" }, rows.Rows.Cast<DataRow>().Select(r => (string)r["CM3000"]).OrderBy(c => c));
             }
         }
 
