@@ -41,9 +41,6 @@ namespace Medical.Common.Handler
                     // "03".
                     sql1 = "select a.* ,(select XMMC00 from ZS_BLPGXM where YYBH00='" + yybh + "' and XMBH00=substr(a.GLXMBH,0,2)) XMMC00,c.KFXM00";
                     sql1 += " from VW_ZS_BLDP00 a left join ZS_BLPGXM c on a.GLXMBH=c.XMBH00 and c.YYBH00='" + yybh + "'";
-                // The inner join keeps only comments that sit on at least one feedback form. A
-                // comment on several forms appears once per form.
-                sql1 += " inner join ZS_DPFKDM D on D.DPID00=A.ID0000";
 
                 MedicalRecordCommentEntity comment;
                 // State '3' marks a soft-deleted comment, as set by DelComment.

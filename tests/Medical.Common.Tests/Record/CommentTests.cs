@@ -44,5 +44,18 @@ namespace Medical.Common.Tests.Record
             Assert.Equal("已发送", d.CommentList[0].ZT0000);
             Assert.Equal(2, h.GetCommentListByInpatient(7).Count);
         }
+
+        [Fact]
+        public void InpatientsCommentsAreListedOnceWhetherOnNoFormOrOnSeveral()
+        {
+            TestDb.SignIn();
+            Seed.Stay(7);
+            MedicalRecordCommentHandler h = new MedicalRecordCommentHandler();
+            int c1 = h.InsertComment(Comment(7, "首次病程缺鉴别诊断"));
+            h.InsertComment(Comment(7, "查房记录未签名"));
+            h.AddFeedbackDocDetailInDoc(h.AddFeedbackDoc(7, "1", 0), c1);
+            h.AddFeedbackDocDetailInDoc(h.AddFeedbackDoc(7, "1", 0), c1);
+            Assert.Equal(new[] { "首次病程缺鉴别诊断", "查房记录未签名" }, h.GetCommentListByInpatient(7).OrderBy(c => c.Id).Select(c => c.Content));
+        }
     }
 }
