@@ -167,9 +167,11 @@ namespace Medical.Common.Tests.Evaluate
             var h2 = V2();
             h1.InitMedicalRecordEvaluate(500, 0);
             h2.InitMedicalRecordEvaluate(501, 0);
+            DateTime before = DateTime.Now;
 
             h1.LogMedicalRecordEvaluateScore(500, "010101", 3m, 0);
             h2.LogMedicalRecordEvaluateScore(501, "01010101", 4m, 0);
+            WrittenSince(before, "select PGSJ00 from ZS_BLPG00 where KF0000>0");
 
             Assert.Equal(new[] { "0 01 0 7", "0 0101 0 7", "0 010101 3 4", "0 010102 0 6" }, Sheet("where ZYID00=500"));
             Assert.Equal(new[] { "0 0101 0 16", "0 01010101 4 5" }, Sheet("where ZYID00=501 and XMBH00 in ('0101','01010101')"));
