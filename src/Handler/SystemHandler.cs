@@ -150,6 +150,10 @@ namespace Medical.Common.Handler
                     sql = "select NAME00,VALUE0 from XT_XTCS00 where (NAME00 like 'ZS_%') or (NAME00 like 'HT_%') or (NAME00 like 'XT_%') "
                         + "or (NAME00 in ('YS_PACSTWBGWZ','BQ_YPMCLB','XT_YHDLMMYXTS','XT_YHMMZDCSCS','DLXTMMXQ','YS_FYJKURL','YS_SFDYAMJK','YS_SFXMKQYY','BQ_LSCFSFBZ','YS_DKTSBRTS','ZS_HISJK','ZS_HISJKSERVICEURL','BQ_SFQYYCYDJ','WZ_SFKSKCWZTYWZYKSXH'))";
                 }
+                else
+                {
+                    sql = "select NAME00,VALUE0 from XT_XTCS00";
+                }
 
                 ds = OracleDataAccess.ExecuteDataSet(sql);
                 foreach (DataRow row in ds.Tables[0].Rows)

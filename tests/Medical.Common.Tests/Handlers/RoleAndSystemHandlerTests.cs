@@ -67,6 +67,7 @@ namespace Medical.Common.Tests.Handlers
             Assert.Equal("5.0.1", Assert.Single(system.GetMedicalSystemInfo("V ")).Version);
             Assert.False(system.GetSystemPatameters("V ").ContainsKey("YS_OTHER"));
             Assert.True(system.GetSystemPatameters("").ContainsKey("YS_OTHER"));
+            Assert.True(system.GetSystemPatameters("B ").ContainsKey("YS_OTHER"));
             Assert.Equal(new[] { "HZSRF0" }, system.GetSystemUserPatameters("1").Keys);
             Assert.Equal(2, system.GetUserPatameters(1).Count);
             Assert.Equal("2", system.GetSystemUserDoctorType()["2"]);
