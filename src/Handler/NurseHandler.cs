@@ -53,7 +53,7 @@ namespace Medical.Common.Handler
         /// 获取住院病人列表
         /// </summary>
         /// <param name="doctorDeptId">病区ID</param>
-        /// <param name="HospitalState">0-在院1-出院2-所有</param>
+        /// <param name="HospitalState">1-在院2-出院(出院登记日期在起止日期内)其他-所有</param>
         /// <param name="strStartTime"></param>
         /// <param name="strEndTime"></param>
         /// <returns></returns>
