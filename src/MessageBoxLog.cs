@@ -166,11 +166,12 @@ namespace Medical.Common
             excep = ex;
             remark = note;
             // ORA shortening happens only when system parameter XT_HISXTDBB equals "9.0";
-            // otherwise the text is shown unchanged. This branch has no try/catch, so text
-            // containing lowercase "ora" without "ORA" throws.
+            // otherwise the text is shown unchanged. This branch has no try/catch, so the check
+            // is case-sensitive like IndexOf("ORA") below, and text with only lowercase "ora"
+            // is shown unchanged.
             if (SystemUtil.GetSystemParameter("XT_HISXTDBB") == "9.0")
             {
-                if (text.ToLower().Contains("ora"))
+                if (text.Contains("ORA"))
                 {
                     text = text.Substring(text.IndexOf("ORA"));
                     if (text.Contains("！"))

@@ -40,6 +40,20 @@ namespace Medical.Common.Tests.Forms
         }
 
         [Fact]
+        public void AnIconErrorWithOnlyLowercaseOraIsShownAsItIs()
+        {
+            TestDb.SignIn();
+            TestDb.Parameter("XT_HISXTDBB", "9.0");
+            string shown = null;
+            Dialogs.Closing<MessageBoxLog>(() => CustomerMessageBox.Show("storage full", "保存", Thrown(), "r", MessageBoxIconX.Info), f =>
+            {
+                shown = Ui.Field<Label>(f, "lblMsg").Text;
+                Ui.Field<Button>(f, "btnOk").PerformClick();
+            });
+            Assert.Equal("storage full", shown);
+        }
+
+        [Fact]
         public void TheThreeButtonQuestionAnswersByButton()
         {
             string third = null;
