@@ -758,11 +758,10 @@ namespace Medical.Common.Handler
                         {
                             TreeNode parentNode = null;
                             dict.TryGetValue(n, out parentNode);
-                            // Knowledge nodes are linked by id prefix alone, with no check on
-                            // type, so any entry can parent another. After that comes the same
-                            // reversal of child order, and unparented nodes go to root. No context
-                            // menus are set here.
-                            if (tempNode.Name.StartsWith(parentNode.Name))
+                            // Ids come from a sequence, so a prefix (1 and 12) means no kinship,
+                            // and like a template an entry cannot be a parent: every entry goes
+                            // to root. No context menus are set here.
+                            if (tempNode.Name.StartsWith(parentNode.Name) && parentNode.Tag.GetType() != typeof(KnowledgeEntity))
                             {
                                 parentNode.Nodes.Add(tempNode);
                                 break;

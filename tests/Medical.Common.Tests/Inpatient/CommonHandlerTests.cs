@@ -89,6 +89,18 @@ namespace Medical.Common.Tests.Inpatient
         }
 
         [Fact]
+        public void KnowledgeEntriesWhoseIdsSharePrefixesStayOnTheSameLevel()
+        {
+            TestDb.SignIn();
+            TestDb.Run("insert into ZS_ZSKFL0 (LBID00, LBMC00, YSBH00, LBGS00) values (5, '我的', :u, '0')", ":u", SystemUtil.LoginUser.UserId.ToString());
+            TestDb.Run("insert into ZS_ZSK000 (ID0000, LBID00, MC0000) values (1, 5, '术前谈话')");
+            TestDb.Run("insert into ZS_ZSK000 (ID0000, LBID00, MC0000) values (12, 5, '术后注意事项')");
+            TreeNode root = new TreeNode();
+            CommonHandler.GetZSKTreeNode(0, "", "99", ref root);
+            Assert.Equal(2, root.Nodes.Count);     // 12 is not nested under 1
+        }
+
+        [Fact]
         public void PickListsAndSequenceNumbersComeFromTheDatabase()
         {
             TestDb.SignIn();
