@@ -142,7 +142,7 @@ namespace Medical.Common
                     {
                         sb.Append("\"deadTime\":\"").Append("").Append("\",");
                     }
-                    sb.Append("\"isReexam\":\"").Append(inpatient.PatientType == "初诊" ? "1" : "0").Append("\",");
+                    sb.Append("\"isReexam\":\"").Append(inpatient.PatientType == "初诊" ? "0" : "1").Append("\",");
                     sb.Append("\"patientNo\":\"").Append("").Append("\",");
                     sb.Append("\"isPaint\":\"").Append("1").Append("\",");
                     sb.Append("\"hospitalNo\":\"").Append(inpatient.InHospitalNumber).Append("\",");

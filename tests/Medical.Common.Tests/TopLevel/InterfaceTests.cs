@@ -261,6 +261,7 @@ namespace Medical.Common.Tests.TopLevel
             using (Loopback server = new Loopback(r => "{\"Status\":true,\"Data\":\"abc\"}"))
             {
                 FoodborneFixture(server);
+                TestDb.Run("update BM_BRXXB0 set BRLX00 = '初诊' where BRID00 = 6");
                 Dialogs.Closing<Form>(() => SyxjbsbJk.Shangbao(new InpatientEntity { InHospitalId = 60 }));
                 Dialogs.Closing<Form>(() => SyxjbsbJk.Shangbao(new InpatientEntity { InHospitalId = 60 }));
 
@@ -269,6 +270,7 @@ namespace Medical.Common.Tests.TopLevel
                 Assert.Contains("\"sickTime\":\"2024-01-05 08:30\"", sent.Body);
                 Assert.Contains("\"patientName\":\"赵六\",", sent.Body);
                 Assert.Contains("\"gender\":\"0\"", sent.Body);
+                Assert.Contains("\"isReexam\":\"0\"", sent.Body);     // a first visit is no re-exam
                 Assert.Equal("abc", TestDb.Query("select DATA00 from ZS_SYZBJK where ZYID00=60").Rows[0][0]);
             }
         }
