@@ -250,9 +250,12 @@ namespace Medical.Common.Controls.CSManager
             P_STRSQL.Append(" FROM ZY_BRXXB0 A,bq_brldxx b ");
             P_STRSQL.Append(" WHERE DQKS00 <>  ").Append(bean.Bqh000);
             P_STRSQL.Append(" and SUBSTR(BRZT00,1,1)='2'"); 
-            // Same '20991231' literal as the non-"5.0" branch of GetZkbrlbList, but here it is
-            // applied without reading XT_HISXTDBB.
-            P_STRSQL.Append("  and CYDJRQ='20991231' and  b.zyid00=a.zyid00");
+            // As in GetZkbrlbList, an unset discharge date is NULL when XT_HISXTDBB reads "5.0",
+            // otherwise the literal '20991231'.
+            if (SystemUtil.GetSystemParameter("XT_HISXTDBB", "5.0") == "5.0")
+                P_STRSQL.Append("  and CYDJRQ IS NULL and  b.zyid00=a.zyid00");
+            else
+                P_STRSQL.Append("  and CYDJRQ='20991231' and  b.zyid00=a.zyid00");
             P_STRSQL.Append("  and b.jszt00='转出'"); 
             P_STRSQL.Append(" and b.ksh000 = ").Append(bean.Bqh000);
             P_STRSQL.Append(" and  b.jsrq00 is not null");

@@ -64,6 +64,7 @@ namespace Medical.Common.Tests.Inpatient
         public void TransferredOutPatientsAreListedUnderTheirFormerDepartment()
         {
             TestDb.SignIn();
+            TestDb.Parameter("XT_HISXTDBB", "9.0");
             TestDb.Run("insert into BM_BMBM00 (BMBH00, BMMC00) values (102, '心内科')");
             Seed.Patient(70, "王五");
             TestDb.Run("update ZY_BRXXB0 set DQKS00 = 102, CYDJRQ = '20991231', RYCWH0 = '6' where ZYID00 = 70");
@@ -74,6 +75,17 @@ namespace Medical.Common.Tests.Inpatient
             Assert.Equal("普通外科", p.Hzksmc);
             Assert.Equal("心内科", p.Dqksmc);
             Assert.Equal("3号房", p.Fjh000);
+        }
+
+        [Fact]
+        public void OnVersionFiveTransferredOutPatientsWithNoDischargeDateAreListed()
+        {
+            TestDb.SignIn();
+            Seed.Patient(70, "王五");
+            TestDb.Run("update ZY_BRXXB0 set DQKS00 = 102");
+            TestDb.Run("insert into BQ_BRLDXX (ZYID00, KSH000, JSZT00, JSRQ00) values (70, 101, '转出', '20240103')");
+            ArrayList list = NurseFactory.getIns().GetZkbrList(new Zs_brhz00ExtDTO { Bqh000 = 101, Grouptype = 1 });
+            Assert.Equal(70, list.Cast<Zs_brhz00ExtDTO>().Single().Zyid00);
         }
 
         [Fact]
