@@ -272,6 +272,7 @@ namespace Medical.Common
                         pValue = oraReader.GetOracleValue(0).ToString();
                     }
                 }
+                oraReader.Close();
             }
             catch (Exception ex)
             {
