@@ -935,6 +935,7 @@ namespace Medical.Common
                         pValue = pValue + oraReader.GetOracleValue(0).ToString() + "&";
                     }
                 }
+                oraReader.Close();
             }
             catch (Exception ex)
             {
