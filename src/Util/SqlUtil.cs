@@ -93,7 +93,8 @@ namespace Medical.Common.Util
             foreach (PropertyInfo p in ps)
             {
                 Object value = p.GetValue(dto, null);
-                if (value != null)
+                // A null key still goes into the where clause, where it matches no row.
+                if (value != null || ("," + columns.ToLower() + ",").Contains("," + p.Name.ToLower() + ","))
                 {
                     if (!("," + columns.ToLower() + ",").Contains("," + p.Name.ToLower() + ","))
                     {
@@ -115,14 +116,14 @@ namespace Medical.Common.Util
                         whereSql.Append(p.Name.ToLower());
                         whereSql.Append("=");
                         whereSql.Append(":").Append(p.Name.ToLower());
-                        prs.Add(new OracleParameter(":" + p.Name.ToLower(), value));
+                        prs.Add(new OracleParameter(":" + p.Name.ToLower(), value ?? DBNull.Value));
                     }
                 }
             }
             // Removes the trailing comma from the set list. If every non-null property is a key
             // column, the trailing space of " set " is removed instead and the SQL is invalid.
             sql.Remove(sql.Length - 1, 1);
-            // With no non-null key property, no where clause is added and every row in the table
+            // With no key property at all, no where clause is added and every row in the table
             // is updated.
             if (whereSql.Length > 0)
             {

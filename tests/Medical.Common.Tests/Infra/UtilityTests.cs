@@ -127,6 +127,17 @@ namespace Medical.Common.Tests.Infra
         }
 
         [Fact]
+        public void UpdateWithANullKeyWritesNoRow()
+        {
+            TestDb.SignIn();
+            SqlUtil.Insert(new ZS_DZBLBMEntity { BH0000 = "01", BMMC00 = "普通外科", BMXZ00 = "1", FLAG00 = "1" }, "ZS_DZBLBM", "SQ_ZS_HLPGXM_XMID00", "BMID00", "BMMC00");
+            SqlUtil.Insert(new ZS_DZBLBMEntity { BH0000 = "02", BMMC00 = "骨科", BMXZ00 = "1", FLAG00 = "1" }, "ZS_DZBLBM", "SQ_ZS_HLPGXM_XMID00", "BMID00", "BMMC00");
+
+            Assert.Equal(0, SqlUtil.Update(new { BMID00 = (int?)null, BMMC00 = "胃肠外科" }, "ZS_DZBLBM", "BMID00"));
+            Assert.Equal(new[] { "普通外科", "骨科" }, new[] { "1", "2" }.Select(id => new MedicalRecordTemplateHandler().GetZS_DZBLBMEntity(id).BMMC00));
+        }
+
+        [Fact]
         public void IniValuesSectionsAndKeysAreWrittenAndReadBack()
         {
             string ini = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".ini");
