@@ -209,7 +209,7 @@ namespace Medical.Common.Handler
         /// <returns></returns>
         public List<DepartmentEntity> ArrayDeptList(List<DepartmentEntity> deptList)
         {
-            // Builds a tree of at most five code lengths (2, 4, 6, 8 and 10 characters), where
+            // Builds a tree of at most five code lengths (shortest first, two more a level), where
             // each child code starts with its parent's code. For example, "01" holds "0102", and
             // "0102" holds "010203". The passed list is changed: every row that is placed is
             // removed from it. Rows left in it when the method returns were not placed anywhere in
@@ -223,9 +223,9 @@ namespace Medical.Common.Handler
             while (i < deptList.Count)
             {
                 dept = deptList[i];
-                // Only codes of exactly two characters are roots. A ten-character code whose
-                // prefixes are missing never enters the tree.
-                if (dept.DeptCode.Length == 2)
+                // Only the shortest codes in the list are roots, two characters for a whole tree. A
+                // longer code whose prefixes are missing never enters the tree.
+                if (deptList.TrueForAll(d => d.DeptCode.Length >= dept.DeptCode.Length))
                 {
                     retList.Add(dept);
                     delList.Add(i);
@@ -256,7 +256,7 @@ namespace Medical.Common.Handler
                     dept = deptList[i];
                     // StartsWith only tests the prefix. The length check keeps grandchildren from
                     // attaching directly to a grandparent.
-                    if (dept.DeptCode.Length == 4 && dept.DeptCode.StartsWith(deptFirst.DeptCode))
+                    if (dept.DeptCode.Length == deptFirst.DeptCode.Length + 2 && dept.DeptCode.StartsWith(deptFirst.DeptCode))
                     {
                         deptFirst.SubDeptList.Add(dept);
                         delList.Add(i);
@@ -275,7 +275,7 @@ namespace Medical.Common.Handler
                     for (i = 0; i < deptList.Count; i++)
                     {
                         dept = deptList[i];
-                        if (dept.DeptCode.Length == 6 && dept.DeptCode.StartsWith(deptSecond.DeptCode))
+                        if (dept.DeptCode.Length == deptSecond.DeptCode.Length + 2 && dept.DeptCode.StartsWith(deptSecond.DeptCode))
                         {
                             deptSecond.SubDeptList.Add(dept);
                             delList.Add(i);
@@ -294,7 +294,7 @@ namespace Medical.Common.Handler
                         for (i = 0; i < deptList.Count; i++)
                         {
                             dept = deptList[i];
-                            if (dept.DeptCode.Length == 8 && dept.DeptCode.StartsWith(deptThird.DeptCode))
+                            if (dept.DeptCode.Length == deptThird.DeptCode.Length + 2 && dept.DeptCode.StartsWith(deptThird.DeptCode))
                             {
                                 deptThird.SubDeptList.Add(dept);
                                 delList.Add(i);
@@ -315,7 +315,7 @@ namespace Medical.Common.Handler
                             for (i = 0; i < deptList.Count; i++)
                             {
                                 dept = deptList[i];
-                                if (dept.DeptCode.Length == 10 && dept.DeptCode.StartsWith(deptFourth.DeptCode))
+                                if (dept.DeptCode.Length == deptFourth.DeptCode.Length + 2 && dept.DeptCode.StartsWith(deptFourth.DeptCode))
                                 {
                                     deptFourth.SubDeptList.Add(dept);
                                     delList.Add(i);

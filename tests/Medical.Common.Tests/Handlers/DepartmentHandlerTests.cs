@@ -35,6 +35,8 @@ namespace Medical.Common.Tests.Handlers
             Assert.Equal(new[] { 103, 104 }, depts.GetDeptListByTypeList("01").Select(d => d.DeptId));
             Assert.Equal("0101", depts.GetDeptCodeById(102));
             Assert.Equal("外一科", Assert.Single(depts.GetDeptListByParent("01")).SubDeptList[0].DeptName);
+            DepartmentEntity parent = Assert.Single(depts.GetDeptListByParent("0101"));
+            Assert.Equal("外一科病区", Assert.Single(parent.SubDeptList).DeptName);
             Assert.True(depts.GetIcuFlag("103"));
             Assert.False(depts.GetIcuFlag("102"));
             Assert.Equal(new[] { 101 }, depts.GetDeptListOfAllByUserId(1).Select(d => d.DeptId));
