@@ -705,17 +705,12 @@ namespace Medical.Common
             {
                 MessageBox.Show("此项目只能为非急诊项目，请选择！"); return;
             }
-            if (!saveToResultList(dgvList.CurrentRow))
-            {
-                return;
-            }
-            // The item is already in resultList when an open consultation blocks it. It stays
-            // there until a later confirm hands it off or the window closes.
+            // An open consultation blocks the item before it is saved to resultList.
             if (CheckHZ(dgvList.CurrentRow.Cells["zlxmjc"].Value.ToString()))
             {
                 MessageBox.Show("有未完成的会诊申请，请先取消或者作废。");
             }
-            else
+            else if (saveToResultList(dgvList.CurrentRow))
             {
                 if (refleshpage != null)
                 {

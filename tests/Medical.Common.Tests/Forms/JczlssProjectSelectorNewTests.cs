@@ -46,6 +46,31 @@ namespace Medical.Common.Tests.Forms
         }
 
         [Fact]
+        public void AnItemBlockedByAnOpenConsultationIsNotHandedOnWithTheNext()
+        {
+            Seed();
+            Item(1003, "转科医嘱", "ZKYZ", "4", "A001003", 4);
+            TestDb.Run("insert into ZS_HZSQ00 (ZYID00, ZT0000, YZMXID, SQRQ00) values (0, '1', 5, '20240101')");
+            TestDb.Run("insert into BQ_YJYZ00 (ZYID00, YZMXID, YZZT00) values (0, 5, '0')");
+            ArrayList handed = null;
+            string box = null;
+            using (JczlssProjectSelectorNew form = new JczlssProjectSelectorNew("检验", "1", "1", 2))
+            {
+                form.refleshpage = list => handed = new ArrayList(list);
+                Assert.Equal(DialogResult.OK, Ui.ShowDialog(form, delegate
+                {
+                    TextBox search = Ui.Field<TextBox>(form, "txtsearchStr");
+                    search.Text = "zkyz";
+                    Dialogs.MessageBoxes(() => Ui.Key(search, Keys.Return), m => box = m);
+                    search.Text = "xcg";
+                    Ui.Key(search, Keys.Return);
+                }));
+            }
+            Assert.Contains("有未完成的会诊申请", box);
+            Assert.Equal("1001", ((Hashtable)handed.Cast<object>().Single())["ZLXMID"]);
+        }
+
+        [Fact]
         public void AnExcludedCategoryLeavesTheOthersWhole()
         {
             Seed();
