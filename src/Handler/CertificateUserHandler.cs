@@ -267,9 +267,8 @@ namespace Medical.Common.Handler
                 parameters[0] = new OracleParameter(":XLH000", (object)serialNumber ?? DBNull.Value);
 
                 result = OracleExecuteScalar(queryString, parameters);
-                // OracleExecuteScalar already turns null and DBNull into 0, and also returns 0
-                // after a swallowed database error, so 0 means either "not found" or "query
-                // failed".
+                // OracleExecuteScalar already turns null and DBNull into 0, so 0 means "not
+                // found"; a database error is thrown.
                 if (result == DBNull.Value || result == null) return 0;
                 else return Convert.ToInt32(result);
             }
@@ -357,8 +356,8 @@ namespace Medical.Common.Handler
         /// <returns></returns>
         private object OracleExecuteScalar( string queryString, DbParameter[] parameters)
         {
-            // If the query throws, the exception is only logged and this initial 0 comes back, so
-            // a failed query looks the same as a count or id of 0.
+            // If the query throws, the exception is logged and thrown on, so a failed query is not
+            // taken for a count or id of 0.
             object result = 0;
 
             OracleDataAccess.command.CommandText = queryString;
@@ -385,6 +384,7 @@ namespace Medical.Common.Handler
             catch (Exception)
             {
                 SystemUtil.LogSql(queryString, parameters, 0, "ExecuteNoneQuery_Parameter");
+                throw;
             }
 
             return result;

@@ -94,6 +94,11 @@ namespace Medical.Common.Tests.Handlers
                 Assert.False(certs.SignData("record.xml", out qm, out yw, out zs, out sj, out cqm, out msg));
                 Assert.Equal("没有检测到UKEY,签名失败，请手动签名", msg);
                 Assert.Equal("", qm);
+
+                // A failing binding query must not pass for an unbound user who needs no signature.
+                TestDb.Run("drop table BM_SZZSXX");
+                Assert.False(certs.SignData("record.xml", out qm, out yw, out zs, out sj, out cqm, out msg));
+                Assert.Equal("文件签名失败，请手动签名", msg);
             }
             finally
             {
