@@ -485,12 +485,12 @@ namespace Medical.Common.Handler
                               // A chief complaint longer than 20 characters triggers 0205 when
                               // paired with at most one admission diagnosis. The NewCtrl node is
                               // tried first, and the Section node only if no NewCtrl exists.
-                              if (xmlNode.ChildNodes[0].InnerText.Length > 20) blnIsXjs = true;
+                              if (xmlNode.InnerText != "" && xmlNode.ChildNodes[0].InnerText.Length > 20) blnIsXjs = true;
                           }
                           else
                           {
                               xmlNode = xmlRecord.SelectSingleNode("//Section[contains(@Reserve2,'主诉')]");
-                              if (xmlNode != null && xmlNode.ChildNodes[0].InnerText.Length > 20)
+                              if (xmlNode != null && xmlNode.InnerText != "" && xmlNode.ChildNodes[0].InnerText.Length > 20)
                               {
                                   blnIsXjs = true;
                               }

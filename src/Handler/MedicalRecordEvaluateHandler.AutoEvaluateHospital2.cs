@@ -762,7 +762,7 @@ namespace Medical.Common.Handler
                             node = document.SelectSingleNode("//NewCtrl[contains(@Reserve2,'主诉')]");
                             if (node != null)
                             {
-                                if (node.ChildNodes[0].InnerText.Length > 20)
+                                if (node.InnerText != "" && node.ChildNodes[0].InnerText.Length > 20)
                                     sectionExist = true;
                             }
                             else
@@ -770,7 +770,7 @@ namespace Medical.Common.Handler
                                 node = document.SelectSingleNode("//Section[contains(@Reserve2,'主诉')]");
                                 if (node != null)
                                 {
-                                    if (node.ChildNodes[0].InnerText.Length > 20)
+                                    if (node.InnerText != "" && node.ChildNodes[0].InnerText.Length > 20)
                                         sectionExist = true;
                                 }
                             }

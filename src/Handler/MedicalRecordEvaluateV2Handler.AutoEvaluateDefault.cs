@@ -561,12 +561,12 @@ namespace Medical.Common.Handler
                             xmlNode = xmlDocument.SelectSingleNode("//NewCtrl[contains(@Reserve2,'主诉')]");
                             if (xmlNode != null)
                             {
-                                if (xmlNode.ChildNodes[0].InnerText.Length > 20) blnFlag6 = true;
+                                if (xmlNode.InnerText != "" && xmlNode.ChildNodes[0].InnerText.Length > 20) blnFlag6 = true;
                             }
                             else
                             {
                                 xmlNode = xmlDocument.SelectSingleNode("//Section[contains(@Reserve2,'主诉')]");
-                                if (xmlNode != null && xmlNode.ChildNodes[0].InnerText.Length > 20)
+                                if (xmlNode != null && xmlNode.InnerText != "" && xmlNode.ChildNodes[0].InnerText.Length > 20)
                                 {
                                     blnFlag6 = true;
                                 }

@@ -664,14 +664,14 @@ namespace Medical.Common.Handler
                             {
                                 // Only the first child node's text is measured. For example, a
                                 // 21-character complaint is flagged and a 20-character one is not.
-                                if (nodeObj.ChildNodes[0].InnerText.Length > 20) blnCheck = true;
+                                if (nodeObj.InnerText != "" && nodeObj.ChildNodes[0].InnerText.Length > 20) blnCheck = true;
                             }
                             else
                             {
                                 // The control-level node is preferred; the section node is
                                 // consulted only when no NewCtrl carries the name.
                                 nodeObj = xmldoc.SelectSingleNode("//Section[contains(@Reserve2,'主诉')]");
-                                if (nodeObj != null && nodeObj.ChildNodes[0].InnerText.Length > 20)
+                                if (nodeObj != null && nodeObj.InnerText != "" && nodeObj.ChildNodes[0].InnerText.Length > 20)
                                 {
                                     blnCheck = true;
                                 }

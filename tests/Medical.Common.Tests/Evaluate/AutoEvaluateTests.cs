@@ -87,6 +87,22 @@ namespace Medical.Common.Tests.Evaluate
             Assert.DoesNotContain(flaws, f => f.Content.StartsWith("【病危】"));
         }
 
+        /// <summary>0205: an empty chief-complaint element is no overlong chief complaint (all four audit routines).</summary>
+        [Theory]
+        [InlineData(false, "1", "NewCtrl")]
+        [InlineData(true, "1", "NewCtrl")]
+        [InlineData(false, "2", "NewCtrl")]
+        [InlineData(true, "2", "Section")]
+        public void AnEmptyChiefComplaintIsNoOverlongOne(bool v2, string hospital, string element)
+        {
+            Admission.Seed("20240310 10:00:00");
+            SystemUtil.SystemParameters["ZS_YYBH00"] = hospital;
+            Admission.Qc(v2, "0205", "020103", 1m);
+            Admission.Writ(1, "21", "20240301 10:00:00", "20240301 12:00:00", "<root><" + element + " Reserve2=\"主诉\"/></root>");
+
+            Assert.Empty(Admission.Audit(v2));
+        }
+
         [Fact]
         public void V1HandoverAuditWithoutTheLateTakeoverItemRunsThrough()
         {
