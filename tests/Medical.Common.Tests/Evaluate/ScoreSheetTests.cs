@@ -123,6 +123,7 @@ namespace Medical.Common.Tests.Evaluate
             h.UpdateEvaluateScore(500, 0);
             h.UpdateEvaluateLevel(500, "乙", 0);
             h.UpdateEvaluateMark(500, 0, "复核");
+            h.UpdateEvaluateScore(500, 0);
 
             Assert.Equal(new[] { "0 01 0 5", "0 0101 0 5", "0 010101 3 4", "0 010102 2 6" }, Sheet());
             Assert.Equal(new[] { "1 5 乙 1 张医生 复核" }, Admission.Rows("select PDLX00,PDFS00,PDDJ00,PDRBH0,PDRXM0,BZ0000 from ZS_BLPFXX"));
@@ -152,6 +153,7 @@ namespace Medical.Common.Tests.Evaluate
             h.UpdateMinusScoreOutTime(500, "01010101", 101, "1", "1");
             h.UpdateEvaluateScore(500, 101);
             h.UpdateEvaluateLevel(500, "甲", 101);
+            h.UpdateEvaluateScore(500, 101);
 
             Assert.Equal(new[] { "101 01 0 17", "101 0101 0 17", "101 010101 0 17" }, Sheet("where length(XMBH00)<8"));
             Assert.Equal(new[] { "3 书写不全 1 1" }, Admission.Rows("select KF0000,KFYY00,SFDXFJ,SFCS00 from ZS_BLPG00 where XMBH00='01010101'"));
