@@ -761,9 +761,10 @@ namespace Medical.Common.Handler
                 }
                 CommonHandler.RemoveXmlDocTemp(tempXmlId);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                SystemUtil.LogError(ex, "");
+                throw ex;
             }
         }
 

@@ -179,6 +179,16 @@ namespace Medical.Common.Tests.Record
         }
 
         [Fact]
+        public void AWritWhoseXmlCannotBeStoredIsNotReportedAsSaved()
+        {
+            TestDb.SignIn();
+            Seed.Stay(7);
+            TestDb.Run("drop table ZS_XMLLSB");
+            MedicalRecordWritHandler h = new MedicalRecordWritHandler();
+            Assert.ThrowsAny<System.Exception>(() => h.AddMedicalRecordWrit(Writ(7, 11, MedicalRecordItemCode.首次病程记录)));
+        }
+
+        [Fact]
         public void GetStringValueFindsANameAtTheStart()
         {
             MedicalRecordWritHandler h = new MedicalRecordWritHandler();
