@@ -191,7 +191,7 @@ namespace Medical.Common.Handler
                         {
                             Node dirNode = null;
                             dictNode.TryGetValue(j, out dirNode);
-                            if (curNode.Name.StartsWith(dirNode.Name))
+                            if (curNode.Name.StartsWith(dirNode.Name) && dirNode.Tag.GetType() != typeof(MedicalRecordTemplateEntity))
                             {
                                 dirNode.Nodes.Add(curNode);
                                 break;

@@ -57,6 +57,18 @@ namespace Medical.Common.Tests.Inpatient
         }
 
         [Fact]
+        public void TemplatesWhoseIdsSharePrefixesStayOnTheSameLevelOfTheAdvTree()
+        {
+            TestDb.SignIn();
+            TestDb.Run("insert into ZS_BLMBLB01 (MBLBID, MBLBMC, MBLBBH, DZBLBH, SFGML0, BLXZ00, MBGS00) values (10, '入院', '00001', 'D1', '1', '1', '1')");
+            TestDb.Run("insert into ZS_BLMB01 (MBID00, MBMC00, MBLBID, CZYBH0, SFYX00, SHZT00) values (1, '入院记录', 10, 1, '1', '2')");
+            TestDb.Run("insert into ZS_BLMB01 (MBID00, MBMC00, MBLBID, CZYBH0, SFYX00, SHZT00) values (12, '再入院记录', 10, 1, '1', '2')");
+            DevComponents.AdvTree.Node root = new DevComponents.AdvTree.Node();
+            CommonHandler.GetTemplateTreeNode("1", 1, "10", "00001", "D1", "1", null, null, false, ref root);
+            Assert.Equal(2, root.Nodes.Count);     // 12 is not nested under the template 1
+        }
+
+        [Fact]
         public void RetiredSegmentTemplatesStayOutOfTheAdvTreeAsOutOfTheTreeView()
         {
             TestDb.SignIn();
