@@ -530,6 +530,8 @@ sum(t.HJJE00)JE0000 from SD_ZY.ZY_FYMX00 t where t.zyid00 ="+inHospitalId+@" gro
                 dt = OracleDataAccess.ExecuteDataSet(sb.ToString()).Tables[0];
                 if (dt.Rows.Count > 0)
                 {
+                    int lastSsxh = Convert.ToInt32(OracleDataAccess.ExecuteDataSet("select nvl(max(SSXH00),0) from BA_BRSSXX where LSH000=:LSH000",
+                        new System.Data.Common.DbParameter[] { new OracleParameter(":LSH000", inHospitalId) }).Tables[0].Rows[0][0]);
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
 
@@ -543,14 +545,14 @@ sum(t.HJJE00)JE0000 from SD_ZY.ZY_FYMX00 t where t.zyid00 ="+inHospitalId+@" gro
                         {
                             continue;
                         }
-                        // SSXH00 comes from the row's position in the list, so a skipped row
-                        // leaves a gap in the numbering. QKYHDJ is fixed at '无' and SSLB00 at '0'
-                        // for every copied row.
+                        // SSXH00 counts on from the stay's highest number by the row's position in
+                        // the list, so a skipped row leaves a gap in the numbering. QKYHDJ is fixed
+                        // at '无' and SSLB00 at '0' for every copied row.
                         sb.Append(@"insert into BA_BRSSXX(LSH000,SSXH00,SSM000,SSMC00,SSRQ00,SSSJ00,SSYS00,SSYSMC,CZRQ00,CZSJ00,CZY000,QKYHDJ,SSLB00) values(");
                         sb.Append(@":LSH000,:SSXH00,:SSM000,:SSMC00,:SSRQ00,:SSSJ00,:SSYS00,:SSYSMC,:CZRQ00,:CZSJ00,:CZY000,'无','0')");
                         System.Data.Common.DbParameter[] parms1 = {
                                                    new OracleParameter(":LSH000",inHospitalId),
-                                                   new OracleParameter(":SSXH00",i+1),
+                                                   new OracleParameter(":SSXH00",lastSsxh+i+1),
                                                    new OracleParameter(":SSM000",dt.Rows[i]["czbm00"]),
                                                    new OracleParameter(":SSMC00",dt.Rows[i]["czmc00"]),
                                                    new OracleParameter(":SSRQ00",dt.Rows[i]["zxrq00"]),

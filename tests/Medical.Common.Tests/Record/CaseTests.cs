@@ -90,6 +90,17 @@ namespace Medical.Common.Tests.Record
         }
 
         [Fact]
+        public void CopiedTreatmentOperationsAreNumberedAfterTheStaysOperations()
+        {
+            TestDb.SignIn();
+            TestDb.Run("insert into BA_BRSSXX (LSH000, SSXH00, SSM000, SSMC00) values (7, 1, '54.1', '剖腹探查术')");
+            TestDb.Run("insert into BA_ZYBXXM (ZLXMID, CZBM00, CZMC00, SFYX00) values (30, '47.0', '阑尾切除术', '1')");
+            TestDb.Run("insert into YJ_YW0000 (YJDJH0, ZLXMID, ZYGHID, SFDJH0, ZXRQ00, ZXSJ00, ZXR000, ZXRXM0) values ('Y1', 30, 7, '1', '20240105', '10:00:00', '1', '张医生')");
+            new MedicalCaseHandler().addZlss(7);
+            Assert.Equal("2", TestDb.Query("select SSXH00 from BA_BRSSXX where SSM000='47.0'").Rows[0][0].ToString());
+        }
+
+        [Fact]
         public void AnOverdueLoanIsListedUnlessItsOwnBatchWasReturned()
         {
             TestDb.SignIn();
