@@ -375,18 +375,18 @@ namespace Medical.Common
                     Medical.Common.Data.OracleDataAccess.ExecuteNoneQuery("update ZS_BLYSLB set mblbbh=lpad(mblbbh-1, "
                         + selfBh.Length + ", '0') where length(MBLBBH)=" + selfBh.Length + " and MBLBBH like '"
                         + EscapeSqlText(selfBh.Substring(0, selfBh.Length - 3)) + "%' and mblbbh > to_number(:SELFBH)", selfParas);
-                    // Frees the first slot under the new parent by shifting all of its direct
-                    // children up one. It is not parameterised, and the prefix goes through
-                    // EscapeSqlText.
-                    Medical.Common.Data.OracleDataAccess.ExecuteNoneQuery("update ZS_BLYSLB set mblbbh=lpad(mblbbh+1, "
-                        + newBH.Length + ", '0') where length(MBLBBH)=" + newBH.Length + " and MBLBBH like '"
-                        + EscapeSqlText(targetBh) + "%'");
                     //在父结点改变的前提下如果要插入的在最后就改编号保持一致
                     // Only a later sibling of the moved node was renumbered by the first update.
                     if (targetBh.Length == selfBh.Length && targetBh.StartsWith(selfBh.Substring(0, selfBh.Length - 3)) && string.CompareOrdinal(targetBh, selfBh) > 0)
                     {
                         newBH = ((Convert.ToInt32(targetBh) - 1).ToString().PadLeft(targetBh.Length, '0')) + "001";
                     }
+                    // Frees the first slot under the new parent, by the code it holds now, by
+                    // shifting all of its direct children up one. It is not parameterised, and
+                    // the prefix goes through EscapeSqlText.
+                    Medical.Common.Data.OracleDataAccess.ExecuteNoneQuery("update ZS_BLYSLB set mblbbh=lpad(mblbbh+1, "
+                        + newBH.Length + ", '0') where length(MBLBBH)=" + newBH.Length + " and MBLBBH like '"
+                        + EscapeSqlText(newBH.Substring(0, newBH.Length - 3)) + "%'");
                 }
                 //都会更新当前Id的编号为新插入编号
                 Medical.Common.Data.OracleDataAccess.ExecuteNoneQuery("update ZS_BLYSLB set mblbbh='" + EscapeSqlText(newBH) + "' where mblbid=" + selfId);

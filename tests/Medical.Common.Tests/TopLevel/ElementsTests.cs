@@ -97,6 +97,16 @@ namespace Medical.Common.Tests.TopLevel
         }
 
         [Fact]
+        public void ACategoryDraggedUnderALaterSiblingTakesACodeNoOtherCategoryHolds()
+        {
+            TestDb.SignIn();
+            Category(1, "002"); Category(2, "002004"); Category(3, "002005"); Category(31, "002005001"); Category(4, "002006");
+            Assert.Equal("002005001", ZS_BLYSLBHandler.UpdateMBLBBH("002004", "002006", 2));
+            Assert.Equal(new[] { "002004", "002005", "002005001" }, new[] { Code(3), Code(4), Code(2) });
+            Assert.NotEqual(Code(2), Code(31));
+        }
+
+        [Fact]
         public void RequestFormElementsAreAddedFoundUpdatedAndDeleted()
         {
             TestDb.SignIn();
