@@ -218,9 +218,10 @@ namespace Medical.Common.Handler
 
                     // Looks up the department name by CurrentDeptId in a second query.
                     // CurrentDeptId is 0 when DQKS00 was null. If no department row matches,
-                    // Rows[0] throws, and the catch below logs the exception and rethrows it.
+                    // the name is empty, as a missing name is in the other loads.
                     OracleParameter[] cmdParms ={new OracleParameter(":bmbh00",inpatient.CurrentDeptId)};
-                    inpatient.CurrentDeptName = OracleDataAccess.ExecuteDataSet(sqlDeptName, cmdParms).Tables[0].Rows[0][0].ToString();
+                    DataTable dtDeptName = OracleDataAccess.ExecuteDataSet(sqlDeptName, cmdParms).Tables[0];
+                    inpatient.CurrentDeptName = dtDeptName.Rows.Count > 0 ? dtDeptName.Rows[0][0].ToString() : "";
                 }
             }
             catch (Exception err)
@@ -370,9 +371,8 @@ namespace Medical.Common.Handler
                     inpatient.InDeptId = Convert.ToInt32(dr["RZKS00"]);
                     inpatient.BedNumber = Convert.ToString(dr["RYCWH0"]).Trim();
                     inpatient.Ssrq00 = Convert.ToString(dr["SSQSRQ"]).Trim();
-                    // DQKS00 is read without a DBNull check, unlike in GetInpatientByInHospitalId,
-                    // so a null current department throws here.
-                    inpatient.CurrentDeptId = Convert.ToInt32(dr["DQKS00"]);
+                    // As in GetInpatientByInHospitalId, a null current department gives 0.
+                    inpatient.CurrentDeptId = dr["DQKS00"] == DBNull.Value ? 0 : Convert.ToInt32(dr["DQKS00"]);
                     inpatient.Brnl00 = Convert.ToString(dr["BRNL00"]).Trim();
                 }                
             }

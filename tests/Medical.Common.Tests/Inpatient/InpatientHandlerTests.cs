@@ -25,6 +25,19 @@ namespace Medical.Common.Tests.Inpatient
         }
 
         [Fact]
+        public void AnAdmissionWithNoCurrentDepartmentStillLoads()
+        {
+            TestDb.SignIn();
+            Seed.Patient(70, "王五");
+            TestDb.Run("update ZY_BRXXB0 set DQKS00 = null where ZYID00 = 70");
+            var p = new InpatientHandler().GetInpatientByInHospitalId(70);
+            Assert.Equal("王五", p.Name);
+            Assert.Equal(0, p.CurrentDeptId);
+            Assert.Equal("", p.CurrentDeptName);
+            Assert.Equal(0, new InpatientHandler().GetInpatientBasicInfoOverLoad(70).CurrentDeptId);
+        }
+
+        [Fact]
         public void TheFrontPageLoadMarksAnOpenClinicalPathAndTakesTheFirstAdmissionDiagnosis()
         {
             TestDb.SignIn();
