@@ -399,10 +399,10 @@ namespace Medical.Common.Handler
 
                     string sqlstr1 = "select bmmc00 from bm_bmbm00 where bmbh00=:bmbh00";
                     OracleParameter[] parameters1 = new OracleParameter[] { new OracleParameter(":bmbh00", inpatientEntity.CurrentDeptId) };
-                    // This assumes the current department id exists in bm_bmbm00. An empty result
-                    // throws at Rows[0], and the catch below logs and rethrows it, so no entity is
-                    // returned. CurrentDeptId 0 from a null DQKS00 goes through the same lookup.
-                    inpatientEntity.CurrentDeptName = OracleDataAccess.ExecuteDataSet(sqlstr1, parameters1).Tables[0].Rows[0][0].ToString();
+                    // CurrentDeptId 0 from a null DQKS00 goes through the same lookup. If no
+                    // department row matches, the name is empty, as in GetInpatientByInHospitalId.
+                    DataTable dtDeptName = OracleDataAccess.ExecuteDataSet(sqlstr1, parameters1).Tables[0];
+                    inpatientEntity.CurrentDeptName = dtDeptName.Rows.Count > 0 ? dtDeptName.Rows[0][0].ToString() : "";
                     inpatientEntity.SFJZFP = Convert.ToString(dr["SFJZFP"]);
                     inpatientEntity.SJRYRQ = Convert.ToString(dr["SJRYRQ"]);
                     inpatientEntity.SJRYSJ = Convert.ToString(dr["SJRYSJ"]);

@@ -35,6 +35,7 @@ namespace Medical.Common.Tests.Inpatient
             Assert.Equal(0, p.CurrentDeptId);
             Assert.Equal("", p.CurrentDeptName);
             Assert.Equal(0, new InpatientHandler().GetInpatientBasicInfoOverLoad(70).CurrentDeptId);
+            Assert.Equal("", new InpatientHandler().GetBasyInpatientByInHospitalId(70).CurrentDeptName);
         }
 
         [Fact]
