@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Data.OracleClient;
+using System.Linq;
 using System.Text;
 using Medical.Common.Data;
 using Medical.Entity.Common;
@@ -220,12 +221,13 @@ namespace Medical.Common.Handler
 
             // 先找出所有一级科室
             int i = 0;
+            // Only the shortest codes in the list are roots, two characters for a whole tree. A
+            // longer code whose prefixes are missing never enters the tree.
+            int rootLength = deptList.Count == 0 ? 0 : deptList.Min(d => d.DeptCode.Length);
             while (i < deptList.Count)
             {
                 dept = deptList[i];
-                // Only the shortest codes in the list are roots, two characters for a whole tree. A
-                // longer code whose prefixes are missing never enters the tree.
-                if (deptList.TrueForAll(d => d.DeptCode.Length >= dept.DeptCode.Length))
+                if (dept.DeptCode.Length == rootLength)
                 {
                     retList.Add(dept);
                     delList.Add(i);

@@ -93,10 +93,11 @@ namespace Medical.Common.Util
             foreach (PropertyInfo p in ps)
             {
                 Object value = p.GetValue(dto, null);
+                bool isKey = ("," + columns.ToLower() + ",").Contains("," + p.Name.ToLower() + ",");
                 // A null key still goes into the where clause, where it matches no row.
-                if (value != null || ("," + columns.ToLower() + ",").Contains("," + p.Name.ToLower() + ","))
+                if (value != null || isKey)
                 {
-                    if (!("," + columns.ToLower() + ",").Contains("," + p.Name.ToLower() + ","))
+                    if (!isKey)
                     {
                         sql.Append(p.Name.ToLower());
                         sql.Append("=");
