@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
@@ -24,21 +25,27 @@ namespace Medical.Common.Tests.Forms
                 ":i", id, ":n", name, ":p", pysm, ":l", lbbh, ":b", zlxmbh, ":o", order);
         }
 
-        [Fact]
-        public void TypingAndEnterHandsTheItemToTheCaller()
+        /// <summary>Opens the picker, types into its search box, and returns what it handed to the caller.</summary>
+        private static ArrayList Pick(Action<TextBox> type)
         {
-            Seed();
             ArrayList handed = null;
             using (JczlssProjectSelectorNew form = new JczlssProjectSelectorNew("检验", "1", "1", 2))
             {
                 form.refleshpage = list => handed = new ArrayList(list);
-                Assert.Equal(DialogResult.OK, Ui.ShowDialog(form, delegate
-                {
-                    TextBox search = Ui.Field<TextBox>(form, "txtsearchStr");
-                    search.Text = "xcg";
-                    Ui.Key(search, Keys.Return);
-                }));
+                Assert.Equal(DialogResult.OK, Ui.ShowDialog(form, () => type(Ui.Field<TextBox>(form, "txtsearchStr"))));
             }
+            return handed;
+        }
+
+        [Fact]
+        public void TypingAndEnterHandsTheItemToTheCaller()
+        {
+            Seed();
+            ArrayList handed = Pick(search =>
+            {
+                search.Text = "xcg";
+                Ui.Key(search, Keys.Return);
+            });
             Hashtable ht = (Hashtable)handed.Cast<object>().Single();
             Assert.Equal("1001", ht["ZLXMID"]);
             Assert.Equal("血常规", ht["ZLXMJC"]);
@@ -52,20 +59,14 @@ namespace Medical.Common.Tests.Forms
             Item(1003, "转科医嘱", "ZKYZ", "4", "A001003", 4);
             TestDb.Run("insert into ZS_HZSQ00 (ZYID00, ZT0000, YZMXID, SQRQ00) values (0, '1', 5, '20240101')");
             TestDb.Run("insert into BQ_YJYZ00 (ZYID00, YZMXID, YZZT00) values (0, 5, '0')");
-            ArrayList handed = null;
             string box = null;
-            using (JczlssProjectSelectorNew form = new JczlssProjectSelectorNew("检验", "1", "1", 2))
+            ArrayList handed = Pick(search =>
             {
-                form.refleshpage = list => handed = new ArrayList(list);
-                Assert.Equal(DialogResult.OK, Ui.ShowDialog(form, delegate
-                {
-                    TextBox search = Ui.Field<TextBox>(form, "txtsearchStr");
-                    search.Text = "zkyz";
-                    Dialogs.MessageBoxes(() => Ui.Key(search, Keys.Return), m => box = m);
-                    search.Text = "xcg";
-                    Ui.Key(search, Keys.Return);
-                }));
-            }
+                search.Text = "zkyz";
+                Dialogs.MessageBoxes(() => Ui.Key(search, Keys.Return), m => box = m);
+                search.Text = "xcg";
+                Ui.Key(search, Keys.Return);
+            });
             Assert.Contains("有未完成的会诊申请", box);
             Assert.Equal("1001", ((Hashtable)handed.Cast<object>().Single())["ZLXMID"]);
         }
