@@ -358,7 +358,7 @@ namespace Medical.Common
             {
                 selectSql = "select sum(XMZF00) XMZF00 from ZS_HLPGXM a where YYBH00='"+hospitalNum+"' and  SFYX00='1' and length(XMBH00)=2";
                 dataSet = OracleDataAccess.ExecuteDataSet(selectSql);
-                if (dataSet.Tables[0].Rows.Count > 0)
+                if (dataSet.Tables[0].Rows.Count > 0 && dataSet.Tables[0].Rows[0]["XMZF00"] != DBNull.Value)
                 {
                     totalScore = Convert.ToDecimal(dataSet.Tables[0].Rows[0]["XMZF00"]);
                 }

@@ -475,7 +475,7 @@ namespace Medical.Common.Handler
                 sql = "select sum(XMZF00) XMZF00 from ZS_BLPGXM a where YYBH00='" + hospitalNum + "' and  SFYX00='1' and length(XMBH00)=2";
                 ds = OracleDataAccess.ExecuteDataSet(sql);
 
-                if (ds.Tables[0].Rows.Count > 0)
+                if (ds.Tables[0].Rows.Count > 0 && ds.Tables[0].Rows[0]["XMZF00"] != DBNull.Value)
                 {
                     dScore = Convert.ToDecimal(ds.Tables[0].Rows[0]["XMZF00"]);
                 }

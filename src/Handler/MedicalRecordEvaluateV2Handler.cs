@@ -426,7 +426,7 @@ namespace Medical.Common.Handler
                 // items with two-character codes.
                 sql = "select sum(XMZF00) XMZF00 from ZS_BLPFXM a where YYBH00='" + hospitalNum + "' and  SFYX00='1' and length(XMBH00)=2";
                 ds = OracleDataAccess.ExecuteDataSet( sql );
-                if( ds.Tables[ 0 ].Rows.Count > 0 )
+                if( ds.Tables[ 0 ].Rows.Count > 0 && ds.Tables[ 0 ].Rows[ 0 ][ "XMZF00" ] != DBNull.Value )
                 {
                     totalScore = Convert.ToDecimal( ds.Tables[ 0 ].Rows[ 0 ][ "XMZF00" ] );
                 }

@@ -31,6 +31,18 @@ namespace Medical.Common.Tests.Evaluate
         }
 
         [Fact]
+        public void TotalIsZeroWithoutActiveTopLevelItems()
+        {
+            TestDb.SignIn();
+            Admission.Item(false, "0101", 10m);
+            Admission.Item(true, "0101", 10m);
+
+            Assert.Equal(0m, new MedicalRecordEvaluateHandler().GetTotalScore());
+            Assert.Equal(0m, new MedicalRecordEvaluateV2Handler().GetTotalScore());
+            Assert.Equal(0m, new NursingQualityEvaluateHandler().GetTotalScore());
+        }
+
+        [Fact]
         public void CopyTakesTheOtherHospitalsActiveItemsUnderNewIdsOrNothingAtAll()
         {
             TestDb.SignIn();
