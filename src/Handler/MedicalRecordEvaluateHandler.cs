@@ -704,8 +704,8 @@ namespace Medical.Common.Handler
                     sql = "select KSPDDJ from ZS_BLXX01 where ZYID00=" + inHospitalId;
                 using (IDataReader dr = OracleDataAccess.ExecuteReader(sql))
                 {
-                    // When the patient has no ZS_BLXX01 row, the grade stays "甲".
-                    if (dr.Read())
+                    // When the patient has no ZS_BLXX01 row or no grade yet, the grade stays "甲".
+                    if (dr.Read() && !dr.IsDBNull(0))
                     {
                         level = dr.GetString(0);
                     }

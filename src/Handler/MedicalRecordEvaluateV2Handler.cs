@@ -724,8 +724,8 @@ namespace Medical.Common.Handler
                     sql = "select KSPDDJ from ZS_BLXX01 where ZYID00=" + inHospitalId;
                 using( IDataReader reader = OracleDataAccess.ExecuteReader( sql ) )
                 {
-                    // When the record has no row, the default "甲" is returned.
-                    if( reader.Read( ) )
+                    // When the record has no row or no grade yet, the default "甲" is returned.
+                    if( reader.Read( ) && !reader.IsDBNull( 0 ) )
                     {
                         result = reader.GetString( 0 );
                     }

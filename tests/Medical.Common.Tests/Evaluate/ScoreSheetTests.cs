@@ -91,6 +91,16 @@ namespace Medical.Common.Tests.Evaluate
         }
 
         [Fact]
+        public void AStayNotGradedYetHasTheDefaultGrade()
+        {
+            TestDb.SignIn();
+            TestDb.Run("insert into ZS_BLXX01 (ZYID00) values (500)");
+
+            Assert.Equal("甲", new MedicalRecordEvaluateHandler().GetEvaluateLevel(500, 0));
+            Assert.Equal("甲", new MedicalRecordEvaluateV2Handler().GetEvaluateLevel(500, 101));
+        }
+
+        [Fact]
         public void V2SheetKeepsOnlyItemsForThePatientsWardAndDiagnoses()
         {
             TestDb.SignIn();
