@@ -247,10 +247,9 @@ namespace Medical.Common
                         {
                             DataRow dr = ds.Tables[0].Rows[0];
                             // Example: parent "002" with max child "002005". This parses to 2005,
-                            // becomes 2006, and is padded to 6 characters as "002006". A code
-                            // longer than int range (more than 9 digits) throws here and falls
-                            // into the catch.
-                            returnMBLBBH = (Convert.ToInt32(dr["MBLBBH"].ToString()) + 1).ToString();
+                            // becomes 2006, and is padded to 6 characters as "002006". A 64-bit
+                            // parse holds codes of up to 18 digits (six levels).
+                            returnMBLBBH = (Convert.ToInt64(dr["MBLBBH"].ToString()) + 1).ToString();
                             int bw = fatherBH.Length + 3 - returnMBLBBH.Length;//位数
                             //补齐编号
                             for (int i = 0; i < bw; i++)
@@ -379,7 +378,7 @@ namespace Medical.Common
                     // Only a later sibling of the moved node was renumbered by the first update.
                     if (targetBh.Length == selfBh.Length && targetBh.StartsWith(selfBh.Substring(0, selfBh.Length - 3)) && string.CompareOrdinal(targetBh, selfBh) > 0)
                     {
-                        newBH = ((Convert.ToInt32(targetBh) - 1).ToString().PadLeft(targetBh.Length, '0')) + "001";
+                        newBH = ((Convert.ToInt64(targetBh) - 1).ToString().PadLeft(targetBh.Length, '0')) + "001";
                     }
                     // Frees the first slot under the new parent, by the code it holds now, by
                     // shifting all of its direct children up one. It is not parameterised, and

@@ -107,6 +107,16 @@ namespace Medical.Common.Tests.TopLevel
         }
 
         [Fact]
+        public void CategoriesBelowTheThirdLevelGetTheNextCodeAndCanBeDragged()
+        {
+            TestDb.SignIn();
+            Category(1, "003001001"); Category(2, "003001001001"); Category(3, "003001001002");
+            Assert.Equal("003001001003", ZS_BLYSLBHandler.GetMBLBBH("003001001"));
+            Assert.Equal("003001001001001", ZS_BLYSLBHandler.UpdateMBLBBH("003001001001", "003001001002", 2));
+            Assert.Equal(new[] { "003001001001", "003001001001001" }, new[] { Code(3), Code(2) });
+        }
+
+        [Fact]
         public void RequestFormElementsAreAddedFoundUpdatedAndDeleted()
         {
             TestDb.SignIn();
