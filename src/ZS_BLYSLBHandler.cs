@@ -353,14 +353,15 @@ namespace Medical.Common
                     DbParameter[] rangeParas ={
                         new OracleParameter(":NEWBH",newBH),
                         new OracleParameter(":SELFBH",selfBh)};
-                    // Every sibling from the first slot through the moved node shifts up one, so
-                    // the first slot is freed. Example: 002001..002004 become 002002..002005, and
-                    // the row update below then sets this row to 002001. The lpad is needed
-                    // because mblbbh+1 is numeric and drops the leading zeros. The length filter
-                    // limits this to one level, so descendants keep their old prefixes.
-                    Medical.Common.Data.OracleDataAccess.ExecuteNoneQuery("update ZS_BLYSLB set mblbbh=lpad(mblbbh+1, "
-                        + selfBh.Length + ", '0') where length(MBLBBH)=" + selfBh.Length + " and MBLBBH like '"
-                        + EscapeSqlText(targetBh) + "%' and mblbbh between to_number(:NEWBH) and to_number(:SELFBH)", rangeParas);
+                    // Every sibling from the first slot up to the moved node shifts up one, and the
+                    // moved node takes the first slot, each with the descendants whose codes start
+                    // with its code. Example: 002001..002003 become 002002..002004, 002004 becomes
+                    // 002001 and its child 002004001 becomes 002001001. The lpad is needed because
+                    // the code+1 is numeric and drops the leading zeros.
+                    Medical.Common.Data.OracleDataAccess.ExecuteNoneQuery("update ZS_BLYSLB set mblbbh=decode(substr(mblbbh, 1, " + selfBh.Length
+                        + "), :SELFBH, :NEWBH, lpad(substr(mblbbh, 1, " + selfBh.Length + ")+1, " + selfBh.Length + ", '0'))||substr(mblbbh, "
+                        + (selfBh.Length + 1) + ") where length(MBLBBH)>=" + selfBh.Length + " and MBLBBH like '" + EscapeSqlText(targetBh)
+                        + "%' and to_number(substr(mblbbh, 1, " + selfBh.Length + ")) between to_number(:NEWBH) and to_number(:SELFBH)", rangeParas);
                 }
                 else
                 {//②父结点改变

@@ -107,6 +107,15 @@ namespace Medical.Common.Tests.TopLevel
         }
 
         [Fact]
+        public void ACategoryDraggedFirstAmongItsSiblingsKeepsTheirChildrenUnderThem()
+        {
+            TestDb.SignIn();
+            Category(1, "002"); Category(2, "002001"); Category(21, "002001001"); Category(3, "002002"); Category(31, "002002001");
+            Assert.Equal("002001", ZS_BLYSLBHandler.UpdateMBLBBH("002002", "002", 3));
+            Assert.Equal(new[] { "002001", "002001001", "002002", "002002001" }, new[] { Code(3), Code(31), Code(2), Code(21) });
+        }
+
+        [Fact]
         public void CategoriesBelowTheThirdLevelGetTheNextCodeAndCanBeDragged()
         {
             TestDb.SignIn();
