@@ -387,8 +387,7 @@ namespace Medical.Common
                         }
                         else
                         {
-                            // With no top-level rows this yields "all001".
-                            bh = fatherBH + "001";
+                            bh = "001";
                         }
 
                     }

@@ -131,9 +131,10 @@ namespace Medical.Common.Tests.TopLevel
         public void NextCategoryCodeKeepsTheLevelsFullWidth()
         {
             TestDb.SignIn();
+            DiagnosesCategoryHandler h = new DiagnosesCategoryHandler();
+            Assert.Equal("001", h.GetBH("all"));
             TestDb.Run("insert into BM_ICD000 (ID0000, BH0000) values (1, '004')");
             TestDb.Run("insert into BM_ICD000 (ID0000, BH0000) values (2, '0010009')");
-            DiagnosesCategoryHandler h = new DiagnosesCategoryHandler();
             Assert.Equal("005", h.GetBH("all"));
             Assert.Equal("0010010", h.GetBH("001"));
             Assert.Equal("0040001", h.GetBH("004"));
