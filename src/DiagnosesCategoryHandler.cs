@@ -402,7 +402,7 @@ namespace Medical.Common
                         DataRow dr = ds.Tables[0].Rows[0];
                         if (dr["bh0000"].ToString() != "")
                         { 
-                            bh = (Convert.ToInt32(dr["bh0000"]) + 1).ToString();
+                            bh = (Convert.ToInt64(dr["bh0000"]) + 1).ToString();
                             // Numeric conversion drops leading zeros, which this loop puts back.
                             for (int i = bh.Length; i < fatherBH.Length + 4; i++)
                             {

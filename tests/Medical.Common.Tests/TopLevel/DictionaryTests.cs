@@ -135,9 +135,11 @@ namespace Medical.Common.Tests.TopLevel
             Assert.Equal("001", h.GetBH("all"));
             TestDb.Run("insert into BM_ICD000 (ID0000, BH0000) values (1, '004')");
             TestDb.Run("insert into BM_ICD000 (ID0000, BH0000) values (2, '0010009')");
+            TestDb.Run("insert into BM_ICD000 (ID0000, BH0000) values (3, '02200010001')");
             Assert.Equal("005", h.GetBH("all"));
             Assert.Equal("0010010", h.GetBH("001"));
             Assert.Equal("0040001", h.GetBH("004"));
+            Assert.Equal("02200010002", h.GetBH("0220001"));
         }
 
         [Fact]
