@@ -200,9 +200,9 @@ namespace Medical.Common
             // Only diagnoses this user has a count row for are returned. The user id is
             // concatenated directly into the SQL.
             string sqlSelect = " select * from (select a.*,b.cs0000 from " + tableName + " a left join zs_lszdb0 b on a.ICD900=b.icd900  where 1=1 and b.ygbh00= "+Medical.Common.Util.SystemUtil.LoginUser.UserId;
-            // This fallback query has no user filter, so it draws on any user's count rows when
-            // the user has none.
-            string sqlSelect1 = " select * from (select a.*,b.cs0000 from " + tableName + " a left join zs_lszdb0 b on a.ICD900=b.icd900  where 1=1 ";
+            // The fallback, for when the user has none, filters the user in the join itself, so it
+            // keeps every diagnosis, once each.
+            string sqlSelect1 = " select * from (select a.*,b.cs0000 from " + tableName + " a left join zs_lszdb0 b on a.ICD900=b.icd900 and b.ygbh00= " + Medical.Common.Util.SystemUtil.LoginUser.UserId + "  where 1=1 ";
             string strLike=string.Empty;
             switch (type)
             {

@@ -102,6 +102,9 @@ namespace Medical.Common.Tests.TopLevel
             Assert.Equal(new[] { "A01.0", "A02.0" }, found.Rows.Cast<DataRow>().Select(r => (string)r["ICD900"]));
             Assert.Single(h.GetJbzdList("", 0, 0, "10", "A02-A09", null).Rows);
 
+            TestDb.Run("insert into ZS_LSZDB0 (YGBH00, ICD900, CS0000) values (2, 'A01.0', 3)");
+            TestDb.Run("insert into ZS_LSZDB0 (YGBH00, ICD900, CS0000) values (3, 'A01.0', 1)");
+            Assert.Equal(2, h.GetJbzdListByZdb("S", 2, 0, "10", "", null).Rows.Count);
             TestDb.Run("insert into ZS_LSZDB0 (YGBH00, ICD900, CS0000) values (1, 'A01.0', 2)");
             TestDb.Run("insert into ZS_LSZDB0 (YGBH00, ICD900, CS0000) values (1, 'A02.0', 5)");
             DataTable ranked = h.GetJbzdListByZdb("S", 2, 0, "10", "", null);
