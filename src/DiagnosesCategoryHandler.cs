@@ -267,10 +267,10 @@ namespace Medical.Common
             {
                 dt = OracleDataAccess.ExecuteDataSet(sqlSelect).Tables[0];
             }
-            // The fallback always runs against Oracle, even in local mode.
+            // The fallback goes the same way as the first query, local or Oracle.
             if (dt == null || dt.Rows.Count == 0)
             {
-                DataTable dt1 = OracleDataAccess.ExecuteDataSet(sqlSelect1).Tables[0];
+                DataTable dt1 = SystemUtil.localdb ? Medical.Common.sqlite.SqliteQueryMgr.getInstance().queryDataService(sqlSelect1, Convert.ToInt32(count)) : OracleDataAccess.ExecuteDataSet(sqlSelect1).Tables[0];
                 if (dt == null)
                     dt = dt1;
                 else

@@ -38,6 +38,7 @@ namespace Medical.Common.Tests.Infra
             {
                 c.Open();
                 new SQLiteCommand("create table VW_ZS_JBZDZD_DZBL (ICD900 text, JBMC00 text, PYSM00 text)", c).ExecuteNonQuery();
+                new SQLiteCommand("create table ZS_LSZDB0 (YGBH00 integer, ICD900 text, CS0000 integer)", c).ExecuteNonQuery();
                 foreach (string d in diagnoses)
                 {
                     new SQLiteCommand("insert into VW_ZS_JBZDZD_DZBL values ('" + d + "', '" + d + "', 'JX')", c).ExecuteNonQuery();
@@ -56,6 +57,7 @@ namespace Medical.Common.Tests.Infra
             DataTable dt = new DiagnosesCategoryHandler().GetJbzdList("JX", 2, 0, "2", "", null);
 
             Assert.Equal(new[] { "K35.900", "K35.901" }, dt.Rows.Cast<DataRow>().Select(r => (string)r["ICD900"]));
+            Assert.Equal(2, new DiagnosesCategoryHandler().GetJbzdListByZdb("JX", 2, 0, "2", "", null).Rows.Count);
         }
 
         [Fact]
