@@ -127,7 +127,7 @@ namespace Medical.Common
             {
                 // This clause has no leading space, so it depends on the text before it ending in
                 // a space, as the "1=1 " opening does.
-                sqlSelect += "and substr(ICD900,0,1)  not in('X','W','V','Y') ";
+                sqlSelect += "and substr(ICD900,1,1)  not in('X','W','V','Y') ";
             }
             // A code longer than three characters is read as a range "AAA?BBB": characters 0-2 and
             // 4-6 are the bounds. Example: "A00-B99" gives between 'A00' and 'B99'. A code of 4 to
@@ -231,7 +231,7 @@ namespace Medical.Common
             //2018-02-06 17:07:00 根据系统参数过滤ICD100疾病编码
             if (SystemUtil.GetSystemParameter("ZS_XYZDTCXZ", "N").ToUpper() == "Y")
             {
-                strLike += "and substr(a.ICD900,0,1)  not in('X','W','V','Y') ";
+                strLike += "and substr(a.ICD900,1,1)  not in('X','W','V','Y') ";
             }
             if (code.Length > 3)
             {

@@ -50,7 +50,7 @@ namespace Medical.Common.Tests.Infra
         public void DictionaryQueriesReadTheLocalCacheUpToTheRowLimit()
         {
             TestDb.SignIn();
-            MakeCache(dir + SystemUtil.sqlitename, "K35.900", "K35.901", "K35.902");
+            MakeCache(dir + SystemUtil.sqlitename, "K35.900", "K35.901", "K35.902", "X59.9");
             SystemUtil.localdb = true;
             SystemUtil.sqliteflag = true;
 
@@ -58,6 +58,9 @@ namespace Medical.Common.Tests.Infra
 
             Assert.Equal(new[] { "K35.900", "K35.901" }, dt.Rows.Cast<DataRow>().Select(r => (string)r["ICD900"]));
             Assert.Equal(2, new DiagnosesCategoryHandler().GetJbzdListByZdb("JX", 2, 0, "2", "", null).Rows.Count);
+            TestDb.Parameter("ZS_XYZDTCXZ", "Y");
+            Assert.Equal(3, new DiagnosesCategoryHandler().GetJbzdList("JX", 2, 0, "10", "", null).Rows.Count);
+            Assert.Equal(3, new DiagnosesCategoryHandler().GetJbzdListByZdb("JX", 2, 0, "10", "", null).Rows.Count);
         }
 
         [Fact]
